@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using DotNet.Utilities;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 
@@ -222,7 +221,7 @@ namespace RalroRa
 	            }     
             }
 
-            FormMain.m_mainform.setStolenlistView(FormMain.stolenList);
+            FormMain.m_mainform.sendMessage(T_MSG.MSG_STOLEN_LIST, null, null);
         }
 
         /// <summary>
@@ -380,7 +379,7 @@ namespace RalroRa
                     log = "指令发送错误";
                 }
 
-                FormMain.m_mainform.Notification_SendMsg(log);
+                FormMain.m_mainform.LogRsp(log);
 
                 return;
             }
@@ -411,9 +410,7 @@ namespace RalroRa
                     log = "未知错误";
                 }
 
-                FormMain.m_mainform.LogRsp(cList[i].Mno + ":" + log);
-
-                FormMain.m_mainform.Notification_SendMsg(cList[i], log);
+                FormMain.m_mainform.LogRsp(cList[i].MachineNO + ":" + log);
             }             
         }
 
@@ -626,12 +623,12 @@ namespace RalroRa
             // m_Region they had before.
             foreach(HttpTeamRegion htr in rsp.result){
                 Team team = FormMain.user.GetTeamByID(htr.teamid);
-                List<Lnglat> llList = new List<Lnglat>();
+                List<DPoint> llList = new List<DPoint>();
                 foreach(Point p in htr.regionPoints){
-                    llList.Add(new Lnglat(p.lng,p.lat));
+                    llList.Add(new DPoint(p.lng,p.lat));
                 }
 
-                // Each point of the reply becomes a Lnglat in the order received, so the outline's
+                // Each point of the reply becomes a DPoint in the order received, so the outline's
                 // vertex order is kept.
                 TeamRegion teamReg = new TeamRegion(team, llList);
                 team.m_Region = teamReg;
@@ -650,7 +647,7 @@ namespace RalroRa
         private class AddTeamRegionObject
         {
             public Team m_t;
-            public List<Lnglat> m_region;
+            public List<DPoint> m_region;
         }
 
         private class AddTeamRegionRsp
@@ -684,7 +681,7 @@ namespace RalroRa
         /// </summary>
         /// <param name="t"></param>
         /// <param name="region"></param>
-        public static void Ajax_region_addTeamRegion(Team t,List<Lnglat> region)
+        public static void Ajax_region_addTeamRegion(Team t,List<DPoint> region)
         {
             string[] strs = new string[region.Count ];
             // Each vertex becomes "lng,lat" and the vertices are joined with ';'. For example,
@@ -874,7 +871,7 @@ namespace RalroRa
        public static void R_CheckOnline(int[] cid, int[] runid, Team t)
         {
             //把整个车队的GPS离线
-            foreach (Car c in t.Cars)
+            foreach (Car c in t.cars)
             {
                 c.IsOnline = false;
                 c.IsRun = false;
@@ -887,7 +884,7 @@ namespace RalroRa
                 //在线的设置为在线
                 for (int i = 0; i < cid.Length; i++)
                 {
-                    // The lookup goes through the user's whole carsTable, not only t.Cars. Ids the
+                    // The lookup goes through the user's whole carsTable, not only t.cars. Ids the
                     // user doesn't hold give null and are skipped.
                     Car c = (Car)FormMain.user.carsTable[cid[i]];
 
@@ -913,7 +910,7 @@ namespace RalroRa
             }
 
             //用户界面显示在线的车辆更新数量
-            FormMain.m_mainform.SetOnlineState(t);
+            FormMain.m_mainform.carListView.SetOnlineState(t);
         }
 
         public static void Ajax_team_loadOnlines(Team team)
@@ -1013,8 +1010,7 @@ namespace RalroRa
 
 
             // Only type 'A' with cmd "CallIn" fills Content, as a timestamped incoming-call line.
-            // For any other input Content stays empty, and an empty string is still passed to
-            // AddLine.
+            // For any other input Content stays empty, and an empty string is still logged.
             if (type == 'A')
             {
                 TransJson obj = JsonConvert.DeserializeObject<TransJson>(json);
@@ -1026,14 +1022,7 @@ namespace RalroRa
 
             }
 
-            FormMain.frmChat.AddLine(Content);
-            // The chat form is brought up only when Config.AutoChatForm is set. Otherwise the line
-            // is only added.
-            if (Config.AutoChatForm)
-            {
-                FormMain.frmChat.Show();
-            }
-
+            FormMain.m_mainform.Log(Content);
             FormMain.m_mainform.Log("收到新公告信息");
         }
         #endregion
@@ -1066,7 +1055,7 @@ namespace RalroRa
 
         public static void Ajax_admin_getLoginHis(DateTime tStart, DateTime tEnd, String opUser, String remark, ResponseMessage cb)
         {
-            String param = "&type=3&startday=" + tStart.ToString(FormMain.strStartTimeFormat);
+            String param = "&type=3&startday=" + tStart.ToString(WebServerThread.strStartTimeFormat);
 
             WebServClient.AsyncGetResponse("admin", "getLoginHis", param, null, 0, null, cb);
         }
@@ -1109,7 +1098,6 @@ namespace RalroRa
                     Account a = Account.Parse(x);
                     FormMain.user.accountList.Add(a);
                 }
-                FormMain.frmAccountList.RefeshList();
 
                 FormMain.m_mainform.LogRsp("更新账户列表成功");
             }else{

@@ -1,4 +1,3 @@
-using GPS_API.Data;
 namespace RalroRa
 {
     /// <summary>
@@ -7,7 +6,7 @@ namespace RalroRa
     public class AlarmGps
     {
         public Car car;
-        public AlarmPosition preAlarm;//上一次报警信息
+        public Position preAlarm;//上一次报警信息
         public string firstTime;//第一次报警时间
         public string lastTime;//最后报警时间
         public int count;//报警次数

@@ -454,6 +454,15 @@ namespace RalroRa
             get { return itemInWatch; }
             set { itemInWatch = value; }
         }
+        /// <summary>
+        /// 是否行驶中(team/loadOnlines 的 run 列表)
+        /// </summary>
+        public bool IsRun
+        {
+            get { return isRun; }
+            set { isRun = value; }
+        }
+        private bool isRun;
         public bool IsStolen
         {
             get { return isStolen; }

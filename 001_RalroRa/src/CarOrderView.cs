@@ -235,7 +235,7 @@ namespace RalroRa
         public void RspSendCmd(Car car, int iRet)
         {
             string strRet = "";
-            if (iRet == ERROR_CODE.ERR_SUCCESS)
+            if (iRet == ERROR_CODE.ERR_OK)
             {
                 strRet = FormStartup.lc.GetStringRes("str_tip_car_ord_5");
             }
@@ -805,7 +805,7 @@ namespace RalroRa
                     // stop request cannot satisfy this row's wait.
                     eventBat.Reset();
                     int iret = ExecuteCmd(node);
-                    if (iret == ERROR_CODE.ERR_SUCCESS)
+                    if (iret == ERROR_CODE.ERR_OK)
                     {
                         bool bSign = eventBat.WaitOne(5000, false);
                         // Checked after the wait, because a stop (btnBatSend or btnBatLoad) sets
@@ -817,7 +817,7 @@ namespace RalroRa
                         }
                         if (bSign)
                         {
-                            if (iBatResult == ERROR_CODE.ERR_SUCCESS)
+                            if (iBatResult == ERROR_CODE.ERR_OK)
                             {
                                 // Success here only means the send was accepted. recvTime stays
                                 // empty so that the later device reply can still be matched to

@@ -37,6 +37,7 @@ namespace RalroRa {
         public int childCarsState = 2; //0，表示还没载入，1，表示正在载入，2，表示载入完毕 
         public bool isChildCarsMount;
         public bool isChildTeamsMount;
+        public TeamRegion m_Region;
         public Team() { }
         public Team(Team team) {
             Clone(team, true);

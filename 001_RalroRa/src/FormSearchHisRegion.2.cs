@@ -1,5 +1,4 @@
 using DevComponents.DotNetBar.Controls;
-using MapBrowser;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

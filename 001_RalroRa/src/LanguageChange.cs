@@ -221,6 +221,11 @@ namespace RalroRa
         #endregion
         #region 转换对话框字符串资源
 
+        public void ChangeDialogStr(Control control)
+        {
+            ChangeDialogStr(control, null);
+        }
+
         /// <summary>
         /// Translates a control and its children from a single dialog table, so control names must
         /// be unique across the whole form. A null formName uses the control's own name as the

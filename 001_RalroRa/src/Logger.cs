@@ -54,6 +54,11 @@ namespace RalroRa
             }
         }
 
+        public void AddErr(Exception e)
+        {
+            AddErr(e, null);
+        }
+
         /// <summary>
         /// Echoes to the console at once, then queues the record; either argument may be null and
         /// only the non-null parts are printed or written.

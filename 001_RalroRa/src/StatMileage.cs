@@ -485,11 +485,11 @@ namespace RalroRa
                     System.Collections.Hashtable ht = new System.Collections.Hashtable(array.Count);
                     foreach (Newtonsoft.Json.Linq.JToken item in array)
                     {
-                        STAT_MILEAGE_ITEM obj = item.ToObject<STAT_MILEAGE_ITEM>();
+                        STAT_MILEAGE_ITEM mileItem = item.ToObject<STAT_MILEAGE_ITEM>();
                         // Hashtable compares boxed keys, so dimension must box as an int for the
                         // lookups by int hour and int day below to find it. The count is unboxed
                         // as int.
-                        ht.Add(obj.dimension, obj.count);
+                        ht.Add(mileItem.dimension, mileItem.count);
                     }
 
                     //初始化数据

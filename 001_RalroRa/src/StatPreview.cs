@@ -8,7 +8,6 @@ using System.Threading;
 using System.Globalization;
 using System.Text;
 using Newtonsoft.Json.Linq;
-using VELVABEX;
 namespace RalroRa
 {
     /// <summary>

@@ -37,6 +37,25 @@ namespace RalroRa
 			return stolenInfo;
 		}
 		/// <summary>
+		/// stolen!getStolenListNew 的一项：时间为北京时间；车辆未下载时用回复中的车牌号。
+		/// </summary>
+		public static StolenInfo ParseJson(JsonStolen js)
+		{
+			StolenInfo stolenInfo = CreateStolenInfo(js.carId, js.stolenTime, js.receiveMan, js.handleMan, js.description);
+			if (stolenInfo != null)
+			{
+				stolenInfo.stolentime = Pub.bjToLocal(stolenInfo.stolentime);
+				stolenInfo.car = FormMain.user.GetCarByID(js.carId);
+				if (stolenInfo.car == null)
+				{
+					stolenInfo.car = new Car();
+					stolenInfo.car.CarID = js.carId;
+					stolenInfo.car.CarNO = js.carNO;
+				}
+			}
+			return stolenInfo;
+		}
+		/// <summary>
 		/// Same as above but also sets the outcome fields; returns null if either time string fails
 		/// to parse, never a half-filled object.
 		/// </summary>

@@ -36,7 +36,7 @@ namespace RalroRa
         /// to second 59, so 10:05 to 10:07 is sent as 10:05:00 to 10:07:59 and the final minute is
         /// included.
         /// </summary>
-        static string strStartTimeFormat = "yyyy-MM-dd HH:mm:00";
+        public static string strStartTimeFormat = "yyyy-MM-dd HH:mm:00";
         static string strEndTimeFormat = "yyyy-MM-dd HH:mm:59";
 
         //登录标志位， true代表登录正常

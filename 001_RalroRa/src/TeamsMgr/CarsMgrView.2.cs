@@ -9,7 +9,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using RalroRa;
 using RalroRa.BaseControl;
-using RalroRa.GeoAndPt;
 
 namespace RalroRa.TeamsMgr
 {
@@ -3075,7 +3074,7 @@ namespace RalroRa.TeamsMgr
         {
             List<Car> carList = new List<Car>();
             List<Team> teamList = new List<Team>();
-            User.EmunTeam(team, teamList);
+            Team.EmunGetSubTeam(team, ref teamList);
             foreach (Team smt in teamList)
             {
                 carList.AddRange(smt.cars);
@@ -3117,7 +3116,7 @@ namespace RalroRa.TeamsMgr
         {
             List<Car> carList = new List<Car>();
             List<Team> teamList = new List<Team>();
-            User.EmunTeam(team, teamList);
+            Team.EmunGetSubTeam(team, ref teamList);
             foreach (Team smt in teamList)
             {
                 carList.AddRange(getSubSelectedCars(smt));

@@ -1,0 +1,79 @@
+using Newtonsoft.Json.Linq;
+using System;
+using System.Windows.Forms;
+
+namespace RalroRa
+{
+    /// <summary>
+    /// 修改车辆的服务到期日期，经 ModifyCar 保存到服务器。
+    /// </summary>
+    public partial class FormCarServiceTime : FormUntitle
+    {
+        private Car temp;
+
+        public FormCarServiceTime(Car car)
+        {
+            InitializeComponent();
+
+            FormStartup.lc.ChangeDialogStr(this, null);
+            SetFormStyle(false, false, false, true, false, FormStartup.lc.GetStringRes("str_title_service_time"), false);
+
+            temp = car;
+            labelCarNO.Text = car.CarNO;
+            DateTime dt;
+            if (DateTime.TryParse(car.OverServiceTime, out dt))
+            {
+                dtPickServiceTime.Value = dt;
+            }
+        }
+
+        /// <summary>
+        /// 先取该车的完整记录，在其副本上改服务到期时间后发送；取不到完整记录时只记日志。
+        /// </summary>
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            Car carByID = FormMain.user.GetCarByID(temp.CarID, true);
+            if (carByID != null && !carByID.isBaseInfo)
+            {
+                Car newCar = new Car(carByID);
+                newCar.OverServiceTime = dtPickServiceTime.Value.ToString(Pub.strDateTimeFormat);
+                WebServerThread.WebServer_ModifyCar(newCar, new WebServerThread.OnGetResult(onModifyCarCallBack));
+            }
+            else
+            {
+                FormMain.m_mainform.Log(FormStartup.lc.GetStringRes("str_tip_fac_man_2"));
+            }
+        }
+
+        /// <summary>
+        /// ModifyCar 的回复 {ret, msg, data:JsonCar}：成功时更新本地车辆和过期服务列表并关闭窗口
+        /// </summary>
+        public void onModifyCarCallBack(object objParam, string result)
+        {
+            if (result == null)
+            {
+                MessageBox.Show(StrConst.SET_SERVICE_TIME_FAIL);
+                return;
+            }
+            if (result.Length == 0)
+            {
+                WebServerThread.handleNoLoginException();
+                return;
+            }
+
+            JObject jObjects = JObject.Parse(result);
+            if (!(bool)jObjects["ret"])
+            {
+                MessageBox.Show(StrConst.SET_SERVICE_TIME_FAIL + (jObjects["msg"] != null ? jObjects["msg"].ToString() : null));
+            }
+            else
+            {
+                Car car = Car.jsonParse(jObjects["data"].ToObject<JsonCar>());
+                FormMain.user.UpdateCar(car);
+                FormMain.m_mainform.Log(string.Concat(StrConst.INFO_CAR_MOD_OK, "(", car.CarNO, ")"));
+                FormMain.m_mainform.overSvrListView.getOverServer(-1);
+                DialogResult = DialogResult.OK;
+            }
+        }
+    }
+}

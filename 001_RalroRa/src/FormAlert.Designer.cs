@@ -34,7 +34,6 @@ namespace RalroRa
             // listPage
             // 
             this.listPage.FormattingEnabled = true;
-            this.listPage.ItemHeight = 12;
             this.listPage.Location = new System.Drawing.Point(12, 45);
             this.listPage.Name = "listPage";
             this.listPage.Size = new System.Drawing.Size(316, 184);

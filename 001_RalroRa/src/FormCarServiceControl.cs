@@ -42,6 +42,9 @@ namespace RalroRa
             if (carByID != null && !carByID.isBaseInfo)
             {
                 Car newCar = new Car(carByID);
+                newCar.JoinTime = toBjTime(newCar.JoinTime);
+                newCar.BuyTime = toBjTime(newCar.BuyTime);
+                newCar.OverServiceTime = toBjTime(newCar.OverServiceTime);
                 newCar.isFree = checkBoxFree.Checked;
                 newCar.Stoped = radioStoped.Checked ? (int)Policy.CarStatus.stoped : (int)Policy.CarStatus.stopnot;
                 WebServerThread.WebServer_ModifyCar(newCar, new WebServerThread.OnGetResult(onModifyCarCallBack));
@@ -50,6 +53,20 @@ namespace RalroRa
             {
                 FormMain.m_mainform.Log(FormStartup.lc.GetStringRes("str_tip_fac_man_2"));
             }
+        }
+
+        /// <summary>
+        /// 缓存中的时间是本地时间，服务器按北京时间保存：发送前像 FormCar 一样转为北京时间。
+        /// 空或无法解析的文本原样发送。
+        /// </summary>
+        private static string toBjTime(string s)
+        {
+            DateTime dt;
+            if (DateTime.TryParse(s, out dt))
+            {
+                return Pub.localToBj(dt).ToString(Pub.strDateTimeFormat);
+            }
+            return s;
         }
 
         /// <summary>

@@ -37,9 +37,9 @@ namespace RalroRa
             // 
             this.labelIdent.AutoEllipsis = true;
             this.labelIdent.BackColor = System.Drawing.Color.Transparent;
-            this.labelIdent.Location = new System.Drawing.Point(6, 19);
+            this.labelIdent.Location = new System.Drawing.Point(6, 18);
             this.labelIdent.Name = "labelIdent";
-            this.labelIdent.Size = new System.Drawing.Size(80, 12);
+            this.labelIdent.Size = new System.Drawing.Size(80, 16);
             this.labelIdent.TabIndex = 0;
             this.labelIdent.Text = "厂商标识:";
             this.labelIdent.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -55,9 +55,9 @@ namespace RalroRa
             // 
             this.labelName.AutoEllipsis = true;
             this.labelName.BackColor = System.Drawing.Color.Transparent;
-            this.labelName.Location = new System.Drawing.Point(6, 47);
+            this.labelName.Location = new System.Drawing.Point(6, 46);
             this.labelName.Name = "labelName";
-            this.labelName.Size = new System.Drawing.Size(80, 12);
+            this.labelName.Size = new System.Drawing.Size(80, 16);
             this.labelName.TabIndex = 2;
             this.labelName.Text = "厂商名称:";
             this.labelName.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -73,9 +73,9 @@ namespace RalroRa
             // 
             this.labelPassword.AutoEllipsis = true;
             this.labelPassword.BackColor = System.Drawing.Color.Transparent;
-            this.labelPassword.Location = new System.Drawing.Point(6, 75);
+            this.labelPassword.Location = new System.Drawing.Point(6, 74);
             this.labelPassword.Name = "labelPassword";
-            this.labelPassword.Size = new System.Drawing.Size(80, 12);
+            this.labelPassword.Size = new System.Drawing.Size(80, 16);
             this.labelPassword.TabIndex = 4;
             this.labelPassword.Text = "密码:";
             this.labelPassword.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -92,9 +92,9 @@ namespace RalroRa
             // 
             this.labelLinkman.AutoEllipsis = true;
             this.labelLinkman.BackColor = System.Drawing.Color.Transparent;
-            this.labelLinkman.Location = new System.Drawing.Point(6, 103);
+            this.labelLinkman.Location = new System.Drawing.Point(6, 102);
             this.labelLinkman.Name = "labelLinkman";
-            this.labelLinkman.Size = new System.Drawing.Size(80, 12);
+            this.labelLinkman.Size = new System.Drawing.Size(80, 16);
             this.labelLinkman.TabIndex = 6;
             this.labelLinkman.Text = "联系人:";
             this.labelLinkman.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -110,9 +110,9 @@ namespace RalroRa
             // 
             this.labelTel.AutoEllipsis = true;
             this.labelTel.BackColor = System.Drawing.Color.Transparent;
-            this.labelTel.Location = new System.Drawing.Point(6, 131);
+            this.labelTel.Location = new System.Drawing.Point(6, 130);
             this.labelTel.Name = "labelTel";
-            this.labelTel.Size = new System.Drawing.Size(80, 12);
+            this.labelTel.Size = new System.Drawing.Size(80, 16);
             this.labelTel.TabIndex = 8;
             this.labelTel.Text = "电话:";
             this.labelTel.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -128,9 +128,9 @@ namespace RalroRa
             // 
             this.labelAddress.AutoEllipsis = true;
             this.labelAddress.BackColor = System.Drawing.Color.Transparent;
-            this.labelAddress.Location = new System.Drawing.Point(6, 159);
+            this.labelAddress.Location = new System.Drawing.Point(6, 158);
             this.labelAddress.Name = "labelAddress";
-            this.labelAddress.Size = new System.Drawing.Size(80, 12);
+            this.labelAddress.Size = new System.Drawing.Size(80, 16);
             this.labelAddress.TabIndex = 10;
             this.labelAddress.Text = "地址:";
             this.labelAddress.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -146,9 +146,9 @@ namespace RalroRa
             // 
             this.labelEmail.AutoEllipsis = true;
             this.labelEmail.BackColor = System.Drawing.Color.Transparent;
-            this.labelEmail.Location = new System.Drawing.Point(6, 187);
+            this.labelEmail.Location = new System.Drawing.Point(6, 186);
             this.labelEmail.Name = "labelEmail";
-            this.labelEmail.Size = new System.Drawing.Size(80, 12);
+            this.labelEmail.Size = new System.Drawing.Size(80, 16);
             this.labelEmail.TabIndex = 12;
             this.labelEmail.Text = "邮箱:";
             this.labelEmail.TextAlign = System.Drawing.ContentAlignment.TopRight;

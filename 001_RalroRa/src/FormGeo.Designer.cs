@@ -47,11 +47,10 @@ namespace RalroRa
             // 
             // labelType
             // 
-            this.labelType.AutoEllipsis = true;
             this.labelType.BackColor = System.Drawing.Color.Transparent;
-            this.labelType.Location = new System.Drawing.Point(5, 19);
+            this.labelType.Location = new System.Drawing.Point(5, 17);
             this.labelType.Name = "labelType";
-            this.labelType.Size = new System.Drawing.Size(85, 12);
+            this.labelType.Size = new System.Drawing.Size(85, 16);
             this.labelType.TabIndex = 50;
             this.labelType.Text = "类型:";
             this.labelType.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -72,11 +71,10 @@ namespace RalroRa
             // 
             // labelOwner
             // 
-            this.labelOwner.AutoEllipsis = true;
             this.labelOwner.BackColor = System.Drawing.Color.Transparent;
-            this.labelOwner.Location = new System.Drawing.Point(5, 46);
+            this.labelOwner.Location = new System.Drawing.Point(5, 44);
             this.labelOwner.Name = "labelOwner";
-            this.labelOwner.Size = new System.Drawing.Size(85, 12);
+            this.labelOwner.Size = new System.Drawing.Size(85, 16);
             this.labelOwner.TabIndex = 51;
             this.labelOwner.Text = "所属:";
             this.labelOwner.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -91,11 +89,10 @@ namespace RalroRa
             // 
             // labelName
             // 
-            this.labelName.AutoEllipsis = true;
             this.labelName.BackColor = System.Drawing.Color.Transparent;
-            this.labelName.Location = new System.Drawing.Point(5, 73);
+            this.labelName.Location = new System.Drawing.Point(5, 71);
             this.labelName.Name = "labelName";
-            this.labelName.Size = new System.Drawing.Size(85, 12);
+            this.labelName.Size = new System.Drawing.Size(85, 16);
             this.labelName.TabIndex = 52;
             this.labelName.Text = "名称:";
             this.labelName.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -110,11 +107,10 @@ namespace RalroRa
             // 
             // labelDeviant
             // 
-            this.labelDeviant.AutoEllipsis = true;
             this.labelDeviant.BackColor = System.Drawing.Color.Transparent;
-            this.labelDeviant.Location = new System.Drawing.Point(5, 100);
+            this.labelDeviant.Location = new System.Drawing.Point(5, 98);
             this.labelDeviant.Name = "labelDeviant";
-            this.labelDeviant.Size = new System.Drawing.Size(85, 12);
+            this.labelDeviant.Size = new System.Drawing.Size(85, 16);
             this.labelDeviant.TabIndex = 53;
             this.labelDeviant.Text = "偏差(米):";
             this.labelDeviant.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -160,11 +156,10 @@ namespace RalroRa
             // 
             // labelPoints
             // 
-            this.labelPoints.AutoEllipsis = true;
             this.labelPoints.BackColor = System.Drawing.Color.Transparent;
-            this.labelPoints.Location = new System.Drawing.Point(12, 152);
+            this.labelPoints.Location = new System.Drawing.Point(12, 150);
             this.labelPoints.Name = "labelPoints";
-            this.labelPoints.Size = new System.Drawing.Size(300, 12);
+            this.labelPoints.Size = new System.Drawing.Size(300, 16);
             this.labelPoints.TabIndex = 54;
             this.labelPoints.Text = "坐标(经度,纬度;经度,纬度...):";
             // 

@@ -41,96 +41,87 @@ namespace RalroRa
             // 
             // labelNameValue
             // 
-            this.labelNameValue.AutoEllipsis = true;
             this.labelNameValue.BackColor = System.Drawing.Color.Transparent;
-            this.labelNameValue.Location = new System.Drawing.Point(8, 8);
+            this.labelNameValue.Location = new System.Drawing.Point(8, 6);
             this.labelNameValue.Name = "labelNameValue";
-            this.labelNameValue.Size = new System.Drawing.Size(204, 14);
+            this.labelNameValue.Size = new System.Drawing.Size(204, 16);
             this.labelNameValue.TabIndex = 0;
             this.labelNameValue.Text = "";
             this.labelNameValue.Font = new System.Drawing.Font(this.Font, System.Drawing.FontStyle.Bold);
             // 
             // labelAll
             // 
-            this.labelAll.AutoEllipsis = true;
             this.labelAll.BackColor = System.Drawing.Color.Transparent;
-            this.labelAll.Location = new System.Drawing.Point(8, 30);
+            this.labelAll.Location = new System.Drawing.Point(8, 28);
             this.labelAll.Name = "labelAll";
-            this.labelAll.Size = new System.Drawing.Size(80, 14);
+            this.labelAll.Size = new System.Drawing.Size(80, 16);
             this.labelAll.TabIndex = 0;
             this.labelAll.Text = "在线/总数:";
             this.labelAll.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
             // labelAllValue
             // 
-            this.labelAllValue.AutoEllipsis = true;
             this.labelAllValue.BackColor = System.Drawing.Color.Transparent;
-            this.labelAllValue.Location = new System.Drawing.Point(92, 30);
+            this.labelAllValue.Location = new System.Drawing.Point(92, 28);
             this.labelAllValue.Name = "labelAllValue";
-            this.labelAllValue.Size = new System.Drawing.Size(120, 14);
+            this.labelAllValue.Size = new System.Drawing.Size(120, 16);
             this.labelAllValue.TabIndex = 0;
             this.labelAllValue.Text = "";
             // 
             // labelOwn
             // 
-            this.labelOwn.AutoEllipsis = true;
             this.labelOwn.BackColor = System.Drawing.Color.Transparent;
-            this.labelOwn.Location = new System.Drawing.Point(8, 50);
+            this.labelOwn.Location = new System.Drawing.Point(8, 48);
             this.labelOwn.Name = "labelOwn";
-            this.labelOwn.Size = new System.Drawing.Size(80, 14);
+            this.labelOwn.Size = new System.Drawing.Size(80, 16);
             this.labelOwn.TabIndex = 0;
             this.labelOwn.Text = "直属车辆:";
             this.labelOwn.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
             // labelOwnValue
             // 
-            this.labelOwnValue.AutoEllipsis = true;
             this.labelOwnValue.BackColor = System.Drawing.Color.Transparent;
-            this.labelOwnValue.Location = new System.Drawing.Point(92, 50);
+            this.labelOwnValue.Location = new System.Drawing.Point(92, 48);
             this.labelOwnValue.Name = "labelOwnValue";
-            this.labelOwnValue.Size = new System.Drawing.Size(120, 14);
+            this.labelOwnValue.Size = new System.Drawing.Size(120, 16);
             this.labelOwnValue.TabIndex = 0;
             this.labelOwnValue.Text = "";
             // 
             // labelLinkman
             // 
-            this.labelLinkman.AutoEllipsis = true;
             this.labelLinkman.BackColor = System.Drawing.Color.Transparent;
-            this.labelLinkman.Location = new System.Drawing.Point(8, 70);
+            this.labelLinkman.Location = new System.Drawing.Point(8, 68);
             this.labelLinkman.Name = "labelLinkman";
-            this.labelLinkman.Size = new System.Drawing.Size(80, 14);
+            this.labelLinkman.Size = new System.Drawing.Size(80, 16);
             this.labelLinkman.TabIndex = 0;
             this.labelLinkman.Text = "联系人:";
             this.labelLinkman.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
             // labelLinkmanValue
             // 
-            this.labelLinkmanValue.AutoEllipsis = true;
             this.labelLinkmanValue.BackColor = System.Drawing.Color.Transparent;
-            this.labelLinkmanValue.Location = new System.Drawing.Point(92, 70);
+            this.labelLinkmanValue.Location = new System.Drawing.Point(92, 68);
             this.labelLinkmanValue.Name = "labelLinkmanValue";
-            this.labelLinkmanValue.Size = new System.Drawing.Size(120, 14);
+            this.labelLinkmanValue.Size = new System.Drawing.Size(120, 16);
             this.labelLinkmanValue.TabIndex = 0;
             this.labelLinkmanValue.Text = "";
             // 
             // labelTel
             // 
-            this.labelTel.AutoEllipsis = true;
             this.labelTel.BackColor = System.Drawing.Color.Transparent;
-            this.labelTel.Location = new System.Drawing.Point(8, 90);
+            this.labelTel.Location = new System.Drawing.Point(8, 88);
             this.labelTel.Name = "labelTel";
-            this.labelTel.Size = new System.Drawing.Size(80, 14);
+            this.labelTel.Size = new System.Drawing.Size(80, 16);
             this.labelTel.TabIndex = 0;
             this.labelTel.Text = "电话:";
             this.labelTel.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
             // labelTelValue
             // 
-            this.labelTelValue.AutoEllipsis = true;
             this.labelTelValue.BackColor = System.Drawing.Color.Transparent;
-            this.labelTelValue.Location = new System.Drawing.Point(92, 90);
+            this.labelTelValue.Location = new System.Drawing.Point(92, 88);
             this.labelTelValue.Name = "labelTelValue";
-            this.labelTelValue.Size = new System.Drawing.Size(120, 14);
+            this.labelTelValue.Size = new System.Drawing.Size(120, 16);
             this.labelTelValue.TabIndex = 0;
             this.labelTelValue.Text = "";
             // 

@@ -16,6 +16,7 @@ namespace RalroRa
         {
             InitializeComponent();
             FormStartup.lc.ChangeDialogStr(this, null);
+            ResizeRedraw = true;
         }
 
         protected override bool ShowWithoutActivation

@@ -48,11 +48,10 @@ namespace RalroRa
             // 
             // labelTeamName
             // 
-            this.labelTeamName.AutoEllipsis = true;
             this.labelTeamName.BackColor = System.Drawing.Color.Transparent;
-            this.labelTeamName.Location = new System.Drawing.Point(5, 19);
+            this.labelTeamName.Location = new System.Drawing.Point(5, 17);
             this.labelTeamName.Name = "labelTeamName";
-            this.labelTeamName.Size = new System.Drawing.Size(85, 12);
+            this.labelTeamName.Size = new System.Drawing.Size(85, 16);
             this.labelTeamName.TabIndex = 50;
             this.labelTeamName.Text = "车队名称:";
             this.labelTeamName.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -67,11 +66,10 @@ namespace RalroRa
             // 
             // labelPassword
             // 
-            this.labelPassword.AutoEllipsis = true;
             this.labelPassword.BackColor = System.Drawing.Color.Transparent;
-            this.labelPassword.Location = new System.Drawing.Point(5, 46);
+            this.labelPassword.Location = new System.Drawing.Point(5, 44);
             this.labelPassword.Name = "labelPassword";
-            this.labelPassword.Size = new System.Drawing.Size(85, 12);
+            this.labelPassword.Size = new System.Drawing.Size(85, 16);
             this.labelPassword.TabIndex = 51;
             this.labelPassword.Text = "车队密码:";
             this.labelPassword.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -86,11 +84,10 @@ namespace RalroRa
             // 
             // labelLinkman
             // 
-            this.labelLinkman.AutoEllipsis = true;
             this.labelLinkman.BackColor = System.Drawing.Color.Transparent;
-            this.labelLinkman.Location = new System.Drawing.Point(5, 73);
+            this.labelLinkman.Location = new System.Drawing.Point(5, 71);
             this.labelLinkman.Name = "labelLinkman";
-            this.labelLinkman.Size = new System.Drawing.Size(85, 12);
+            this.labelLinkman.Size = new System.Drawing.Size(85, 16);
             this.labelLinkman.TabIndex = 52;
             this.labelLinkman.Text = "联系人:";
             this.labelLinkman.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -105,11 +102,10 @@ namespace RalroRa
             // 
             // labelTel
             // 
-            this.labelTel.AutoEllipsis = true;
             this.labelTel.BackColor = System.Drawing.Color.Transparent;
-            this.labelTel.Location = new System.Drawing.Point(5, 100);
+            this.labelTel.Location = new System.Drawing.Point(5, 98);
             this.labelTel.Name = "labelTel";
-            this.labelTel.Size = new System.Drawing.Size(85, 12);
+            this.labelTel.Size = new System.Drawing.Size(85, 16);
             this.labelTel.TabIndex = 53;
             this.labelTel.Text = "联系电话:";
             this.labelTel.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -124,11 +120,10 @@ namespace RalroRa
             // 
             // labelAddress
             // 
-            this.labelAddress.AutoEllipsis = true;
             this.labelAddress.BackColor = System.Drawing.Color.Transparent;
-            this.labelAddress.Location = new System.Drawing.Point(5, 127);
+            this.labelAddress.Location = new System.Drawing.Point(5, 125);
             this.labelAddress.Name = "labelAddress";
-            this.labelAddress.Size = new System.Drawing.Size(85, 12);
+            this.labelAddress.Size = new System.Drawing.Size(85, 16);
             this.labelAddress.TabIndex = 54;
             this.labelAddress.Text = "地址:";
             this.labelAddress.TextAlign = System.Drawing.ContentAlignment.TopRight;

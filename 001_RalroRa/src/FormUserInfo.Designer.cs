@@ -44,11 +44,10 @@ namespace RalroRa
             // 
             // labelName
             // 
-            this.labelName.AutoEllipsis = true;
             this.labelName.BackColor = System.Drawing.Color.Transparent;
-            this.labelName.Location = new System.Drawing.Point(5, 19);
+            this.labelName.Location = new System.Drawing.Point(5, 17);
             this.labelName.Name = "labelName";
-            this.labelName.Size = new System.Drawing.Size(85, 12);
+            this.labelName.Size = new System.Drawing.Size(85, 16);
             this.labelName.TabIndex = 50;
             this.labelName.Text = "用户名:";
             this.labelName.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -63,11 +62,10 @@ namespace RalroRa
             // 
             // labelPw
             // 
-            this.labelPw.AutoEllipsis = true;
             this.labelPw.BackColor = System.Drawing.Color.Transparent;
-            this.labelPw.Location = new System.Drawing.Point(5, 46);
+            this.labelPw.Location = new System.Drawing.Point(5, 44);
             this.labelPw.Name = "labelPw";
-            this.labelPw.Size = new System.Drawing.Size(85, 12);
+            this.labelPw.Size = new System.Drawing.Size(85, 16);
             this.labelPw.TabIndex = 51;
             this.labelPw.Text = "新密码:";
             this.labelPw.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -83,11 +81,10 @@ namespace RalroRa
             // 
             // labelPwConfirm
             // 
-            this.labelPwConfirm.AutoEllipsis = true;
             this.labelPwConfirm.BackColor = System.Drawing.Color.Transparent;
-            this.labelPwConfirm.Location = new System.Drawing.Point(5, 73);
+            this.labelPwConfirm.Location = new System.Drawing.Point(5, 71);
             this.labelPwConfirm.Name = "labelPwConfirm";
-            this.labelPwConfirm.Size = new System.Drawing.Size(85, 12);
+            this.labelPwConfirm.Size = new System.Drawing.Size(85, 16);
             this.labelPwConfirm.TabIndex = 52;
             this.labelPwConfirm.Text = "确认密码:";
             this.labelPwConfirm.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -103,11 +100,10 @@ namespace RalroRa
             // 
             // labelTel
             // 
-            this.labelTel.AutoEllipsis = true;
             this.labelTel.BackColor = System.Drawing.Color.Transparent;
-            this.labelTel.Location = new System.Drawing.Point(5, 100);
+            this.labelTel.Location = new System.Drawing.Point(5, 98);
             this.labelTel.Name = "labelTel";
-            this.labelTel.Size = new System.Drawing.Size(85, 12);
+            this.labelTel.Size = new System.Drawing.Size(85, 16);
             this.labelTel.TabIndex = 53;
             this.labelTel.Text = "电话:";
             this.labelTel.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -122,11 +118,10 @@ namespace RalroRa
             // 
             // labelEmail
             // 
-            this.labelEmail.AutoEllipsis = true;
             this.labelEmail.BackColor = System.Drawing.Color.Transparent;
-            this.labelEmail.Location = new System.Drawing.Point(5, 127);
+            this.labelEmail.Location = new System.Drawing.Point(5, 125);
             this.labelEmail.Name = "labelEmail";
-            this.labelEmail.Size = new System.Drawing.Size(85, 12);
+            this.labelEmail.Size = new System.Drawing.Size(85, 16);
             this.labelEmail.TabIndex = 54;
             this.labelEmail.Text = "邮箱:";
             this.labelEmail.TextAlign = System.Drawing.ContentAlignment.TopRight;

@@ -61,9 +61,9 @@ namespace RalroRa
             // labelStart
             // 
             this.labelStart.AutoEllipsis = true;
-            this.labelStart.Location = new System.Drawing.Point(6, 26);
+            this.labelStart.Location = new System.Drawing.Point(6, 25);
             this.labelStart.Name = "labelStart";
-            this.labelStart.Size = new System.Drawing.Size(67, 12);
+            this.labelStart.Size = new System.Drawing.Size(67, 16);
             this.labelStart.TabIndex = 0;
             this.labelStart.Text = "开始时间:";
             this.labelStart.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -80,9 +80,9 @@ namespace RalroRa
             // labelEnd
             // 
             this.labelEnd.AutoEllipsis = true;
-            this.labelEnd.Location = new System.Drawing.Point(226, 26);
+            this.labelEnd.Location = new System.Drawing.Point(226, 25);
             this.labelEnd.Name = "labelEnd";
-            this.labelEnd.Size = new System.Drawing.Size(67, 12);
+            this.labelEnd.Size = new System.Drawing.Size(67, 16);
             this.labelEnd.TabIndex = 2;
             this.labelEnd.Text = "结束时间:";
             this.labelEnd.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -99,9 +99,9 @@ namespace RalroRa
             // labelOpUser
             // 
             this.labelOpUser.AutoEllipsis = true;
-            this.labelOpUser.Location = new System.Drawing.Point(6, 53);
+            this.labelOpUser.Location = new System.Drawing.Point(6, 52);
             this.labelOpUser.Name = "labelOpUser";
-            this.labelOpUser.Size = new System.Drawing.Size(67, 12);
+            this.labelOpUser.Size = new System.Drawing.Size(67, 16);
             this.labelOpUser.TabIndex = 4;
             this.labelOpUser.Text = "操作员:";
             this.labelOpUser.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -116,9 +116,9 @@ namespace RalroRa
             // labelRemark
             // 
             this.labelRemark.AutoEllipsis = true;
-            this.labelRemark.Location = new System.Drawing.Point(226, 53);
+            this.labelRemark.Location = new System.Drawing.Point(226, 52);
             this.labelRemark.Name = "labelRemark";
-            this.labelRemark.Size = new System.Drawing.Size(67, 12);
+            this.labelRemark.Size = new System.Drawing.Size(67, 16);
             this.labelRemark.TabIndex = 6;
             this.labelRemark.Text = "备注:";
             this.labelRemark.TextAlign = System.Drawing.ContentAlignment.TopRight;

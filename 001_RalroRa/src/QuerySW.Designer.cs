@@ -47,9 +47,9 @@ namespace RalroRa
             // labelVersion
             // 
             this.labelVersion.AutoEllipsis = true;
-            this.labelVersion.Location = new System.Drawing.Point(6, 26);
+            this.labelVersion.Location = new System.Drawing.Point(6, 25);
             this.labelVersion.Name = "labelVersion";
-            this.labelVersion.Size = new System.Drawing.Size(67, 12);
+            this.labelVersion.Size = new System.Drawing.Size(67, 16);
             this.labelVersion.TabIndex = 0;
             this.labelVersion.Text = "软件版本:";
             this.labelVersion.TextAlign = System.Drawing.ContentAlignment.TopRight;

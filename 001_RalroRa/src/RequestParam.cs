@@ -24,14 +24,19 @@ namespace RalroRa
             });
         }
         /// <summary>
-        /// Returns null for no instance, no name, no such public property, or a null value. Callers
-        /// cannot tell these cases apart.
+        /// Reads a public property, or a public field of that name (Team keeps its data in fields).
+        /// Returns null for no instance, no name, no such member, or a null value. Callers cannot
+        /// tell these cases apart.
         /// </summary>
         public static object GetValue(object instance, string propertyName)
         {
             if (instance != null && !string.IsNullOrEmpty(propertyName) && instance.GetType().GetProperty(propertyName) != null)
             {
                 return instance.GetType().GetProperty(propertyName).GetValue(instance, null);
+            }
+            if (instance != null && !string.IsNullOrEmpty(propertyName) && instance.GetType().GetField(propertyName) != null)
+            {
+                return instance.GetType().GetField(propertyName).GetValue(instance);
             }
             return null;
         }

@@ -36,9 +36,12 @@ namespace GpsServer
             return string.Join(REC.ToString(), records.ToArray());
         }
 
+        /// <summary>
+        /// A fleet account's user id is its fleet's id (the client's User.Update(Team) does the same).
+        /// </summary>
         public static string User(Account a)
         {
-            return Join(a.id, a.type, a.name, a.password, a.tel, a.email, a.joinTime, a.policyModCar, a.policyModTeam, a.policyOrder, a.policyOverTime);
+            return Join(a.type == 2 ? a.teamId : a.id, a.type, a.name, a.password, a.tel, a.email, a.joinTime, a.policyModCar, a.policyModTeam, a.policyOrder, a.policyOverTime);
         }
 
         public static string TeamFull(Team t)

@@ -155,7 +155,10 @@ namespace GpsServer
                 bool sleeping = p != null && p.scode.Split(':').Skip(1).Contains("2");
                 if (Store.IsOnline(c) && !(calSleep && sleeping))
                     return false;
-                return p == null || p.time < cutoff;
+                DateTime joined;
+                if (p == null)
+                    return !Util.TryTime(c.joinTime, out joined) || joined < cutoff;
+                return p.time < cutoff;
             }).ToList();
             return InfoResult(r, (int)Math.Min(type, int.MaxValue), cars, c => LastSecs(r, c));
         }

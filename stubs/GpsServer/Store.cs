@@ -38,6 +38,7 @@ namespace GpsServer
         static int nextOrderId = 1;
         static int nextOpId = 1;
         static int nextRecordId = 1;
+        static int nextCarId = 1001;
 
         public const int TrackPoints = 144;
         public const int TrackStepMinutes = 10;
@@ -58,6 +59,7 @@ namespace GpsServer
                 t.joinTime = Util.SeedTime(t.joinTime, StartTime);
             DefaultParams = seed.defaultParams;
             Cars = seed.cars;
+            nextCarId = Cars.Count == 0 ? 1001 : Cars.Max(c => c.carId) + 1;
             foreach (Car c in Cars)
             {
                 c.joinTime = Util.SeedTime(c.joinTime, StartTime);
@@ -181,9 +183,12 @@ namespace GpsServer
             return nextRecordId++;
         }
 
+        /// <summary>
+        /// Ids of removed cars are not given out again.
+        /// </summary>
         public static int NextCarId()
         {
-            return Cars.Count == 0 ? 1001 : Cars.Max(c => c.carId) + 1;
+            return nextCarId++;
         }
 
         #region lookups and visibility

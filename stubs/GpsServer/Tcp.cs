@@ -284,8 +284,10 @@ namespace GpsServer
             int id = teamId;
             if (teamId == -1)
             {
+                // The client reads this record with User.Update, so it is a user record for every
+                // account type.
                 requestType = 1;
-                rec = Records.Root(account);
+                rec = Records.User(account);
                 id = Store.RootId(account);
             }
             else if (Store.SeesTeam(account, teamId))

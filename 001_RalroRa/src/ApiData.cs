@@ -953,6 +953,8 @@ namespace RalroRa
 		string alarm = "";
 		public int Mileage;//总里程
 		public int StopTime;//停车时间
+		public double MileageToday;//当日里程(其它版本的 ExcelOutport 读取，当前协议不下发)
+		public int AlarmHandle;//报警处理：0无报警，1未解除，2已解除(其它版本的 MapBrowserHY 读取，当前协议不下发)
 
 		public string StrGGP = "";//GPS等级、GSM等级、电源等级、电源电压
 

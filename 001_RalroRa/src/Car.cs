@@ -43,6 +43,13 @@ namespace RalroRa
         public int insuranceFlag;               // 有无交强险
         public string iDNo;                     // 司机身份证号
 
+        // 其它版本的信息面板(Info/ManInfo)、MapBrowserHY、ExcelOutport 读取，当前协议不下发
+        public string ICCID;                    // SIM卡ICCID
+        public string Birthday;                 // 生日
+        public int Sex = -1;                    // 性别：0男，1女，-1未知
+        public int Ttype = 1;                   // 终端类型：1车载，其它为个人
+        public string Addr;                     // 位置地址
+
         //保险基本信息
         public string bPolicyNo;
         public string bName;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using GPS_API.Data;
 namespace RalroRa
 {
     public class CarList
@@ -20,13 +19,13 @@ namespace RalroRa
         }
 
         /// <summary>
-        /// Returns the first match in list order, or null if none. A car with null Mno throws.
+        /// Returns the first match in list order, or null if none. A car with null MachineNO throws.
         /// </summary>
         public Car GetCarByMachineNO(String no)
         {
             foreach (Car car in cars)
             {
-                if (car.Mno.Equals(no)) return car;
+                if (car.MachineNO.Equals(no)) return car;
             }
             return null;
         }

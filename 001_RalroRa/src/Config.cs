@@ -32,6 +32,10 @@ namespace RalroRa
         public static bool fCheckCarOnline = false;
         public static int PreProtocol = 0;
         public static int PreRouteway = 0;
+        /// <summary>
+        /// 地图页面的地图类型（MapBrowserHY 传给页面，页面初始化时报回）
+        /// </summary>
+        public static int Maptype = 0;
 
         public static string Map_Path
         {
@@ -87,6 +91,7 @@ namespace RalroRa
                     AutoLogin = readNode(op, "autologin", "0") == "1";
                     AutoWatchOnPoint = readNode(op, "autowatch", "1") == "1";
                     fCheckCarOnline = readNode(op, "checkonline", "0") == "1";
+                    Maptype = int.Parse(readNode(op, "maptype", Maptype.ToString()));
                 }
                 return true;
             }
@@ -137,6 +142,7 @@ namespace RalroRa
                 addNode(op, "autologin", AutoLogin ? "1" : "0");
                 addNode(op, "autowatch", AutoWatchOnPoint ? "1" : "0");
                 addNode(op, "checkonline", fCheckCarOnline ? "1" : "0");
+                addNode(op, "maptype", Maptype.ToString());
                 root.AppendChild(op);
                 doc.Save(APP_PATH + CONFIG_FILE);
                 return true;

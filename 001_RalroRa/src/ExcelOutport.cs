@@ -57,10 +57,10 @@ namespace RalroRa
                     int r = 6 + k; int c = 0;
                     
                     sheet.GetRow(r).GetCell(c++).SetCellValue(k);
-                    DateTime dt = car.Pos.GpsDateTime;
+                    DateTime dt = DateTime.Parse(car.Pos.GpsTime);
                     sheet.GetRow(r).GetCell(c++).SetCellValue(dt.ToString("yyyy年MM月dd日 HH时mm分ss秒"));
                     sheet.GetRow(r).GetCell(c++).SetCellValue(car.SimNO);
-                    sheet.GetRow(r).GetCell(c++).SetCellValue(car.Mno);
+                    sheet.GetRow(r).GetCell(c++).SetCellValue(car.MachineNO);
                     sheet.GetRow(r).GetCell(c++).SetCellValue(car.Team.TeamName);
                     sheet.GetRow(r).GetCell(c++).SetCellValue(car.CarNO);
                     sheet.GetRow(r).GetCell(c++).SetCellValue(car.Pos.Pointed);

@@ -38,6 +38,10 @@ namespace RalroRa {
         public bool isChildCarsMount;
         public bool isChildTeamsMount;
         public TeamRegion m_Region;
+        public int Unitbalance;     //年费余额(次)，其它版本的信息面板(TeamInfo)读取
+        public int Lifebalance;     //终身余额(次)
+        public float Lng;           //车队位置(FormPosMap 修改，Ajax_team_updateTeam 的 Pos 发送)
+        public float Lat;
         public Team() { }
         public Team(Team team) {
             Clone(team, true);

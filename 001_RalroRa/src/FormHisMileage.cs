@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -95,8 +96,8 @@ namespace RalroRa
                     else
                         et = t_et;
 
-                    XmlNodeList nodes = this.frmMain.AppServer_GetHis(car.CarID, bt, et, car.Mno);
-                    mil += this.frmMain.R_XML_Mileage(nodes, car.CarID);
+                    List<Position> nodes = WebServerThread.WebServer_GetHis(car, bt, et, this.frmMain.mapControl.getMapType());
+                    mil += Pub.CalculateMileage(nodes);
                     rc += nodes.Count;
                     t_bt = t_bt.AddDays(1);
                     t_et = t_et.AddDays(1);
@@ -108,7 +109,7 @@ namespace RalroRa
                 while (t_bt.CompareTo(d2) <= 0);
                 // The total is truncated to whole units. Mileage is written only after every day
                 // has succeeded, and any exception leaves it unchanged with the form still open.
-                car.Mileage = (int)mil;
+                car.TotalMileage = (int)mil;
                 this.frmMain.UpdateMileage(car, rc);
                 this.Close();
             }

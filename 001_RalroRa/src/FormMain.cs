@@ -548,6 +548,14 @@ namespace RalroRa
         {
             Log(s);
         }
+
+        /// <summary>
+        /// 历史里程查询(FormHisMileage)的结果写入日志：里程与位置点数
+        /// </summary>
+        public void UpdateMileage(Car car, int count)
+        {
+            Log(car.CarNO + ": " + car.TotalMileage + " km (" + count + ")");
+        }
         #endregion
 
         #region 协议发送

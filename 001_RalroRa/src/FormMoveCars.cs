@@ -17,7 +17,7 @@ namespace RalroRa
 		private User m_user;
 
 		/// <summary>
-		/// Lists the given cars by Mno on the left and every team of the user on the right as a
+		/// Lists the given cars by MachineNO on the left and every team of the user on the right as a
 		/// possible destination.
 		/// </summary>
 		public FormMoveCars(User user,Team oteam,List<Car> carList)
@@ -31,7 +31,7 @@ namespace RalroRa
 			m_user = user;
 			foreach (Car car in carList)
 			{
-                listBoxOrigin.Items.Add(car.Mno);
+                listBoxOrigin.Items.Add(car.MachineNO);
 			}
 			foreach (Team team in m_user.TeamList)
 			{
@@ -66,7 +66,7 @@ namespace RalroRa
 				{
 					// Each listed number is resolved against the origin team. Imported numbers are
 					// only added when their car belongs to that team.
-					Car car = m_oteam.GetCarByMachineNO((string)listBoxOrigin.Items[i]);
+					Car car = m_oteam.GetCarByMNO((string)listBoxOrigin.Items[i]);
 					carlist.Add(car);
                 }
 				Ajax.Ajax_team_moveGps(carlist,m_dteam);

@@ -48,7 +48,7 @@ namespace RalroRa
         }
         public override void OpenEdit()
         {
-            FormMain.m_mainform.AjaxOpenTeamSetting(team);
+            FormMain.m_mainform.OpenTeamSetting(team, FormMain.user);
         }
         public override string GetPhone()
         {

@@ -1,5 +1,3 @@
-using RalroRa.Model;
-
 namespace RalroRa
 {
     internal abstract class ViewInfo
@@ -22,7 +20,7 @@ namespace RalroRa
         /// </summary>
         public override string GetPhone()
         {
-            return gps.DriverPhone;
+            return gps.ownerMobile1;
         }
 
         /// <summary>
@@ -41,7 +39,7 @@ namespace RalroRa
         /// Every row in this group must use the same tab-prefixed name, or the group splits in two.
         /// </summary>
         [System.ComponentModel.CategoryAttribute("	车载GPS信息"), System.ComponentModel.DescriptionAttribute("设备编号")]
-        public string 设备编号 { get { return gps.Mno; } }
+        public string 设备编号 { get { return gps.MachineNO; } }
 
         [System.ComponentModel.CategoryAttribute("	车载GPS信息"), System.ComponentModel.DescriptionAttribute("设备密码")]
         public string 设备密码 { get { return gps.Password; } }
@@ -53,7 +51,7 @@ namespace RalroRa
         public string ICCID { get { return gps.ICCID; } }
 
         [System.ComponentModel.CategoryAttribute("	车载GPS信息"), System.ComponentModel.DescriptionAttribute("绑定电话")]
-        public string 绑定电话 { get { return gps.DriverPhone; } }
+        public string 绑定电话 { get { return gps.ownerMobile1; } }
 
         [System.ComponentModel.CategoryAttribute("	车载GPS信息"), System.ComponentModel.DescriptionAttribute("入网日期")]
         public string 入网日期 { get { return gps.JoinTime; } }

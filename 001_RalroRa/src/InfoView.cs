@@ -79,17 +79,17 @@ namespace RalroRa
 
         public void update(Team team)
         {
-            this.labelTitle.Text = team.Node.Text;
-            if (team.Node.ForeColor != Color.White)
+            this.labelTitle.Text = team.TeamNode.Text;
+            if (team.TeamNode.ForeColor != Color.White)
             {
-                this.labelTitle.ForeColor = team.Node.ForeColor;
+                this.labelTitle.ForeColor = team.TeamNode.ForeColor;
             }
             else
             {
                 this.labelTitle.ForeColor = Color.Black;
             }
 
-            updateFont(team.Node.Text);
+            updateFont(team.TeamNode.Text);
             propertyGrid.SelectedObject = null;
 
             TeamInfo gpsInfo = new TeamInfo();
@@ -178,7 +178,7 @@ namespace RalroRa
             // buttonDial
             // 
             this.buttonDial.Dock = DockStyle.Fill;
-            this.buttonDial.Image = Properties.Resources.account_pic6;
+            this.buttonDial.Image = Properties.Resources.btmsg;
             this.buttonDial.ImageAlign = ContentAlignment.MiddleRight;
             this.buttonDial.Location = new Point(3, 3);
             this.buttonDial.Name = "buttonDial";

@@ -10,10 +10,10 @@ namespace RalroRa
     class ManInfo : GpsInfo
     {
         [CategoryAttribute("基本资料"), DescriptionAttribute("姓名")]
-        public string 姓名 { get { return gps.Name; } }
+        public string 姓名 { get { return gps.Driver; } }
 
         [CategoryAttribute("基本资料"), DescriptionAttribute("入网日期")]
-        public string 入网日期 { get { return gps.Jointime; } }
+        public string 入网日期 { get { return gps.JoinTime; } }
 
         /// <summary>
         /// Sex code 0 shows 男, 1 shows 女, and any other value shows an empty cell.
@@ -43,6 +43,6 @@ namespace RalroRa
         public string 生日 { get { return gps.Birthday; } }
 
         [CategoryAttribute("基本资料"), DescriptionAttribute("身份证")]
-        public string 身份证 { get { return gps.Idnumber; } }
+        public string 身份证 { get { return gps.iDNo; } }
     }
 }

@@ -18,7 +18,7 @@ namespace RalroRa
             InitializeComponent();
         }
         #region 内部变量
-        private List<Lnglat> g_Region = new List<Lnglat>();
+        private List<DPoint> g_Region = new List<DPoint>();
         private ONINITED m_oninited = null;
         #endregion
 
@@ -79,7 +79,7 @@ namespace RalroRa
                     for (int i = 0; i < rls.Length; i++)
                     {
                         string[] ls = rls[i].Split(',');
-                        Lnglat pt = GeoDBConvertor.Map2Gps(m_maptype, double.Parse(ls[0]), double.Parse(ls[1]));
+                        DPoint pt = GeoDBConvertor.Map2Gps(m_maptype, double.Parse(ls[0]), double.Parse(ls[1]));
                         g_Region.Add(pt);
                     }
 
@@ -87,7 +87,7 @@ namespace RalroRa
             }
         }
 
-        public List<Lnglat> GetRegion()
+        public List<DPoint> GetRegion()
         {
             if (!m_fInited) return g_Region;
  
@@ -116,29 +116,29 @@ namespace RalroRa
         }
 
 
-        public void MoveMap(Lnglat dpt)
+        public void MoveMap(DPoint dpt)
         {
             mshtml.IHTMLDocument2 doc = (mshtml.IHTMLDocument2)webBrowserMap.Document.DomDocument;
-            Lnglat pos = GeoDBConvertor.Gps2Map(m_maptype, dpt.lng, dpt.lat);
+            DPoint pos = GeoDBConvertor.Gps2Map(m_maptype, dpt.lng, dpt.lat);
 
             doc.parentWindow.execScript(@"g_Map.getMapByPoint(" + pos.lng+ "," + pos.lat + ");g_Map.setZoom(16);", "javaScript");
         }
 
-        public void MoveMapRow(Lnglat dpt)
+        public void MoveMapRow(DPoint dpt)
         {
             mshtml.IHTMLDocument2 doc = (mshtml.IHTMLDocument2)webBrowserMap.Document.DomDocument;
         }
 
-        public void MoveMap(Lnglat dptmin, Lnglat dptmax)
+        public void MoveMap(DPoint dptmin, DPoint dptmax)
         {
             mshtml.IHTMLDocument2 doc = (mshtml.IHTMLDocument2)webBrowserMap.Document.DomDocument;
-            Lnglat pos1 = GeoDBConvertor.Gps2Map(m_maptype, dptmin.lng, dptmin.lat);
-            Lnglat pos2 = GeoDBConvertor.Gps2Map(m_maptype, dptmax.lng, dptmax.lat);
+            DPoint pos1 = GeoDBConvertor.Gps2Map(m_maptype, dptmin.lng, dptmin.lat);
+            DPoint pos2 = GeoDBConvertor.Gps2Map(m_maptype, dptmax.lng, dptmax.lat);
 
             doc.parentWindow.execScript(@"g_Map.getMapByBounds(" + pos1.lng + "," + pos1.lat + "," + pos2.lng + "," + pos2.lat + ",0);", "javaScript");
         }
 
-        public void MoveMapRow(Lnglat dptmin, Lnglat dptmax)
+        public void MoveMapRow(DPoint dptmin, DPoint dptmax)
         {
             mshtml.IHTMLDocument2 doc = (mshtml.IHTMLDocument2)webBrowserMap.Document.DomDocument;
         }
@@ -162,10 +162,10 @@ namespace RalroRa
                 try
                 {
                     mshtml.IHTMLDocument2 doc = (mshtml.IHTMLDocument2)webBrowserMap.Document.DomDocument;
-                    Lnglat pos = GeoDBConvertor.Gps2Map(m_maptype, car.Pos.Lo, car.Pos.La);
+                    DPoint pos = GeoDBConvertor.Gps2Map(m_maptype, car.Pos.Lo, car.Pos.La);
 
-                    doc.parentWindow.execScript(@"var car = {carIcon:" + car.MarkerType.ToString() + ",carId: " + car.CarID.ToString() + ",carNO: '" + JsStr(car.CarNO)
-                        + "',lockWindow: true,machineNO: '" + JsStr(car.Mno) + "',online: true,pos:{gpstime:'" + JsStr(car.Pos.GpsTime) + "',stopTime:'" + JsStr(car.Pos.NStopDelay) + @"',pointed:"
+                    doc.parentWindow.execScript(@"var car = {carIcon:" + car.CarIcon.ToString() + ",carId: " + car.CarID.ToString() + ",carNO: '" + JsStr(car.CarNO)
+                        + "',lockWindow: true,machineNO: '" + JsStr(car.MachineNO) + "',online: true,pos:{gpstime:'" + JsStr(car.Pos.GpsTime) + "',stopTime:'" + JsStr(car.Pos.StopTime) + @"',pointed:"
                         + car.Pos.Pointed + ",lng:" + pos.lng.ToString() + ",lat:" + pos.lat.ToString() + ",lo:" + car.Pos.Lo + ",la:" + car.Pos.La + ",speed:" + car.Pos.Speed
                         + ",direction:" + car.Pos.Direction + ",scode:'" + JsStr(car.Pos.Status) + "',acode:'" + JsStr(car.Pos.Alarm) + @"'}}", "javaScript");
 
@@ -187,7 +187,7 @@ namespace RalroRa
 
 
 
-        public List<Lnglat> getRegionQuery()
+        public List<DPoint> getRegionQuery()
         {
             return null;
 
@@ -209,13 +209,13 @@ namespace RalroRa
                 mshtml.IHTMLDocument2 doc = (mshtml.IHTMLDocument2)webBrowserMap.Document.DomDocument;
                 int count = 0;
 
-                double minLo = hisPosList[0].GLo;
-                double minLa = hisPosList[0].GLa;
-                double maxLo = hisPosList[0].GLo;
-                double maxLa = hisPosList[0].GLa;
+                double minLo = hisPosList[0].Lng;
+                double minLa = hisPosList[0].Lat;
+                double maxLo = hisPosList[0].Lng;
+                double maxLa = hisPosList[0].Lat;
 
-                doc.parentWindow.execScript(@"var car = {carIcon:" + car.MarkerType.ToString() + ",carId: " + car.CarID.ToString() + ",carNO: '" + JsStr(car.CarNO)
-                   + "',lockWindow: true,machineNO: '" + JsStr(car.Mno) + "',online: true}", "javaScript");
+                doc.parentWindow.execScript(@"var car = {carIcon:" + car.CarIcon.ToString() + ",carId: " + car.CarID.ToString() + ",carNO: '" + JsStr(car.CarNO)
+                   + "',lockWindow: true,machineNO: '" + JsStr(car.MachineNO) + "',online: true}", "javaScript");
 
                 doc.parentWindow.execScript(@"var uiHistorys = []", "javaScript");
 
@@ -226,30 +226,30 @@ namespace RalroRa
                         if (pos.Pointed == 2) continue;
                     }
 
-                    Lnglat gpt = GeoDBConvertor.Gps2Map(m_maptype, pos.Lo, pos.La);
-                    pos.GLo = gpt.lng;
-                    pos.GLa = gpt.lat;
+                    DPoint gpt = GeoDBConvertor.Gps2Map(m_maptype, pos.Lo, pos.La);
+                    pos.Lng = gpt.lng;
+                    pos.Lat = gpt.lat;
 
                     doc.parentWindow.execScript(@"uiHistorys.push({acode:'" + JsStr(pos.Alarm) + "',carId:" + car.CarID.ToString() + ",direction:" + pos.Direction + ",gpstime:'"
-                    + JsStr(pos.GpsTime) + "',la:" + pos.La + ",lo:" + pos.Lo + ",lat:" + pos.GLa + ",lng:" + pos.GLo + ",mileage:13415,pointed:" + pos.Pointed + ",scode:'"
-                    + JsStr(pos.Status) + "',speed:" + pos.Speed + ",stopTime:" + pos.NStopDelay + "});", "javaScript");
+                    + JsStr(pos.GpsTime) + "',la:" + pos.La + ",lo:" + pos.Lo + ",lat:" + pos.Lat + ",lng:" + pos.Lng + ",mileage:13415,pointed:" + pos.Pointed + ",scode:'"
+                    + JsStr(pos.Status) + "',speed:" + pos.Speed + ",stopTime:" + pos.StopTime + "});", "javaScript");
 
-                    if (pos.GLo > maxLo)
+                    if (pos.Lng > maxLo)
                     {
-                        maxLo = pos.GLo;
+                        maxLo = pos.Lng;
                     }
-                    else if (pos.GLo < minLo)
+                    else if (pos.Lng < minLo)
                     {
-                        minLo = pos.GLo;
+                        minLo = pos.Lng;
                     }
 
-                    if (pos.GLa > maxLa)
+                    if (pos.Lat > maxLa)
                     {
-                        maxLa = pos.GLa;
+                        maxLa = pos.Lat;
                     }
-                    else if (pos.GLa < minLa)
+                    else if (pos.Lat < minLa)
                     {
-                        minLa = pos.GLa;
+                        minLa = pos.Lat;
                     }
 
                     count++;
@@ -259,11 +259,11 @@ namespace RalroRa
 
                 if (hisPosList.Count > 1)
                 {
-                    MoveMapRow(new Lnglat(minLo, minLa), new Lnglat(maxLo, maxLa));
+                    MoveMapRow(new DPoint(minLo, minLa), new DPoint(maxLo, maxLa));
                 }
                 else
                 {
-                    MoveMapRow(new Lnglat(minLo, minLa));
+                    MoveMapRow(new DPoint(minLo, minLa));
                 }
 
                 doc.parentWindow.execScript(@"g_Map.drawHistoryLine(car, uiHistorys, true)", "javaScript");
@@ -317,46 +317,46 @@ namespace RalroRa
         {
         }
 
-        public void RefreshHisAlarm(Car car, List<HisAlarmPosition> hisPosList)
+        public void RefreshHisAlarm(Car car, List<Position> hisPosList)
         {
             try
             {
                 mshtml.IHTMLDocument2 doc = (mshtml.IHTMLDocument2)webBrowserMap.Document.DomDocument;
                 int count = 0;
 
-                double minLo = hisPosList[0].GLo;
-                double minLa = hisPosList[0].GLa;
-                double maxLo = hisPosList[0].GLo;
-                double maxLa = hisPosList[0].GLa;
+                double minLo = hisPosList[0].Lng;
+                double minLa = hisPosList[0].Lat;
+                double maxLo = hisPosList[0].Lng;
+                double maxLa = hisPosList[0].Lat;
 
-                doc.parentWindow.execScript(@"var car = {carIcon:" + car.MarkerType.ToString() + ",carId: 234361,carNO: '100000019',lockWindow: true,machineNO: '100000019',online: true}", "javaScript");
+                doc.parentWindow.execScript(@"var car = {carIcon:" + car.CarIcon.ToString() + ",carId: 234361,carNO: '100000019',lockWindow: true,machineNO: '100000019',online: true}", "javaScript");
                 doc.parentWindow.execScript(@"var uiHistorys = []", "javaScript");
 
                 foreach (Position pos in hisPosList)
                 {
-                    Lnglat gpt = GeoDBConvertor.Gps2Map(m_maptype, pos.Lo, pos.La);
+                    DPoint gpt = GeoDBConvertor.Gps2Map(m_maptype, pos.Lo, pos.La);
 
                     doc.parentWindow.execScript(@"uiHistorys.push({acode:'" + JsStr(pos.Alarm) + "',carId:" + car.CarID.ToString() + ",direction:" + pos.Direction + ",gpstime:'"
-                    + JsStr(pos.GpsTime) + "',la:" + pos.La + ",lo:" + pos.Lo + ",lat:" + pos.GLa + ",lng:" + pos.GLo + ",mileage:13415,pointed:" + pos.Pointed + ",scode:'"
-                    + JsStr(pos.Status) + "',speed:" + pos.Speed + ",stopTime:" + pos.NStopDelay + "});", "javaScript");
+                    + JsStr(pos.GpsTime) + "',la:" + pos.La + ",lo:" + pos.Lo + ",lat:" + pos.Lat + ",lng:" + pos.Lng + ",mileage:13415,pointed:" + pos.Pointed + ",scode:'"
+                    + JsStr(pos.Status) + "',speed:" + pos.Speed + ",stopTime:" + pos.StopTime + "});", "javaScript");
 
 
-                    if (pos.GLo > maxLo)
+                    if (pos.Lng > maxLo)
                     {
-                        maxLo = pos.GLo;
+                        maxLo = pos.Lng;
                     }
-                    else if (pos.GLo < minLo)
+                    else if (pos.Lng < minLo)
                     {
-                        minLo = pos.GLo;
+                        minLo = pos.Lng;
                     }
 
-                    if (pos.GLa > maxLa)
+                    if (pos.Lat > maxLa)
                     {
-                        maxLa = pos.GLa;
+                        maxLa = pos.Lat;
                     }
-                    else if (pos.GLa < minLa)
+                    else if (pos.Lat < minLa)
                     {
-                        minLa = pos.GLa;
+                        minLa = pos.Lat;
                     }
 
                     count++;
@@ -366,11 +366,11 @@ namespace RalroRa
 
                 if (hisPosList.Count > 1)
                 {
-                    MoveMap(new Lnglat(minLo, minLa), new Lnglat(maxLo, maxLa));
+                    MoveMap(new DPoint(minLo, minLa), new DPoint(maxLo, maxLa));
                 }
                 else
                 {
-                    MoveMap(new Lnglat(minLo, minLa));
+                    MoveMap(new DPoint(minLo, minLa));
                 }
 
                 doc.parentWindow.execScript(@"g_Map.drawHistoryLine(car, uiHistorys, true)", "javaScript");
@@ -380,7 +380,7 @@ namespace RalroRa
             }
         }
 
-        public void RefreshPlace(Place place)
+        public void RefreshPlace(PostalPt place)
         {
         }
 
@@ -389,8 +389,8 @@ namespace RalroRa
             if (pos != null)
             {
                 mshtml.IHTMLDocument2 doc = (mshtml.IHTMLDocument2)webBrowserMap.Document.DomDocument;
-                Lnglat gps = GeoDBConvertor.Gps2Map(m_maptype, pos.Lo, pos.La);
-                Car car = pos.Car;
+                DPoint gps = GeoDBConvertor.Gps2Map(m_maptype, pos.Lo, pos.La);
+                Car car = FormMain.user.GetCarByID(pos.CarID);
                 doc.parentWindow.execScript(@"var info = new CarPointInfo('" + JsStr(car.CarID) + "','" + JsStr(car.CarNO) + "','" + JsStr(pos.GpsTime) + "'," + pos.Pointed
                     + "," + pos.Lo + "," + pos.La + "," + pos.Speed + "," + pos.Direction + ",'" + JsStr(pos.Status) + "','" + JsStr(pos.Alarm) + "'," + pos.AlarmHandle+ ","
                     + gps.lng + "," + gps.lat + "," + 2 + ");", "javaScript");
@@ -469,10 +469,10 @@ namespace RalroRa
             if (show)
             {
                 string points = "";
-                foreach (Lnglat pt in tr.Points)
+                foreach (DPoint pt in tr.Points)
                 {
 
-                    Lnglat pt2 = GeoDBConvertor.Gps2Map(m_maptype, pt.lng, pt.lat);
+                    DPoint pt2 = GeoDBConvertor.Gps2Map(m_maptype, pt.lng, pt.lat);
                     points += pt2.lng.ToString("f6") + "," + pt2.lat.ToString("f6") + ";";
                 }
                 points = points.TrimEnd(new char[] { ';' });

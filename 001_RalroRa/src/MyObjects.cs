@@ -85,9 +85,9 @@ namespace RalroRa
     /// </summary>
     public class CKeyPoint : CKeyObject
 	{
-		public Lnglat point;
+		public DPoint point;
 		public List<Team> m_Teams;
-		public CKeyPoint(string n, Lnglat p, List<Team> tl)
+		public CKeyPoint(string n, DPoint p, List<Team> tl)
 			: base(n)
 		{
 			point = p;
@@ -96,19 +96,18 @@ namespace RalroRa
 		public CKeyPoint(CKeyPoint kp)
 			: base(kp.m_name)
 		{
-			point = new Lnglat(kp.point.lng, kp.point.lat);
+			point = new DPoint(kp.point.lng, kp.point.lat);
 		}
 		public override string AlarmTitle()
 		{
 			return "到达:" + m_name;
 		}
 		/// <summary>
-		/// Counts as arrived when the distance from GeoUtils.CalculateDistance is strictly below
-		/// 0.1, in that function's unit.
+		/// Counts as arrived when the distance from Pub.Distance is strictly below 0.1 km.
 		/// </summary>
-		public bool CheckPoint(Lnglat p)
+		public bool CheckPoint(DPoint p)
 		{
-			double dis = GeoUtils.CalculateDistance(point.lng, point.lat, p.lng, p.lat);
+			double dis = Pub.Distance(point.lng, point.lat, p.lng, p.lat);
 			if (dis < 0.1)
 			{
 				return true;
@@ -128,7 +127,7 @@ namespace RalroRa
 	/// </summary>
 	public class CKeyLine : CKeyObject
 	{
-		public List<Lnglat> points;
+		public List<DPoint> points;
 		public List<Car> m_Cars;
 		public string m_nStart = "";
 		public string m_nEnd = "";
@@ -136,7 +135,7 @@ namespace RalroRa
 		/// Divided by 1000 before the polyline test, so the default 300 is passed as 0.3.
 		/// </summary>
 		public int m_range = 300;
-		public CKeyLine(string n, string ns, string ne, int range, List<Lnglat> ps, List<Car> cl)
+		public CKeyLine(string n, string ns, string ne, int range, List<DPoint> ps, List<Car> cl)
 			: base(n)
 		{
 			m_nStart = ns;
@@ -154,10 +153,10 @@ namespace RalroRa
 			m_nStart = kl.m_nStart;
 			m_nEnd = kl.m_nEnd;
 			m_range = kl.m_range;
-			points = new List<Lnglat>();
-			foreach (Lnglat p in kl.points)
+			points = new List<DPoint>();
+			foreach (DPoint p in kl.points)
 			{
-				points.Add(new Lnglat(p.lng, p.lat));
+				points.Add(new DPoint(p.lng, p.lat));
 			}
 			m_Cars = new List<Car>();
 			if (kl.m_Cars != null)
@@ -168,7 +167,7 @@ namespace RalroRa
 				}
 			}
 		}
-		public void Update(string n, string ns, string ne, int range, List<Lnglat> ps)
+		public void Update(string n, string ns, string ne, int range, List<DPoint> ps)
 		{
 			m_name = n;
 			m_nStart = ns;
@@ -192,27 +191,27 @@ namespace RalroRa
 		{
 			return "偏移路径:" + m_name;
 		}
-		public bool CheckPoint(Lnglat p)
+		public bool CheckPoint(DPoint p)
 		{
-			bool online = GeoUtils.isPointOnPolyline(new Lnglat(p.lng, p.lat), points, m_range / 1000.0);
+			bool online = GeoUtils.isPointOnPolyline(new DPoint(p.lng, p.lat), points, m_range / 1000.0);
 			return !online;
 		}
 		/// <summary>
 		/// Produces "lng,lat;lng,lat" with the trailing separator trimmed. An empty list gives an
 		/// empty string.
 		/// </summary>
-		public static string toJsString(List<Lnglat> points)
+		public static string toJsString(List<DPoint> points)
 		{
 			string str = "";
-			foreach (Lnglat p in points)
+			foreach (DPoint p in points)
 			{
 				str += p.lng.ToString("f6") + "," + p.lat.ToString("f6") + ";";
 			}
 			return str.TrimEnd(';');
 		}
-		public static List<Lnglat> parseJsString(string s)
+		public static List<DPoint> parseJsString(string s)
 		{
-			List<Lnglat> points = new List<Lnglat>();
+			List<DPoint> points = new List<DPoint>();
 			return points;
 		}
 
@@ -222,8 +221,8 @@ namespace RalroRa
 	/// </summary>
 	public class CKeyRegion : CKeyObject
 	{
-		public List<Lnglat> points;
-		public CKeyRegion(string n, List<Lnglat> ps)
+		public List<DPoint> points;
+		public CKeyRegion(string n, List<DPoint> ps)
 			: base(n)
 		{
 			points = ps;
@@ -232,15 +231,15 @@ namespace RalroRa
 		{
 			return "关键区域越界";
 		}
-		public bool CheckPoint(Lnglat p)
+		public bool CheckPoint(DPoint p)
 		{
 			// Alarms when the point lies outside the polygon.
-			return !GeoUtils.isPointInPolygon(new Lnglat(p.lng, p.lat), points);
+			return !GeoUtils.isPointInPolygon(new DPoint(p.lng, p.lat), points);
 		}
 		public string toJsString()
 		{
 			string ss = "";
-			foreach (Lnglat p in points)
+			foreach (DPoint p in points)
 			{
 				ss += p.lng.ToString("f6") + "," + p.lat.ToString("f6") + ";";
 			}

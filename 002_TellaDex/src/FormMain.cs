@@ -13,7 +13,7 @@ namespace TellaDex
 {
     public partial class FormMain : Form
     {
-        public static Logger logger = new Logger();
+        public static RalroRa.Logger logger = new RalroRa.Logger();
         public static String str_lang = "zh-Hans";
         public static String remoteUpdateXml = "";
         public Hashtable hashTable = new Hashtable();
@@ -385,7 +385,7 @@ namespace TellaDex
 
             if (btnCancel.Text == hashTable["btnCancel1"].ToString())
             {
-                StartProcess(Config.APP_PATH + "GPS_Client.EXE");
+                StartProcess(Path.Combine(Application.StartupPath, "GPS_Client.exe"));
             }
         }
         public void GetResStr(string str_lang)

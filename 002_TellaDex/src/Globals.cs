@@ -216,7 +216,7 @@ namespace TellaDex
 
         public static string getPathName(string name)
         {
-            return name.Substring(0, name.LastIndexOf('\\'));
+            return Path.GetDirectoryName(name);
         }
 
         public static string getFileName(string name)

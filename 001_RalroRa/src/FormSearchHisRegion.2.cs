@@ -225,9 +225,9 @@ namespace RalroRa
             {
                 CheckInCheckOut tag = this.listViewSearchResult.SelectedItems[0].Tag as CheckInCheckOut;
                 DateTime value = new DateTime();
-                // "--" marks a visit with no recorded entry inside the range. Replay then starts
-                // at the picker's start time; any other value must parse as a date.
-                if (tag.TimeCheckIn == "--")
+                // "--" or an empty time marks a visit with no recorded entry inside the range.
+                // Replay then starts at the picker's start time; any other value must parse as a date.
+                if (tag.TimeCheckIn == "--" || string.IsNullOrEmpty(tag.TimeCheckIn))
                 {
                     value = this.dateTimePickerHisTime1.Value;
                 }
@@ -236,8 +236,8 @@ namespace RalroRa
                     value = DateTime.Parse(tag.TimeCheckIn);
                 }
                 DateTime dateTime = new DateTime();
-                // Likewise, "--" means no recorded exit, so replay runs to the picker's end time.
-                if (tag.TimeCheckOut == "--")
+                // Likewise, "--" or an empty time means no recorded exit, so replay runs to the picker's end time.
+                if (tag.TimeCheckOut == "--" || string.IsNullOrEmpty(tag.TimeCheckOut))
                 {
                     dateTime = this.dateTimePickerHisTime2.Value;
                 }

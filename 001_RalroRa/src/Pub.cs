@@ -144,7 +144,7 @@ namespace RalroRa
         }
 
         /// <summary>
-        /// 停车时间：连续速度为0的点中，第一个点记下停留的秒数，其余为0。
+        /// 停车时间：连续速度为0的点中，第一个点记下停留的秒数（到其后第一个行驶点；轨迹在停车中结束时到最后一点），其余为0。
         /// </summary>
         public static void CalculateStopTime(List<Position> list)
         {
@@ -163,7 +163,8 @@ namespace RalroRa
                     j++;
                     list[j].StopTime = 0;
                 }
-                list[i].StopTime = (int)(DateTime.Parse(list[j].GpsTime) - DateTime.Parse(list[i].GpsTime)).TotalSeconds;
+                int end = j + 1 < list.Count ? j + 1 : j;
+                list[i].StopTime = (int)(DateTime.Parse(list[end].GpsTime) - DateTime.Parse(list[i].GpsTime)).TotalSeconds;
                 i = j + 1;
             }
         }

@@ -126,7 +126,7 @@ namespace RalroRa.Tests
         {
             if (Ui(() => FormMain.hasLogin || FormMain.m_mainform.m_FormLogin == null))
             {
-                UiAsync(() => ((ToolStripMenuItem)FormMain.m_mainform.MainMenuStrip.Items.Find("menuLogout", true)[0]).PerformClick());
+                UiAsync(() => ((ToolStripMenuItem)FormMain.m_mainform.MainMenuStrip.Items[0]).DropDownItems["menuLogout"].PerformClick());
             }
             FormLogin dlg = null;
             Assert.True(WaitFor(() => (dlg = FormMain.m_mainform.m_FormLogin) != null && Ui(() => dlg.Visible && Find(dlg, "buttonOK").Enabled)), "login dialog");

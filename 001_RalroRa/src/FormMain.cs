@@ -451,7 +451,7 @@ namespace RalroRa
         }
 
         /// <summary>
-        /// 车辆划拨结果：errorCode␎carId␎teamId
+        /// 车辆划拨结果：1 成功，否则错误码␎carId␎teamId
         /// </summary>
         private void R_MoveCar(int ret, int carId, int teamId)
         {
@@ -461,7 +461,7 @@ namespace RalroRa
             {
                 return;
             }
-            if (ret != ERROR_CODE.ERR_OK)
+            if (ret != 1)
             {
                 Log(StrConst.INFO_CAR_MOVE_FAIL + car.CarNO + StrConst.COMMA + ERROR_CODE.GetErrorString(ret));
                 return;

@@ -32,6 +32,17 @@ namespace RalroRa
                 SetFormStyle(false, false, false, true, false, FormStartup.lc.GetStringRes("str_title_m_team"), false);
             }
 
+            ShowTeam();
+            // 车队树里只有基本信息（无密码、联系人、电话、地址），先取完整信息，取到后才能确定
+            if (m_team.TeamID != -1)
+            {
+                buttonOK.Enabled = false;
+                Ajax.Ajax_team_getInfo(m_team, OnInfoLoad);
+            }
+        }
+
+        private void ShowTeam()
+        {
             textBoxTeamName.Text = m_team.TeamName;
             // 隐藏车队密码时显示 ***，不改动则保留原密码
             if (FormMain.user.bHideTeamPsw && m_team.TeamID != -1)
@@ -49,6 +60,32 @@ namespace RalroRa
             checkBoxPolicyOrder.Checked = m_team.PolicyOrder == 1;
             checkBoxPolicyTeamMgr.Checked = m_team.PolicyTeamMgr == 1;
             checkBoxPolicyOverTime.Checked = m_team.PolicyOverTime == 1;
+        }
+
+        /// <summary>
+        /// team_cs_getInfo 的回复：[id, parentId, name, linkman, updateTime, teamNum, carNum, onlineCount, policy, password, tel, address, ...]
+        /// </summary>
+        public void OnInfoLoad(string json, object obj)
+        {
+            if (IsDisposed)
+            {
+                return;
+            }
+            try
+            {
+                JArray ja = JArray.Parse(json);
+                m_team.TeamLinkman = (string)ja[3];
+                m_team.Password = (string)ja[9];
+                m_team.TeamTel = (string)ja[10];
+                m_team.TeamAddress = (string)ja[11];
+                ShowTeam();
+            }
+            catch (Exception ex)
+            {
+                // 取不到时照常修改，界面上的空白项会一并发送
+                FormMain.logger.AddErr(ex, json);
+            }
+            buttonOK.Enabled = true;
         }
 
         /// <summary>

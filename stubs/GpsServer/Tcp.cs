@@ -201,7 +201,7 @@ namespace GpsServer
                 else if (cmd == "CG")
                     replies.Add(GetChild(Util.Int(f[0], -1), f.Length > 1 ? Util.Int(f[1], 2) : 2));
                 else if (cmd == "CI")
-                    replies.Add(CarsInfo(f[0]));
+                    replies.Add(CarsInfo(f[0], f.Length > 1 ? f[1] : "0"));
                 else if (cmd == "CS")
                     replies.Add(Search(body));
                 else if (cmd == "CP")
@@ -302,11 +302,17 @@ namespace GpsServer
             return "CG" + "1" + requestType + mode + rec + S + teams + S + cars;
         }
 
-        string CarsInfo(string teamIdText)
+        /// <summary>
+        /// The cars of the fleet and its sub-fleets. For a car move (policy 4) they are full records,
+        /// flagged by the second char '1': the move dialog lists the cars by machine number.
+        /// </summary>
+        string CarsInfo(string teamIdText, string policy)
         {
             int id = Store.Resolve(account, Util.Int(teamIdText, 0));
             if (id != -1 && !Store.SeesTeam(account, id))
                 return "CI" + "0" + "0" + teamIdText + S;
+            if (policy == "4")
+                return "CI" + "1" + "1" + teamIdText + S + Records.List(Store.SubtreeCars(id).Select(Records.CarFull));
             return "CI" + "1" + "0" + teamIdText + S + Records.List(Store.SubtreeCars(id).Select(Records.CarBase));
         }
 

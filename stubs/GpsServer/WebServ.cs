@@ -25,6 +25,9 @@ namespace GpsServer
                 case "car_cs_updateInfo": return UpdateInfo(r);
                 case "team_cs_moveTeam": return MoveTeam(r);
                 case "team_cs_moveGps": return MoveGps(r);
+                case "team_cs_addTeam": return AddTeam(r);
+                case "team_cs_updateTeam": return UpdateTeam(r);
+                case "team_cs_getInfo": return TeamInfo(r);
                 default: return Success(false);
             }
         }
@@ -113,6 +116,74 @@ namespace GpsServer
             Store.Changed();
             Store.AddOp("webserv", "move gps -> " + Store.TeamName(tid));
             return Success(true);
+        }
+
+        static int nextTeamId;
+
+        /// <summary>
+        /// A new fleet below tid (-1: a top-level fleet) from the fields the client sends.
+        /// </summary>
+        static JObject AddTeam(WebRequest r)
+        {
+            int parent = r.Int("tid", -1);
+            if ((parent != -1 && Store.GetTeam(parent) == null) || r.Get("teamName").Trim() == "")
+                return Success(false);
+            Team t = new Team();
+            // Ids of deleted fleets are not given out again.
+            nextTeamId = Math.Max(nextTeamId, Store.Teams.Count == 0 ? 1 : Store.Teams.Max(x => x.id) + 1);
+            t.id = nextTeamId++;
+            t.parentId = parent;
+            t.joinTime = Util.Fmt(Util.BjNow());
+            ApplyTeam(t, r);
+            Store.Teams.Add(t);
+            Store.Changed();
+            Store.AddOp("webserv", "add team " + t.name);
+            return Success(true);
+        }
+
+        /// <summary>
+        /// Only the fields present in the request change.
+        /// </summary>
+        static JObject UpdateTeam(WebRequest r)
+        {
+            Team t = Store.GetTeam(r.Int("tid", 0));
+            if (t == null || (r.args.ContainsKey("teamName") && r.Get("teamName").Trim() == ""))
+                return Success(false);
+            ApplyTeam(t, r);
+            Store.Changed();
+            Store.AddOp("webserv", "update team " + t.name);
+            return Success(true);
+        }
+
+        static void ApplyTeam(Team t, WebRequest r)
+        {
+            if (r.args.ContainsKey("teamName"))
+                t.name = r.Get("teamName").Trim();
+            if (r.args.ContainsKey("password"))
+                t.password = r.Get("password");
+            if (r.args.ContainsKey("teamLinkman"))
+                t.linkman = r.Get("teamLinkman");
+            if (r.args.ContainsKey("teamTel"))
+                t.tel = r.Get("teamTel");
+            if (r.args.ContainsKey("teamAddress"))
+                t.address = r.Get("teamAddress");
+        }
+
+        /// <summary>
+        /// [teamId, parentId, teamName, linkman, updateTime, teamNum, carNum, onlineCount, policy, password,
+        /// tel, address, joinTime, unitbalance, lifebalance, sync]; policy bits 1 add car, 2 info, 4 sms,
+        /// 16 car mgr, 32 order, 64 team mgr, 128 overtime.
+        /// </summary>
+        static JToken TeamInfo(WebRequest r)
+        {
+            Team t = Store.GetTeam(r.Int("tid", 0));
+            if (t == null)
+                return Success(false);
+            List<Car> cars = Store.CarsOf(t.id);
+            int policy = 2 | 4 | (t.policyModCar == 1 ? 1 | 16 : 0) | (t.policyOrder == 1 ? 32 : 0)
+                | (t.policyTeamMgr == 1 ? 64 : 0) | (t.policyOverTime == 1 ? 128 : 0);
+            return new JArray(t.id, t.parentId, t.name, t.linkman, Store.Version, Store.ChildTeams(t.id).Count, cars.Count,
+                Store.OnlineCount(cars), policy, t.password, t.tel, t.address, t.joinTime, 0, 0, "");
         }
     }
 }

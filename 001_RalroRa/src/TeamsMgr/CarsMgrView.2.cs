@@ -4012,13 +4012,18 @@ namespace RalroRa.TeamsMgr
                 int delTeamID = int.Parse(data[0]);
                 Team team = FormMain.user.GetTeamByID(delTeamID);
                 team.TeamNode.Remove();
-                user.teamsTable.Remove(team);
+                user.teamsTable.Remove(team.TeamID);
                 user.TeamList.Remove(team);
+                // Also out of its parent's children, or the parent's next rebuild mounts it again.
+                if (user.GetTeamByID(team.ParentTeamID) != null)
+                {
+                    user.GetTeamByID(team.ParentTeamID).children.Remove(team);
+                }
                 // Only the deleted team's own cars are dropped from carsTable. Its node is removed
                 // first so no tree node still points at the deregistered team.
                 for (int i = 0, l = team.cars.Count; i < l; i++)
                 {
-                    user.carsTable.Remove(team.cars[i]);
+                    user.carsTable.Remove(team.cars[i].CarID);
                 }
             }
             else//update one team

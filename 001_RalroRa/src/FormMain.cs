@@ -91,15 +91,36 @@ namespace RalroRa
             FormStartup.lc.ChangeDialogStr(this, null);
             FormStartup.lc.ChangeMenuTool(menuSystem, null);
 
+            // Mono 里在界面线程发起的异步 HTTP 请求要回到界面线程才能完成；网页登录后界面线程上的同步请求
+            // (userPermission!getSwitch) 若要等这些请求占着的连接(每个主机默认 2 个)，就互相等到超时，连接从此占死
+            System.Net.ServicePointManager.DefaultConnectionLimit = 10;
+
             sysInfoView = new SystemInfoView();
             frmHisPos = new FormHisPos();
             frmCarInfo = new FormCarInfo();
             frmTeamInfo = new FormTeamInfo();
 
+            // 车队树用节点的 BackColor/ForeColor 标出选中的节点(深蓝底白字)；Mono 画选中节点时不用节点的 BackColor，
+            // 树没有焦点时就成了白底白字，所以节点文字按节点自己的颜色画
+            carListView.treeViewTeams.DrawMode = TreeViewDrawMode.OwnerDrawText;
+            carListView.treeViewTeams.DrawNode += new DrawTreeNodeEventHandler(treeViewTeams_DrawNode);
+
             Pub.InitListViewHeight(listViewWatch);
             Pub.InitListViewHeight(listViewAlarm);
             Pub.InitListViewHeight(listViewStolen);
             setLogoutStatus();
+        }
+
+        private void treeViewTeams_DrawNode(object sender, DrawTreeNodeEventArgs e)
+        {
+            TreeView tv = (TreeView)sender;
+            Color back = e.Node.BackColor.IsEmpty ? tv.BackColor : e.Node.BackColor;
+            Color fore = e.Node.ForeColor.IsEmpty ? tv.ForeColor : e.Node.ForeColor;
+            using (SolidBrush brush = new SolidBrush(back))
+            {
+                e.Graphics.FillRectangle(brush, e.Bounds);
+            }
+            TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont ?? tv.Font, e.Bounds, fore, TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
         }
 
         private void FormMain_Shown(object sender, EventArgs e)
@@ -227,6 +248,8 @@ namespace RalroRa
                         }
                         else
                         {
+                            // 网页登录(包括会话过期后的重新登录)后取到的是当前全部报警：替换列表，不重复添加
+                            listViewAlarm.Items.Clear();
                             foreach (Position pos in (List<Position>)w)
                             {
                                 AddAlarm(pos);
@@ -415,9 +438,10 @@ namespace RalroRa
                 return;
             }
             car.IsOnline = online;
-            if (car.Team != null)
+            // 车队的在线数来自服务器，车辆的状态要等点名(PO)才知道：按已下载车辆的状态重新计数，不在原数上加减
+            if (car.Team != null && car.Team.isChildCarsMount)
             {
-                car.Team.OnlineCount += online ? 1 : -1;
+                car.Team.OnlineCount = car.Team.cars.FindAll(c => c.IsOnline).Count;
                 user.RefreshTeamCount(car.Team);
             }
         }
@@ -438,14 +462,16 @@ namespace RalroRa
                 Car car = user.GetCarByID(int.Parse(items[0]));
                 if (car != null)
                 {
-                    SetCarOnline(car, items[1] == "1");
+                    // 车队的在线数已按服务器的状态计入，这里只记下车辆的状态，再由 SetOnlineState 重新计数
+                    car.IsOnline = items[1] == "1";
                     carListView.RefreshCarNode(car);
                 }
             }
             Team team = user.GetTeamByID(int.Parse(data[0]));
-            if (team != null && team.TeamNode != null && team.cars.TrueForAll(c => c.Node != null))
+            if (team != null && team.TeamNode != null && team.isChildCarsMount && team.cars.TrueForAll(c => c.Node != null))
             {
                 carListView.SetOnlineState(team);
+                user.RefreshTeamCount(team);
             }
             statusOnline.Text = user.TeamRoot.OnlineAllCount + "/" + user.TeamRoot.carAllNum;
         }
@@ -514,6 +540,7 @@ namespace RalroRa
             statusOnline.Text = user.TeamRoot.OnlineAllCount + "/" + user.TeamRoot.carAllNum;
             menuLogout.Enabled = true;
             Log(user.Name);
+            WebServerThread.WebServer_Login();
         }
 
         private void setLogoutStatus()

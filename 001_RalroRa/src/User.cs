@@ -196,7 +196,13 @@ namespace RalroRa
         {
             foreach (Car c in cars)
             {
-                Team team = GetTeamByID(c.TeamID) ?? parent;
+                Team team = GetTeamByID(c.TeamID);
+                if (team == null)
+                {
+                    // 所属车队还没下载(CI 的回复含下级车队的车辆)：只放入车辆表，不挂到别的车队下
+                    updateCarsToParent(new List<Car> { c });
+                    continue;
+                }
                 Car car = carsTable[c.CarID] as Car;
                 if (car == null)
                 {

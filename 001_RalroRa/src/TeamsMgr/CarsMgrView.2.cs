@@ -3454,9 +3454,10 @@ namespace RalroRa.TeamsMgr
 
                     // The node is taken out and put back under the same parent with its new text.
                     // The old top node is then scrolled back into view so the tree does not jump.
+                    int index = node.Index;
                     node.Remove();
                     node.Text = text;
-                    parentNode.Nodes.Insert(node.Index, node);
+                    parentNode.Nodes.Insert(index, node);
 
                     tnTopNode.EnsureVisible();
                 }

@@ -91,10 +91,6 @@ namespace RalroRa
             FormStartup.lc.ChangeDialogStr(this, null);
             FormStartup.lc.ChangeMenuTool(menuSystem, null);
 
-            // Mono 里在界面线程发起的异步 HTTP 请求要回到界面线程才能完成；网页登录后界面线程上的同步请求
-            // (userPermission!getSwitch) 若要等这些请求占着的连接(每个主机默认 2 个)，就互相等到超时，连接从此占死
-            System.Net.ServicePointManager.DefaultConnectionLimit = 10;
-
             sysInfoView = new SystemInfoView();
             frmHisPos = new FormHisPos();
             frmCarInfo = new FormCarInfo();

@@ -3430,6 +3430,8 @@ namespace RalroRa.TeamsMgr
         /// </summary>
         public void SetLogoutStatus()
         {
+            // A pick-a-fleet mode still open at logout would otherwise outlive the tree it was for.
+            enterTeamSelection = false;
             comboBoxExKey.Text = "";
             clearResult();
             treeViewTeams.Nodes.Clear();

@@ -420,6 +420,9 @@ namespace RalroRa
             // Reset must come before the request is sent, so that a Set left over from the
             // previous device cannot release this wait early.
             eventBat.Reset();
+            // The cached times are local; they are sent in Beijing time, as FormCar does (ToString
+            // converts JoinTime, OverServiceTime and BuyTime in place).
+            newCar.ToString(false);
             WebServerThread.WebServer_ModifyCar(newCar, onModifyCarCallBack);
             // Blocks the worker until onModifyCarCallBack, FormBatService_onModifyCar, a Stop
             // click, MSG_BAT_OVER or form close sets eventBat, or 50 seconds pass. A timeout gives

@@ -156,7 +156,6 @@ namespace RalroRa
                 // left as it was.
                 if (DateTime.TryParse(car.JoinTime, out joinTime))
                 {
-                    joinTime = Pub.bjToLocal(joinTime);
                     dateTimePickerJoinTime.Value = joinTime;
                 }
                 else
@@ -169,7 +168,6 @@ namespace RalroRa
                 DateTime overServiceTime = DateTime.Now;
                 if (DateTime.TryParse(car.OverServiceTime, out overServiceTime))
                 {
-                    overServiceTime = Pub.bjToLocal(overServiceTime);
                     dateTimePickerOverServiceTime.Value = overServiceTime;
                 }
                 else
@@ -356,8 +354,8 @@ namespace RalroRa
             newCar.InstallPlace = this.textBoxInstallPlace.Text.Trim();
             newCar.InstallPerson = this.textBoxInstallPerson.Text.Trim();
             newCar.BusinessPerson = this.textBoxBusinessPerson.Text.Trim();
-            // Dates are shown in local time (setCarInfo applies bjToLocal) and converted back with
-            // localToBj before formatting, so the server always receives the same zone it sent.
+            // Dates are shown in local time (the cached car already holds local time) and converted
+            // back with localToBj before formatting, so the server always receives the same zone it sent.
             newCar.JoinTime = Pub.localToBj(this.dateTimePickerJoinTime.Value).ToString(Pub.strDateTimeFormat);
             newCar.OverServiceTime = Pub.localToBj(this.dateTimePickerOverServiceTime.Value).ToString(Pub.strDateTimeFormat);
             newCar.CarRemark = this.textBoxCarRemark.Text.Trim();
@@ -371,8 +369,8 @@ namespace RalroRa
             newCar.DriverAddress = this.textBox22.Text.Trim();
             newCar.DriverFax = this.textBox23.Text.Trim();        
             newCar.DriverCompany = this.textBox24.Text.Trim();
-            // BuyTime is written date-only and without zone conversion, unlike the other dates.
-            newCar.BuyTime = dateTimePicker25.Value.ToString("yyyy-MM-dd");
+            // BuyTime is written date-only, converted back to Beijing time like the other dates.
+            newCar.BuyTime = Pub.localToBj(dateTimePicker25.Value).ToString("yyyy-MM-dd");
             newCar.SpecialRequest = this.textBox26.Text.Trim();
             newCar.DriverRemark = this.textBox27.Text.Trim();
             //cardid

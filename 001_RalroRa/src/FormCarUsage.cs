@@ -66,7 +66,11 @@ namespace RalroRa
             {
                 this.getCheckedItem();
                 carByID.CarIcon = this.usageType;
-                WebServerThread.WebServer_ModifyCar(carByID, new WebServerThread.OnGetResult(this.onModifyCarCallBack));
+                // The cached times are local; a copy is sent with them in Beijing time, as FormCar
+                // does (ToString converts JoinTime, OverServiceTime and BuyTime in place).
+                Car newCar = new Car(carByID);
+                newCar.ToString(false);
+                WebServerThread.WebServer_ModifyCar(newCar, new WebServerThread.OnGetResult(this.onModifyCarCallBack));
             }
             else
             {

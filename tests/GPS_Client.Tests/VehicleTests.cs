@@ -1,0 +1,406 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace RalroRa.Tests
+{
+    /// <summary>
+    /// The vehicle jobs of the car tree's menus, each started by a right click on a tree node as a user
+    /// does it, against the stand-in server (fresh store per test).
+    /// </summary>
+    [Collection("client")]
+    public class VehicleTests : IDisposable
+    {
+        private readonly ClientApp app = ClientApp.Get();
+
+        /// <summary>
+        /// Each test leaves the client logged out, with the login dialog open.
+        /// </summary>
+        public void Dispose()
+        {
+            Logout();
+        }
+
+        [Fact]
+        public void AddAndEditCar_EmptyMachineNoRefused_NodeFollowsAndDatesKept()
+        {
+            using (ServerProcess server = new ServerProcess())
+            {
+                Team team = LoginAndOpenShenzhen(server);
+                RightClick(team.TeamNode);
+                app.UiAsync(() => Menu("toolStripMenuItemTeamAddCar").PerformClick());
+                FormCar add = app.WaitForm<FormCar>();
+
+                // The machine number is mandatory: the form refuses and stays open.
+                app.UiAsync(() => ((Button)ClientApp.Find(add, "button1")).PerformClick());
+                CloseMessageBox();
+                Assert.True(app.Ui(() => add.Visible));
+                Assert.Equal(2, team.carNum);
+
+                app.Ui(() =>
+                {
+                    ClientApp.Find(add, "textBoxMachineNO").Text = "860000000099";
+                    ClientApp.Find(add, "textBoxCarNO").Text = "TEST-99";
+                    ((Button)ClientApp.Find(add, "button1")).PerformClick();
+                });
+                Car car = null;
+                Assert.True(ClientApp.WaitFor(() => (car = FormMain.user.GetCarByNO("TEST-99")) != null && car.Node != null), "added car in the tree");
+                Assert.Equal(team.TeamNode, app.Ui(() => car.Node.Parent));
+                Assert.Equal(3, team.carNum);
+
+                RightClick(car.Node);
+                app.UiAsync(() => Menu("toolStripMenuItemEdit").PerformClick());
+                FormCar edit = app.WaitForm<FormCar>();
+                string joinTime = car.JoinTime;
+                Assert.Equal(DateTime.Parse(joinTime), app.Ui(() => ((DateTimePicker)ClientApp.Find(edit, "dateTimePickerJoinTime")).Value));
+                app.Ui(() => ((Button)ClientApp.Find(edit, "button_Swversion")).PerformClick());
+                Assert.True(ClientApp.WaitFor(() => app.Ui(() => ClientApp.Find(edit, "textBox_SwVersion").Text) == "V3.1.0"), "SOFTVERSION reply");
+                app.Ui(() => ((Button)ClientApp.Find(edit, "button_GetCCID")).PerformClick());
+                Assert.True(ClientApp.WaitFor(() => app.Ui(() => ClientApp.Find(edit, "textBox_CtrlCardID").Text) != ""), "CID reply");
+
+                app.Ui(() =>
+                {
+                    ClientApp.Find(edit, "textBoxCarNO").Text = "TEST-98";
+                    ((Button)ClientApp.Find(edit, "button1")).PerformClick();
+                });
+                Assert.True(ClientApp.WaitFor(() => !app.Ui(() => edit.Visible) && app.Ui(() => car.Node.Text).StartsWith("TEST-98")), "node follows the edit");
+                Assert.Equal(joinTime, FormMain.user.GetCarByID(car.CarID, true).JoinTime);
+            }
+        }
+
+        [Fact]
+        public void CarUsage_SavesIconAndKeepsDates()
+        {
+            using (ServerProcess server = new ServerProcess())
+            {
+                LoginAndOpenShenzhen(server);
+                Car car = FormMain.user.GetCarByID(1003, true);
+                string joinTime = car.JoinTime;
+                string buyTime = car.BuyTime;
+
+                RightClick(car.Node);
+                app.UiAsync(() => Menu("toolStripMenuItemUsage").PerformClick());
+                FormCarUsage dlg = app.WaitForm<FormCarUsage>();
+                app.Ui(() =>
+                {
+                    ((RadioButton)ClientApp.Find(dlg, "radioCar")).Checked = true;
+                    ((Button)ClientApp.Find(dlg, "button1")).PerformClick();
+                });
+
+                Car stored = null;
+                Assert.True(ClientApp.WaitFor(() => (stored = FormMain.user.GetCarByID(1003, true)).CarIcon == 2), "icon saved");
+                Assert.Equal(joinTime, stored.JoinTime);
+                Assert.Equal(buyTime, stored.BuyTime);
+            }
+        }
+
+        [Fact]
+        public void DeleteCar_RemovesNode()
+        {
+            using (ServerProcess server = new ServerProcess())
+            {
+                Team team = LoginAndOpenShenzhen(server);
+                Car car = FormMain.user.GetCarByID(1004);
+                TreeNode node = car.Node;
+
+                RightClick(node);
+                app.UiAsync(() => Menu("toolStripMenuItemDelete").PerformClick());
+                CloseMessageBox();
+
+                Assert.True(ClientApp.WaitFor(() => FormMain.user.GetCarByID(1004) == null), "car deleted");
+                Assert.Null(app.Ui(() => node.TreeView));
+                Assert.Equal(1, team.carNum);
+                Assert.Null(FormMain.user.GetCarByID(1004, true));
+            }
+        }
+
+        [Fact]
+        public void ServiceDateStateAndControl_Saved()
+        {
+            using (ServerProcess server = new ServerProcess())
+            {
+                LoginAndOpenShenzhen(server);
+                Car car = FormMain.user.GetCarByID(1003);
+                DateTime until = new DateTime(2030, 6, 1, 12, 0, 0);
+
+                RightClick(car.Node);
+                app.UiAsync(() => Menu("toolStripMenuItemDeadline").PerformClick());
+                FormCarServiceTime time = app.WaitForm<FormCarServiceTime>();
+                app.Ui(() =>
+                {
+                    ((DateTimePicker)ClientApp.Find(time, "dtPickServiceTime")).Value = until;
+                    ((Button)ClientApp.Find(time, "buttonOK")).PerformClick();
+                });
+                Assert.True(ClientApp.WaitFor(() => car.OverServiceTime == until.ToString(Pub.strDateTimeFormat)), "service date saved");
+
+                RightClick(car.Node);
+                app.UiAsync(() => Menu("toolStripMenuItemServiceState").PerformClick());
+                FormCarStoped state = app.WaitForm<FormCarStoped>();
+                app.Ui(() =>
+                {
+                    ((RadioButton)ClientApp.Find(state, "radioStoped")).Checked = true;
+                    ((Button)ClientApp.Find(state, "buttonOK")).PerformClick();
+                });
+                Assert.True(ClientApp.WaitFor(() => car.Stoped == 1), "stopped");
+
+                // The menu opens the dialog and also fetches the car through onShowCar, which opens a
+                // second one (first-commit behaviour): save through the top one, close the rest.
+                RightClick(car.Node);
+                app.UiAsync(() => Menu("toolStripMenuItemServiceControl").PerformClick());
+                app.WaitForm<FormCarServiceControl>();
+                ClientApp.WaitFor(() => app.Ui(() => Application.OpenForms.OfType<FormCarServiceControl>().Count()) == 2, 3000);
+                FormCarServiceControl control = app.FindForm<FormCarServiceControl>();
+                app.Ui(() =>
+                {
+                    ((CheckBox)ClientApp.Find(control, "checkBoxFree")).Checked = true;
+                    ((RadioButton)ClientApp.Find(control, "radioNormal")).Checked = true;
+                    ((Button)ClientApp.Find(control, "buttonOK")).PerformClick();
+                });
+                Assert.True(ClientApp.WaitFor(() => car.isFree && car.Stoped == 0), "service control saved");
+                for (FormCarServiceControl f; (f = app.FindForm<FormCarServiceControl>()) != null;)
+                {
+                    app.Ui(() => f.Close());
+                    Assert.True(ClientApp.WaitFor(() => app.Ui(() => f.IsDisposed || !f.Visible)));
+                }
+                Car stored = FormMain.user.GetCarByID(1003, true);
+                Assert.True(stored.isFree);
+                Assert.Equal(until.ToString(Pub.strDateTimeFormat), stored.OverServiceTime);
+            }
+        }
+
+        [Fact]
+        public void BatchServiceImport_OleDbMissing_ErrorShownAndClientKeepsRunning()
+        {
+            using (ServerProcess server = new ServerProcess())
+            {
+                Team team = LoginAndOpenShenzhen(server);
+                string file = Path.Combine(Path.GetTempPath(), "bat-service-" + Guid.NewGuid().ToString("N") + ".xls");
+                File.WriteAllText(file, "x");
+                try
+                {
+                    RightClick(team.TeamNode);
+                    app.UiAsync(() => Menu("BatModSerDateToolStripMenuItem").PerformClick());
+                    FormBatService dlg = app.WaitForm<FormBatService>();
+                    app.UiAsync(() => ((Button)ClientApp.Find(dlg, "btnImport")).PerformClick());
+                    ChooseFile(file);
+                    CloseMessageBox();
+
+                    Assert.Equal(0, app.Ui(() => ((ListView)ClientApp.Find(dlg, "listviewBatService")).VirtualListSize));
+                    // The half-built OleDbConnection's finalizer throws again; App.config's
+                    // legacyUnhandledExceptionPolicy (as the test host's) keeps the process alive.
+                    for (int i = 0; i < 3; i++)
+                    {
+                        GC.Collect();
+                        GC.WaitForPendingFinalizers();
+                    }
+                    Assert.True(app.Ui(() => dlg.Visible && FormMain.hasLogin));
+                    app.Ui(() => dlg.Close());
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+            }
+        }
+
+        [Fact]
+        public void ExportCars_WritesServerFile()
+        {
+            using (ServerProcess server = new ServerProcess())
+            {
+                Team team = LoginAndOpenShenzhen(server);
+                string file = Path.Combine(Path.GetTempPath(), "cars-" + Guid.NewGuid().ToString("N") + ".xls");
+                try
+                {
+                    RightClick(team.TeamNode);
+                    app.UiAsync(() => Menu("toolStripMenuItemBatOutput").PerformClick());
+                    ChooseFile(file);
+
+                    Assert.True(ClientApp.WaitFor(() => File.Exists(file) && new FileInfo(file).Length > 0), "exported file");
+                    string text = File.ReadAllText(file);
+                    Assert.Contains("<Workbook", text);
+                    Assert.Contains("粤B20003", text);
+                    Assert.Contains("粤B20004", text);
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+            }
+        }
+
+        [Fact]
+        public void StolenCaseAndNearbyCars()
+        {
+            using (ServerProcess server = new ServerProcess())
+            {
+                LoginAndOpenShenzhen(server);
+                Car car = FormMain.user.GetCarByID(1003);
+                ListView stolenView = (ListView)ClientApp.Find(FormMain.m_mainform, "listViewStolen");
+
+                RightClick(car.Node);
+                app.UiAsync(() => Menu("toolStripMenuItemStolened").PerformClick());
+                FormCarStolen open = app.WaitForm<FormCarStolen>();
+                app.Ui(() =>
+                {
+                    ClientApp.Find(open, "textBoxReceiveMan").Text = "Officer Li";
+                    ClientApp.Find(open, "textBoxDescription").Text = "taken at night";
+                    ((Button)ClientApp.Find(open, "buttonSave")).PerformClick();
+                });
+                Assert.True(ClientApp.WaitFor(() => car.IsStolen && app.Ui(() => stolenView.Items.Cast<ListViewItem>().Any(i => i.Text == car.CarNO))), "case in the stolen list");
+
+                RightClick(car.Node);
+                app.UiAsync(() => Menu("toolStripMenuItemStolened").PerformClick());
+                FormCarStolen close = app.WaitForm<FormCarStolen>();
+                Assert.Equal("Officer Li", app.Ui(() => ClientApp.Find(close, "textBoxReceiveMan").Text));
+                app.Ui(() => ((Button)ClientApp.Find(close, "buttonResult")).PerformClick());
+                Assert.True(ClientApp.WaitFor(() => !car.IsStolen && app.Ui(() => stolenView.Items.Cast<ListViewItem>().All(i => i.Text != car.CarNO))), "case closed");
+
+                RightClick(car.Node);
+                app.Ui(() => Menu("toolStripMenuItemAround").PerformClick());
+                FormAroundSearch around = app.WaitForm<FormAroundSearch>();
+                ListView found = (ListView)ClientApp.Find(around, "listView1");
+                app.Ui(() =>
+                {
+                    ((NumericUpDown)ClientApp.Find(around, "numRadius")).Value = 100000;
+                    ((Button)ClientApp.Find(around, "buttonSearch")).PerformClick();
+                });
+                Assert.Contains(1004, app.Ui(() => found.Items.Cast<ListViewItem>().Select(i => (int)i.Tag).ToList()));
+                Assert.Equal("粤B20004", app.Ui(() => found.Items.Cast<ListViewItem>().First(i => (int)i.Tag == 1004).SubItems[1].Text));
+                app.Ui(() => around.Close());
+            }
+        }
+
+        [Fact]
+        public void FleetAccount_StoppedCar_VehicleMenusRefused()
+        {
+            using (ServerProcess server = new ServerProcess())
+            {
+                Login(server, 2, "fleet1", "123456");
+                Car car = null;
+                Assert.True(ClientApp.WaitFor(() => (car = FormMain.user.GetCarByID(1002)) != null), "stopped car loaded");
+                if (car.Node == null)
+                {
+                    Team team = car.Team;
+                    app.Ui(() => (team.CarNode ?? team.TeamNode).Expand());
+                    Assert.True(ClientApp.WaitFor(() => car.Node != null), "stopped car in the tree");
+                }
+
+                RightClick(car.Node);
+                Assert.False(app.Ui(() => Menu("toolStripMenuItemEdit").Enabled));
+                Assert.False(app.Ui(() => Menu("toolStripMenuItemStolened").Enabled));
+                Assert.False(app.Ui(() => Menu("toolStripMenuItemDelete").Enabled));
+                app.Ui(() => Menu("toolStripMenuItemEdit").PerformClick());
+                Assert.Null(app.FindForm<FormCar>());
+            }
+        }
+
+        /// <summary>
+        /// Logs out through the 系统 menu when logged in.
+        /// </summary>
+        private void Logout()
+        {
+            if (app.Ui(() => FormMain.hasLogin))
+            {
+                app.UiAsync(() => ((ToolStripMenuItem)FormMain.m_mainform.MainMenuStrip.Items[0]).DropDownItems["menuLogout"].PerformClick());
+                Assert.True(ClientApp.WaitFor(() => FormMain.m_mainform.m_FormLogin != null), "logged out");
+            }
+        }
+
+        private void Login(ServerProcess server, int type, string name, string pw)
+        {
+            Logout();
+            app.LoginDialog(server.TcpPort, server.HttpPort, type, name, pw);
+            Assert.True(ClientApp.WaitFor(() => FormMain.hasLogin && app.Ui(() => FormMain.m_mainform.m_FormLogin == null)), "logged in");
+            // The web session (cookie) follows the TCP login asynchronously; the vehicle calls need it.
+            Assert.True(ClientApp.WaitFor(() => WebServerThread.m_Login, 40000), "web login");
+        }
+
+        /// <summary>
+        /// Logs in as admin and expands 华南车队 and its 深圳分队 (cars 1003, 1004), as a user does.
+        /// </summary>
+        private Team LoginAndOpenShenzhen(ServerProcess server)
+        {
+            Login(server, 0, "admin", "admin");
+            Team south = null;
+            Assert.True(ClientApp.WaitFor(() => (south = FormMain.user.GetTeamByID(10)) != null && south.TeamNode != null), "fleet 10");
+            app.Ui(() => south.TeamNode.Expand());
+            Team team = null;
+            Assert.True(ClientApp.WaitFor(() => (team = FormMain.user.GetTeamByID(11)) != null && team.TeamNode != null), "fleet 11");
+            app.Ui(() => team.TeamNode.Expand());
+            Assert.True(ClientApp.WaitFor(() => FormMain.user.GetCarByID(1003) != null && FormMain.user.GetCarByID(1003).Node != null
+                && FormMain.user.GetCarByID(1004) != null && FormMain.user.GetCarByID(1004).Node != null), "cars of fleet 11");
+            return team;
+        }
+
+        /// <summary>
+        /// The item of the car or fleet menu with that name, also inside submenus (Mono's Items.Find
+        /// does not look into them).
+        /// </summary>
+        private static ToolStripItem Menu(string name)
+        {
+            return Find(FormMain.m_mainform.carListView.ContextMenuStripCar.Items, name)
+                ?? Find(FormMain.m_mainform.carListView.ContextMenuStripTeam.Items, name);
+        }
+
+        private static ToolStripItem Find(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                ToolStripMenuItem sub = item as ToolStripMenuItem;
+                ToolStripItem found = item.Name == name ? item : (sub != null ? Find(sub.DropDownItems, name) : null);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// A right mouse press on the node, through the tree's own MouseDown handling (selects the
+        /// node, picks and sets up the car or fleet menu).
+        /// </summary>
+        private void RightClick(TreeNode node)
+        {
+            app.Ui(() =>
+            {
+                TreeView tree = node.TreeView;
+                node.EnsureVisible();
+                System.Drawing.Rectangle b = node.Bounds;
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, b.X + b.Width / 2, b.Y + b.Height / 2, 0) });
+            });
+        }
+
+        /// <summary>
+        /// Answers the open message box with OK.
+        /// </summary>
+        private void CloseMessageBox()
+        {
+            System.Windows.Forms.Form box = null;
+            Assert.True(ClientApp.WaitFor(() => (box = app.Ui(() => Application.OpenForms.Cast<System.Windows.Forms.Form>()
+                .LastOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible))) != null), "message box");
+            app.Ui(() => box.DialogResult = DialogResult.OK);
+            Assert.True(ClientApp.WaitFor(() => !app.Ui(() => box.Visible)), "message box closed");
+        }
+
+        /// <summary>
+        /// Types the path into the open file dialog and accepts it.
+        /// </summary>
+        private void ChooseFile(string path)
+        {
+            System.Windows.Forms.Form dlg = null;
+            Assert.True(ClientApp.WaitFor(() => (dlg = app.Ui(() => Application.OpenForms.Cast<System.Windows.Forms.Form>()
+                .LastOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible))) != null), "file dialog");
+            app.Ui(() =>
+            {
+                dlg.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                dlg.AcceptButton.PerformClick();
+            });
+        }
+    }
+}

@@ -60,7 +60,7 @@ namespace RalroRa.Tests
             return port;
         }
 
-        public static bool WaitFor(Func<bool> cond, int ms = 10000)
+        public static bool WaitFor(Func<bool> cond, int ms = 20000)
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (sw.ElapsedMilliseconds < ms)

@@ -250,6 +250,20 @@ namespace RalroRa
         }
 
         /// <summary>
+        /// 统计表的列名：DataTable 的列名须唯一，改名时也不能为空；语言文字缺失时几列会同为 "#" 或为空，
+        /// 这时名字后加上列的序号（文字本身不变）。index 为该列的序号，省略时为新加的列。
+        /// </summary>
+        public static string ColumnName(DataTable dt, string name, int index = -1)
+        {
+            if (index < 0)
+            {
+                index = dt.Columns.Count;
+            }
+            int at = dt.Columns.IndexOf(name);
+            return name.Length == 0 || (at >= 0 && at != index) ? name + index : name;
+        }
+
+        /// <summary>
         /// 把列表（含虚拟列表）的列与行导出到Excel
         /// </summary>
         public static void ExportListViewEx(ListView lv, string name)

@@ -26,7 +26,7 @@ namespace RalroRa
 
             dtTable = new DataTable();
             dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_num"));
-            dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_device_num_plate"));
+            dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_device_num_plate")));
             dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_alarm_time"));
             dtTable.Columns.Add(FormStartup.lc.GetStringRes("longitude"));
             dtTable.Columns.Add(FormStartup.lc.GetStringRes("latitude"));
@@ -391,7 +391,7 @@ namespace RalroRa
                     // Columns are rebuilt per mode. The '#'-prefixed names mark the columns
                     // onItemClick acts on: 1, 3 and 4.
                     dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_num"));
-                    dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_device_num_plate"));
+                    dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_device_num_plate")));
                     dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_alarm_time"));
                     dtTable.Columns.Add(FormStartup.lc.GetStringRes("longitude"));
                     dtTable.Columns.Add(FormStartup.lc.GetStringRes("latitude"));
@@ -404,10 +404,10 @@ namespace RalroRa
                     //统计表格
                     dtTable.Columns.Clear();
                     dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_num"));
-                    dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_device_num_plate"));
+                    dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_device_num_plate")));
                     dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_date"));
-                    dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_tip_tongji_8"));
-                    dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_tip_tongji_9"));
+                    dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_8")));
+                    dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_9")));
                 }
                 else
                 {//区间
@@ -417,10 +417,10 @@ namespace RalroRa
                     //统计表格
                     dtTable.Columns.Clear();
                     dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_num"));
-                    dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_device_num_plate"));
+                    dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_device_num_plate")));
                     dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_date"));
-                    dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_tip_tongji_8"));
-                    dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_tip_tongji_9"));
+                    dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_8")));
+                    dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_9")));
                 }
                 //分析返回的统计数据
                 JObject rsp = JObject.Parse(result);

@@ -65,10 +65,10 @@ namespace RalroRa
             // Columns are read by index everywhere: 0 sequence, 1 plate, 2 hour or date text, 3
             // mileage, 4 action text. onItemClick and onQueryResult depend on this order.
             dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_num"));
-            dtTable.Columns.Add("#"+FormStartup.lc.GetStringRes("str_device_num_plate"));
+            dtTable.Columns.Add(Pub.ColumnName(dtTable, "#"+FormStartup.lc.GetStringRes("str_device_num_plate")));
             dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_tip_tongji_20"));
-            dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_tip_tongji_21") + "(Km)");
-            dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_tip_tongji_9"));
+            dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_21") + "(Km)"));
+            dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_9")));
 
             //初始化车队/车辆列表
             InitTeamAndCar();
@@ -454,23 +454,23 @@ namespace RalroRa
                     msg2 = statParam.dtStart.ToString(FormStartup.lc.GetStringRes("time_format"));
                     // Headers are renamed per mode, so the page and the export show labels that
                     // match the rows.
-                    dtTable.Columns[2].ColumnName = FormStartup.lc.GetStringRes("str_tip_tongji_20");
-                    dtTable.Columns[3].ColumnName = FormStartup.lc.GetStringRes("str_tip_tongji_21") + "(Km)";
+                    dtTable.Columns[2].ColumnName = Pub.ColumnName(dtTable, FormStartup.lc.GetStringRes("str_tip_tongji_20"), 2);
+                    dtTable.Columns[3].ColumnName = Pub.ColumnName(dtTable, FormStartup.lc.GetStringRes("str_tip_tongji_21") + "(Km)", 3);
                 }
                 else if (statParam.iTimeType == 1)
                 {
                     msg1 = FormStartup.lc.GetStringRes("str_tip_tongji_23");
                     msg2 = statParam.dtStart.ToString(FormStartup.lc.GetStringRes("time_format_mon"));
-                    dtTable.Columns[2].ColumnName = FormStartup.lc.GetStringRes("str_date");
-                    dtTable.Columns[3].ColumnName = "#"+FormStartup.lc.GetStringRes("str_tip_tongji_21") + "(Km)";
+                    dtTable.Columns[2].ColumnName = Pub.ColumnName(dtTable, FormStartup.lc.GetStringRes("str_date"), 2);
+                    dtTable.Columns[3].ColumnName = Pub.ColumnName(dtTable, "#"+FormStartup.lc.GetStringRes("str_tip_tongji_21") + "(Km)", 3);
                 }
                 else
                 {
                     msg1 = FormStartup.lc.GetStringRes("str_tip_tongji_24");
                     msg2 = statParam.dtStart.ToString(FormStartup.lc.GetStringRes("time_format")) + "--"
                         + statParam.dtEnd.ToString(FormStartup.lc.GetStringRes("time_format"));
-                    dtTable.Columns[2].ColumnName = FormStartup.lc.GetStringRes("str_date");
-                    dtTable.Columns[3].ColumnName = "#" + FormStartup.lc.GetStringRes("str_tip_tongji_21") + "(Km)";
+                    dtTable.Columns[2].ColumnName = Pub.ColumnName(dtTable, FormStartup.lc.GetStringRes("str_date"), 2);
+                    dtTable.Columns[3].ColumnName = Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_21") + "(Km)", 3);
                 }
 
 

@@ -24,7 +24,7 @@ namespace RalroRa
 			FormStartup.lc.ChangeDialogStr(this, null);
 			this.dtTable = new DataTable();
 			this.dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_num"));
-			this.dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_device_num_plate"));
+			this.dtTable.Columns.Add(Pub.ColumnName(this.dtTable, "#" + FormStartup.lc.GetStringRes("str_device_num_plate")));
 			// The initial columns match the day-mode layout, because cobTime starts at index 0.
 			this.dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_tip_tongji_25"));
 			this.dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_tip_tongji_26"));
@@ -355,7 +355,7 @@ namespace RalroRa
 						// otherwise.
 						this.dtTable.Columns.Clear();
 						this.dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_num"));
-						this.dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_device_num_plate"));
+						this.dtTable.Columns.Add(Pub.ColumnName(this.dtTable, "#" + FormStartup.lc.GetStringRes("str_device_num_plate")));
 						this.dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_tip_tongji_25"));
 						this.dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_tip_tongji_26"));
 						this.dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_tip_tongji_27"));
@@ -366,10 +366,10 @@ namespace RalroRa
 						strsubtitle = this.statParam.dtStart.ToString(FormStartup.lc.GetStringRes("time_format_mon"));
 						this.dtTable.Columns.Clear();
 						this.dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_num"));
-						this.dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_device_num_plate"));
+						this.dtTable.Columns.Add(Pub.ColumnName(this.dtTable, "#" + FormStartup.lc.GetStringRes("str_device_num_plate")));
 						this.dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_date"));
-						this.dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_tip_tongji_27"));
-						this.dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_tip_tongji_9"));
+						this.dtTable.Columns.Add(Pub.ColumnName(this.dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_27")));
+						this.dtTable.Columns.Add(Pub.ColumnName(this.dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_9")));
 					}
 					else
 					{
@@ -377,10 +377,10 @@ namespace RalroRa
 						strsubtitle = this.statParam.dtStart.ToString(FormStartup.lc.GetStringRes("time_format")) + "--" + this.statParam.dtEnd.ToString(FormStartup.lc.GetStringRes("time_format"));
 						this.dtTable.Columns.Clear();
 						this.dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_num"));
-						this.dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_device_num_plate"));
+						this.dtTable.Columns.Add(Pub.ColumnName(this.dtTable, "#" + FormStartup.lc.GetStringRes("str_device_num_plate")));
 						this.dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_date"));
-						this.dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_tip_tongji_27"));
-						this.dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_tip_tongji_9"));
+						this.dtTable.Columns.Add(Pub.ColumnName(this.dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_27")));
+						this.dtTable.Columns.Add(Pub.ColumnName(this.dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_9")));
 					}
 					JObject ret = JObject.Parse(result);
 					bool bSucc = (bool)ret["ret"];

@@ -62,13 +62,13 @@ namespace RalroRa
         {
             dtTable = new DataTable();
             dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_num"));
-            dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_device_num_plate"));
+            dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_device_num_plate")));
             dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_shu_fleet"));           
-            dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_tip_tongji_21")+"(Km)");
+            dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_21")+"(Km)"));
 
-            dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_tip_tongji_27"));
-            dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_tip_tongji_32"));
-            dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_tip_tongji_8"));
+            dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_27")));
+            dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_32")));
+            dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_8")));
             InitTeamAndCar();
             // Setting the index fires cobTime_SelectedIndexChanged, which shows the day picker and
             // lays out the row.

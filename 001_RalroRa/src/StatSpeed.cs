@@ -30,10 +30,10 @@ namespace RalroRa
             // Columns are addressed by index 0 to 4 everywhere below, so their order must not
             // change.
             dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_num"));
-            dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_device_num_plate"));
+            dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_device_num_plate")));
             dtTable.Columns.Add(FormStartup.lc.GetStringRes("str_tip_tongji_20"));
-            dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_tip_tongji_32"));
-            dtTable.Columns.Add("#" + FormStartup.lc.GetStringRes("str_tip_tongji_9"));
+            dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_32")));
+            dtTable.Columns.Add(Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_9")));
 
             InitTeamAndCar();
 
@@ -377,22 +377,22 @@ namespace RalroRa
                 {
                     sTitle = FormStartup.lc.GetStringRes("str_tip_tongji_36");
                     sDate = statParam.dtStart.ToString(FormStartup.lc.GetStringRes("time_format"));
-                    dtTable.Columns[2].ColumnName = FormStartup.lc.GetStringRes("str_tip_tongji_20");
-                    dtTable.Columns[3].ColumnName =  FormStartup.lc.GetStringRes("str_tip_tongji_32");
+                    dtTable.Columns[2].ColumnName = Pub.ColumnName(dtTable, FormStartup.lc.GetStringRes("str_tip_tongji_20"), 2);
+                    dtTable.Columns[3].ColumnName = Pub.ColumnName(dtTable, FormStartup.lc.GetStringRes("str_tip_tongji_32"), 3);
                 }
                 else if (statParam.iTimeType == 1)
                 {
                     sTitle = FormStartup.lc.GetStringRes("str_tip_tongji_37");
                     sDate = statParam.dtStart.ToString(FormStartup.lc.GetStringRes("time_format_mon"));
-                    dtTable.Columns[2].ColumnName = FormStartup.lc.GetStringRes("str_date");
-                    dtTable.Columns[3].ColumnName = "#" + FormStartup.lc.GetStringRes("str_tip_tongji_32");
+                    dtTable.Columns[2].ColumnName = Pub.ColumnName(dtTable, FormStartup.lc.GetStringRes("str_date"), 2);
+                    dtTable.Columns[3].ColumnName = Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_32"), 3);
                 }
                 else
                 {
                     sTitle = FormStartup.lc.GetStringRes("str_tip_tongji_38");
                     sDate = statParam.dtStart.ToString(FormStartup.lc.GetStringRes("time_format")) + "--" + statParam.dtEnd.ToString(FormStartup.lc.GetStringRes("time_format"));
-                    dtTable.Columns[2].ColumnName = FormStartup.lc.GetStringRes("str_date");
-                    dtTable.Columns[3].ColumnName = "#" + FormStartup.lc.GetStringRes("str_tip_tongji_32");
+                    dtTable.Columns[2].ColumnName = Pub.ColumnName(dtTable, FormStartup.lc.GetStringRes("str_date"), 2);
+                    dtTable.Columns[3].ColumnName = Pub.ColumnName(dtTable, "#" + FormStartup.lc.GetStringRes("str_tip_tongji_32"), 3);
                 }
 
                 JObject jPage = JObject.Parse(result);

@@ -165,35 +165,47 @@ namespace GpsServer
 
         #region history statistics
 
+        /// <summary>
+        /// The query window in Beijing time; days and hours are counted on the client's wall clock
+        /// (the offset sent at login), as the client lays its rows out by local day and hour.
+        /// </summary>
         class Span
         {
             public DateTime from;
             public DateTime to;
+            public double localHours;
             public bool dayMode;
             public bool weekendOnly;
 
+            public DateTime Local(DateTime bj)
+            {
+                return bj.AddHours(localHours);
+            }
+
             public int Dimension(DateTime t)
             {
-                return dayMode ? t.Hour : t.Day;
+                return dayMode ? Local(t).Hour : Local(t).Day;
             }
 
             public bool DayOk(DateTime t)
             {
-                return !weekendOnly || t.DayOfWeek == DayOfWeek.Saturday || t.DayOfWeek == DayOfWeek.Sunday;
+                DayOfWeek d = Local(t).DayOfWeek;
+                return !weekendOnly || d == DayOfWeek.Saturday || d == DayOfWeek.Sunday;
             }
         }
 
         /// <summary>
-        /// Day mode when start and end fall on the same calendar day: hours are the dimension;
-        /// otherwise the day of month is.
+        /// Day mode when start and end fall on the same (local) calendar day: hours are the
+        /// dimension; otherwise the day of month is.
         /// </summary>
         static Span GetSpan(WebRequest r)
         {
             Span s = new Span();
             DateTime t;
+            s.localHours = r.session.timeZone - 8;
             s.from = Util.TryTime(r.Get("startDate"), out t) ? t : Util.BjNow().Date;
             s.to = Util.TryTime(r.Get("endDate"), out t) ? t : s.from.Date.AddDays(1).AddSeconds(-1);
-            s.dayMode = s.from.Date == s.to.Date;
+            s.dayMode = s.Local(s.from).Date == s.Local(s.to).Date;
             s.weekendOnly = r.Get("weekend") == "1";
             return s;
         }
@@ -288,7 +300,7 @@ namespace GpsServer
         }
 
         /// <summary>
-        /// Day mode: the offline spans; otherwise the offline seconds of each day from startDate on.
+        /// Day mode: the offline spans; otherwise the offline seconds of each local day from startDate on.
         /// </summary>
         public static JObject OfflineStat(WebRequest r)
         {
@@ -311,7 +323,7 @@ namespace GpsServer
             }
             else
             {
-                for (DateTime day = s.from.Date; day <= s.to.Date; day = day.AddDays(1))
+                for (DateTime day = s.Local(s.from).Date.AddHours(-s.localHours); day <= s.to; day = day.AddDays(1))
                 {
                     double secs = 0;
                     foreach (DateTime[] sp in spans)

@@ -65,18 +65,20 @@ namespace GpsServer
         }
 
         /// <summary>
-        /// 1 online, offline for 2 less than a day, 3 one to three days, 4 three to seven days,
-        /// 5 longer, 6 never reported.
+        /// As StatOnline's radio buttons name them: 1 online, 2 never reported (unused), 3 asleep (last
+        /// status has the sleep code), offline for 4 less than 12 hours, 5 12 to 24 hours, 6 longer.
         /// </summary>
         static int OnlineCategory(Car c, DateTime now)
         {
-            if (Store.IsOnline(c))
-                return 1;
             Pos p = Store.Last(c);
             if (p == null)
-                return 6;
+                return 2;
+            if (p.scode.Split(':').Skip(1).Contains("2"))
+                return 3;
+            if (Store.IsOnline(c))
+                return 1;
             double hours = (now - p.time).TotalHours;
-            return hours < 24 ? 2 : hours < 72 ? 3 : hours < 168 ? 4 : 5;
+            return hours < 12 ? 4 : hours < 24 ? 5 : 6;
         }
 
         static int LastSecs(WebRequest r, Car c)

@@ -376,12 +376,12 @@ namespace RalroRa.Tests
             Menu(FormMain.m_mainform.carListView.ContextMenuStripTeam, team, "menuStatOnlineByTeam");
             StatOnline page = app.Ui(() => (StatOnline)FormMain.m_mainform.m_statisticView.ctrlList["btnOnline"]);
             app.Ui(() => ((ButtonX)C(page, "btnQuery")).PerformClick());
-            // seed: three cars report now, two stopped reporting within a day (one is out of service), one 50 hours ago
-            string[] expected = { "3", "2", "1", "0", "0", "0" };
+            // seed: three cars online, two silent for less than 12 hours (one is out of service), one for 50 hours
+            string[] expected = { "3", "0", "0", "2", "0", "1" };
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => Enumerable.Range(1, 6).Select(i => C(page, "cnt" + i).Text).SequenceEqual(expected))), "counts");
             AssertPie(Get<System.Drawing.PieChart.PieChartControl>(page, "pieChart"), 3, 2, 1);
 
-            app.Ui(() => ((RadioButton)C(page, "radioButton2")).Checked = true);
+            app.Ui(() => ((RadioButton)C(page, "radioButton4")).Checked = true);
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => page.curPage == 1)), "details");
             Assert.Equal(new[] { "粤B10002", "粤B20004" }, app.Ui(() => page.jsonInfoResult.data.Select(i => i.carNO).OrderBy(n => n).ToArray()));
             Assert.Equal(2, app.Ui(() => ((ListView)C(page, "listView1")).VirtualListSize));

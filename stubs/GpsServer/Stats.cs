@@ -65,18 +65,20 @@ namespace GpsServer
         }
 
         /// <summary>
-        /// 1 online, offline for 2 less than a day, 3 one to three days, 4 three to seven days,
-        /// 5 longer, 6 never reported.
+        /// As StatOnline's radio buttons name them: 1 online, 2 never reported (unused), 3 asleep (last
+        /// status has the sleep code), offline for 4 less than 12 hours, 5 12 to 24 hours, 6 longer.
         /// </summary>
         static int OnlineCategory(Car c, DateTime now)
         {
-            if (Store.IsOnline(c))
-                return 1;
             Pos p = Store.Last(c);
             if (p == null)
-                return 6;
+                return 2;
+            if (p.scode.Split(':').Skip(1).Contains("2"))
+                return 3;
+            if (Store.IsOnline(c))
+                return 1;
             double hours = (now - p.time).TotalHours;
-            return hours < 24 ? 2 : hours < 72 ? 3 : hours < 168 ? 4 : 5;
+            return hours < 12 ? 4 : hours < 24 ? 5 : 6;
         }
 
         static int LastSecs(WebRequest r, Car c)
@@ -165,35 +167,47 @@ namespace GpsServer
 
         #region history statistics
 
+        /// <summary>
+        /// The query window in Beijing time; days and hours are counted on the client's wall clock
+        /// (the offset sent at login), as the client lays its rows out by local day and hour.
+        /// </summary>
         class Span
         {
             public DateTime from;
             public DateTime to;
+            public double localHours;
             public bool dayMode;
             public bool weekendOnly;
 
+            public DateTime Local(DateTime bj)
+            {
+                return bj.AddHours(localHours);
+            }
+
             public int Dimension(DateTime t)
             {
-                return dayMode ? t.Hour : t.Day;
+                return dayMode ? Local(t).Hour : Local(t).Day;
             }
 
             public bool DayOk(DateTime t)
             {
-                return !weekendOnly || t.DayOfWeek == DayOfWeek.Saturday || t.DayOfWeek == DayOfWeek.Sunday;
+                DayOfWeek d = Local(t).DayOfWeek;
+                return !weekendOnly || d == DayOfWeek.Saturday || d == DayOfWeek.Sunday;
             }
         }
 
         /// <summary>
-        /// Day mode when start and end fall on the same calendar day: hours are the dimension;
-        /// otherwise the day of month is.
+        /// Day mode when start and end fall on the same (local) calendar day: hours are the
+        /// dimension; otherwise the day of month is.
         /// </summary>
         static Span GetSpan(WebRequest r)
         {
             Span s = new Span();
             DateTime t;
+            s.localHours = r.session.timeZone - 8;
             s.from = Util.TryTime(r.Get("startDate"), out t) ? t : Util.BjNow().Date;
             s.to = Util.TryTime(r.Get("endDate"), out t) ? t : s.from.Date.AddDays(1).AddSeconds(-1);
-            s.dayMode = s.from.Date == s.to.Date;
+            s.dayMode = s.Local(s.from).Date == s.Local(s.to).Date;
             s.weekendOnly = r.Get("weekend") == "1";
             return s;
         }
@@ -288,7 +302,7 @@ namespace GpsServer
         }
 
         /// <summary>
-        /// Day mode: the offline spans; otherwise the offline seconds of each day from startDate on.
+        /// Day mode: the offline spans; otherwise the offline seconds of each local day from startDate on.
         /// </summary>
         public static JObject OfflineStat(WebRequest r)
         {
@@ -311,7 +325,7 @@ namespace GpsServer
             }
             else
             {
-                for (DateTime day = s.from.Date; day <= s.to.Date; day = day.AddDays(1))
+                for (DateTime day = s.Local(s.from).Date.AddHours(-s.localHours); day <= s.to; day = day.AddDays(1))
                 {
                     double secs = 0;
                     foreach (DateTime[] sp in spans)

@@ -532,7 +532,6 @@ namespace RalroRa
             carListView.SetLoginStatus(user);
             m_statisticView.setLoginStatus();
             m_carOrderView.setLoginStatus();
-            WebServerThread.WebServer_Login();
             statusUser.Text = user.Name;
             statusOnline.Text = user.TeamRoot.OnlineAllCount + "/" + user.TeamRoot.carAllNum;
             menuLogout.Enabled = true;

@@ -175,6 +175,9 @@ namespace RalroRa
             //清除内存缓冲区数据
             sbCache = new StringBuilder();
             Interlocked.Exchange(ref iRecvTime, 0);
+            // The heartbeat count restarts too, or the guard thread sends a second login request right
+            // after the next connection's own one.
+            Interlocked.Exchange(ref iHeartTime, 0);
           
             //关闭已经建立的连接
             if (m_Socket != null)

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -120,16 +121,52 @@ namespace RalroRa.Tests
         }
 
         /// <summary>
-        /// Logs out when logged in, then fills the login dialog and presses OK.
+        /// A menu item by name at any depth (Mono's Items.Find(name, true) does not look into drop-downs).
+        /// </summary>
+        public static ToolStripItem MenuItem(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                ToolStripDropDownItem dd = item as ToolStripDropDownItem;
+                ToolStripItem found = item.Name == name ? item : dd != null ? MenuItem(dd.DropDownItems, name) : null;
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Closes the windows an earlier step left open (message boxes, dialogs), then ends the session
+        /// through the System menu, leaving the login dialog open as at the start.
+        /// </summary>
+        public void Logout()
+        {
+            Ui(() =>
+            {
+                foreach (System.Windows.Forms.Form f in Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+                {
+                    if (f.Visible && !(f is FormMain) && !(f is FormLogin))
+                    {
+                        f.DialogResult = DialogResult.Cancel;
+                        f.Hide();
+                    }
+                }
+            });
+            if (Ui(() => FormMain.hasLogin || FormMain.m_mainform.m_FormLogin == null))
+            {
+                UiAsync(() => MenuItem(FormMain.m_mainform.MainMenuStrip.Items, "menuLogout").PerformClick());
+            }
+            FormLogin dlg = null;
+            Assert.True(WaitFor(() => !FormMain.hasLogin && (dlg = FormMain.m_mainform.m_FormLogin) != null && Ui(() => dlg.Visible && Find(dlg, "buttonOK").Enabled)), "login dialog");
+        }
+
+        /// <summary>
+        /// Logs out, then fills the login dialog and presses OK.
         /// </summary>
         public void LoginDialog(int port, int webPort, int type, string name, string pw)
         {
-            if (Ui(() => FormMain.hasLogin || FormMain.m_mainform.m_FormLogin == null))
-            {
-                UiAsync(() => ((ToolStripMenuItem)FormMain.m_mainform.MainMenuStrip.Items[0]).DropDownItems["menuLogout"].PerformClick());
-            }
-            FormLogin dlg = null;
-            Assert.True(WaitFor(() => (dlg = FormMain.m_mainform.m_FormLogin) != null && Ui(() => dlg.Visible && Find(dlg, "buttonOK").Enabled)), "login dialog");
+            Logout();
+            FormLogin dlg = FormMain.m_mainform.m_FormLogin;
             Ui(() =>
             {
                 Find(dlg, "comboBoxHost").Text = "127.0.0.1";
@@ -140,6 +177,33 @@ namespace RalroRa.Tests
                 Find(dlg, "comboBoxName").Text = name;
                 Find(dlg, "textBoxPw").Text = pw;
                 ((Button)Find(dlg, "buttonOK")).PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Logs in through the dialog and waits for the tree; with web, also for the web session
+        /// the *.action calls need (it follows the socket login).
+        /// </summary>
+        public void SignIn(ServerProcess server, int type, string name, string pw, bool web)
+        {
+            LoginDialog(server.TcpPort, server.HttpPort, type, name, pw);
+            Assert.True(WaitFor(() => FormMain.hasLogin && Ui(() => FormMain.m_mainform.m_FormLogin == null && FormMain.m_mainform.carListView.treeViewTeams.Nodes.Count == 1)), "logged in");
+            Assert.True(!web || WaitFor(() => WebServerThread.m_Login, 40000), "web session");
+        }
+
+        /// <summary>
+        /// Waits for a message box and answers it; returns its text.
+        /// </summary>
+        public string Answer(DialogResult answer)
+        {
+            System.Windows.Forms.Form box = null;
+            Assert.True(WaitFor(() => (box = Ui(() => Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible))) != null), "message box");
+            return Ui(() =>
+            {
+                FieldInfo msg = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                string t = (msg != null ? (string)msg.GetValue(box) + " " : "") + string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text).Where(c => c != ""));
+                box.DialogResult = answer;
+                return t;
             });
         }
     }

@@ -17,7 +17,7 @@ namespace RalroRa.Tests
 
         public void Dispose()
         {
-            HistoryTests.Logout(app);
+            app.Logout();
         }
 
         [Fact]
@@ -32,10 +32,13 @@ namespace RalroRa.Tests
                 {
                     ContextMenuStrip menu = FormMain.m_mainform.carListView.ContextMenuStripTeam;
                     menu.Tag = FormMain.user.GetTeamByID(10);
-                    HistoryTests.MenuItem(menu.Items, "toolStripMenuItemOrderAll").PerformClick();
+                    ClientApp.MenuItem(menu.Items, "toolStripMenuItemOrderAll").PerformClick();
                 });
                 Assert.True(ClientApp.WaitFor(() => app.Ui(() => cars.Items.Count) == 2), "fleet's cars listed");
 
+                // the log keeps earlier sessions' lines; new ones are inserted at the top
+                ListView log = (ListView)ClientApp.Find(view, "listLog");
+                int before = app.Ui(() => log.VirtualListSize);
                 app.Ui(() =>
                 {
                     ClientApp.Find(view, "comboBoxQueryName").Text = "gpsinterval";
@@ -49,9 +52,8 @@ namespace RalroRa.Tests
                     "粤B10002  " + FormStartup.lc.GetStringRes("str_tip_car_ord_6") + ":" + ERROR_CODE.GetErrorString(ERROR_CODE.ERR_CAR_SERVICE_STOP),
                     "粤B10001  GPSINTERVAL=30",
                 };
-                ListView log = (ListView)ClientApp.Find(view, "listLog");
                 List<string> lines = null;
-                Assert.True(ClientApp.WaitFor(() => (lines = app.Ui(() => Enumerable.Range(0, log.VirtualListSize)
+                Assert.True(ClientApp.WaitFor(() => (lines = app.Ui(() => Enumerable.Range(0, log.VirtualListSize - before)
                     .Select(k => log.Items[k].SubItems[2].Text).ToList())).Count == 3), "log lines");
                 Assert.Equal(expected.OrderBy(x => x), lines.OrderBy(x => x));
                 Assert.Equal(expected[2], lines[0]);

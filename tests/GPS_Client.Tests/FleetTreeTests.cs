@@ -18,7 +18,7 @@ namespace RalroRa.Tests
         {
             using (ServerProcess server = new ServerProcess())
             {
-                ClientUi.SignIn(app, server, 0, "admin", "admin");
+                app.SignIn(server, 0, "admin", "admin", false);
                 User user = FormMain.user;
                 Team south = user.GetTeamByID(10);
                 TreeNode root = app.Ui(() => ClientUi.Tree.Nodes[0]);

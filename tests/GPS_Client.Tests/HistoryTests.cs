@@ -18,7 +18,7 @@ namespace RalroRa.Tests
 
         public void Dispose()
         {
-            Logout(app);
+            app.Logout();
         }
 
         /// <summary>
@@ -27,7 +27,6 @@ namespace RalroRa.Tests
         /// </summary>
         internal static Car LoginAndLoadCar(ClientApp app, ServerProcess server, int teamId, int carId)
         {
-            Logout(app);
             app.LoginDialog(server.TcpPort, server.HttpPort, 0, "admin", "admin");
             Team team = null;
             Assert.True(ClientApp.WaitFor(() => FormMain.hasLogin && WebServerThread.m_Login
@@ -37,33 +36,6 @@ namespace RalroRa.Tests
             Car car = null;
             Assert.True(ClientApp.WaitFor(() => (car = FormMain.user.GetCarByID(carId)) != null && car.Team != null), "car loaded");
             return car;
-        }
-
-        /// <summary>
-        /// Ends a session through the system menu, leaving the login dialog open as at the start.
-        /// </summary>
-        internal static void Logout(ClientApp app)
-        {
-            if (app.Ui(() => FormMain.hasLogin || FormMain.m_mainform.m_FormLogin == null))
-            {
-                app.UiAsync(() => MenuItem(FormMain.m_mainform.MainMenuStrip.Items, "menuLogout").PerformClick());
-                Assert.True(ClientApp.WaitFor(() => !FormMain.hasLogin && FormMain.m_mainform.m_FormLogin != null), "logged out");
-            }
-        }
-
-        /// <summary>
-        /// A menu item by name at any depth (Mono's Items.Find does not look inside sub-menus).
-        /// </summary>
-        internal static ToolStripItem MenuItem(ToolStripItemCollection items, string name)
-        {
-            foreach (ToolStripItem item in items)
-            {
-                ToolStripItem found = item.Name == name ? item
-                    : item is ToolStripDropDownItem ? MenuItem(((ToolStripDropDownItem)item).DropDownItems, name) : null;
-                if (found != null)
-                    return found;
-            }
-            return null;
         }
 
         [Fact]
@@ -81,7 +53,7 @@ namespace RalroRa.Tests
                 {
                     ContextMenuStrip menu = FormMain.m_mainform.carListView.ContextMenuStripCar;
                     menu.Tag = car;
-                    MenuItem(menu.Items, "toolStripMenuItemHisTrace").PerformClick();
+                    ClientApp.MenuItem(menu.Items, "toolStripMenuItemHisTrace").PerformClick();
                     start.Value = DateTime.Today.AddDays(-1);
                     query.PerformClick();
                 });

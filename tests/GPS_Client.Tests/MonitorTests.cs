@@ -18,7 +18,7 @@ namespace RalroRa.Tests
         {
             using (ServerProcess server = new ServerProcess())
             {
-                ClientUi.SignIn(app, server, 0, "admin", "admin");
+                app.SignIn(server, 0, "admin", "admin", false);
                 User user = FormMain.user;
                 Team south = user.GetTeamByID(10);
                 app.Ui(() => south.TeamNode.Expand());
@@ -71,7 +71,7 @@ namespace RalroRa.Tests
                     {
                         item.Selected = ((Position)item.Tag).CarID == 1001;
                     }
-                    ClientUi.Item(alarms.ContextMenuStrip.Items, "menuFreeAlarm").PerformClick();
+                    ClientApp.MenuItem(alarms.ContextMenuStrip.Items, "menuFreeAlarm").PerformClick();
                 });
                 Assert.True(ClientApp.WaitFor(() => app.Ui(() => alarms.Items.Count == 6
                     && alarms.Items.Cast<ListViewItem>().All(i => ((Position)i.Tag).CarID != 1001))), "alarm released");

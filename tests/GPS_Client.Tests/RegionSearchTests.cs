@@ -17,7 +17,7 @@ namespace RalroRa.Tests
 
         public void Dispose()
         {
-            HistoryTests.Logout(app);
+            app.Logout();
         }
 
         [Fact]
@@ -30,7 +30,7 @@ namespace RalroRa.Tests
                 {
                     ContextMenuStrip menu = FormMain.m_mainform.carListView.ContextMenuStripTeam;
                     menu.Tag = FormMain.user.GetTeamByID(10);
-                    HistoryTests.MenuItem(menu.Items, "toolStripMenuItemSearchHisRegion").PerformClick();
+                    ClientApp.MenuItem(menu.Items, "toolStripMenuItemSearchHisRegion").PerformClick();
                 });
                 FormSearchHisRegion form = app.WaitForm<FormSearchHisRegion>();
                 ListView result = (ListView)ClientApp.Find(form, "listViewSearchResult");

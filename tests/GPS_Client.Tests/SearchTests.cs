@@ -18,7 +18,7 @@ namespace RalroRa.Tests
         {
             using (ServerProcess server = new ServerProcess())
             {
-                ClientUi.SignIn(app, server, 0, "admin", "admin");
+                app.SignIn(server, 0, "admin", "admin", false);
                 Control view = FormMain.m_mainform.carListView;
                 ListView result = (ListView)ClientApp.Find(view, "listViewResult");
 

@@ -21,10 +21,6 @@ namespace RalroRa.Tests
         {
             using (ServerProcess server = new ServerProcess())
             {
-                if (FormMain.hasLogin)
-                {
-                    app.UiAsync(() => ClientUi.Item(FormMain.m_mainform.MainMenuStrip.Items, "menuLogout").PerformClick());
-                }
                 app.LoginDialog(server.TcpPort, server.HttpPort, 0, "admin", "bad");
                 FormLogin dlg = FormMain.m_mainform.m_FormLogin;
                 Assert.True(ClientApp.WaitFor(() => app.Ui(() => ClientApp.Find(dlg, "buttonOK").Enabled)), "AF3 gives the dialog back");
@@ -58,7 +54,7 @@ namespace RalroRa.Tests
                 StandInWeb admin = new StandInWeb(server, 0, "admin", "admin");
                 admin.Call("userPermission!set.action", "type=2&id=10&permissionType=0&isOpen=True");
 
-                ClientUi.SignIn(app, server, 2, "fleet1", "123456");
+                app.SignIn(server, 2, "fleet1", "123456", false);
                 Assert.Equal(10, FormMain.user.TeamRoot.TeamID);
                 Assert.Equal("华南车队[3/6]", app.Ui(() => ClientUi.Tree.Nodes[0].Text));
 

@@ -21,16 +21,9 @@ namespace RalroRa.Tests
         private readonly ClientApp app = ClientApp.Get();
         private readonly ServerProcess server = new ServerProcess();
 
-        /// <summary>
-        /// Logs out again, so the next test finds the login dialog.
-        /// </summary>
         public void Dispose()
         {
-            if (app.Ui(() => FormMain.hasLogin))
-            {
-                app.UiAsync(() => Find(FormMain.m_mainform.MainMenuStrip.Items, "menuLogout").PerformClick());
-                Assert.True(ClientApp.WaitFor(() => app.Ui(() => FormMain.m_mainform.m_FormLogin != null && FormMain.m_mainform.m_FormLogin.Visible)), "login dialog");
-            }
+            app.Logout();
             server.Dispose();
         }
 
@@ -45,19 +38,11 @@ namespace RalroRa.Tests
         }
 
         /// <summary>
-        /// Logs out through the System menu when logged in (Mono's ToolStripItemCollection.Find does
-        /// not search drop-downs, so ClientApp.LoginDialog cannot find menuLogout), then logs in
-        /// through the dialog as admin and waits for the web session the statistics calls need.
+        /// Logs in as admin through the dialog and waits for the web session the statistics calls need.
         /// </summary>
         private void Login()
         {
-            if (app.Ui(() => FormMain.hasLogin))
-            {
-                app.UiAsync(() => Find(FormMain.m_mainform.MainMenuStrip.Items, "menuLogout").PerformClick());
-            }
-            app.LoginDialog(server.TcpPort, server.HttpPort, 0, "admin", "admin");
-            Assert.True(ClientApp.WaitFor(() => FormMain.hasLogin && app.Ui(() => FormMain.m_mainform.m_FormLogin == null)), "logged in");
-            Assert.True(ClientApp.WaitFor(() => WebServerThread.m_Login), "web session");
+            app.SignIn(server, 0, "admin", "admin", true);
             // The web login's own calls (stolen cars, alarms, service list) are sent from the UI thread;
             // under Mono their replies need that thread, so a synchronous call made there before they
             // are in waits for a connection forever. A user is never that quick.
@@ -112,14 +97,7 @@ namespace RalroRa.Tests
 
         private static ToolStripItem Find(ToolStripItemCollection items, string name)
         {
-            foreach (ToolStripItem i in items)
-            {
-                ToolStripDropDownItem dd = i as ToolStripDropDownItem;
-                ToolStripItem hit = i.Name == name ? i : dd != null ? Find(dd.DropDownItems, name) : null;
-                if (hit != null)
-                    return hit;
-            }
-            return null;
+            return ClientApp.MenuItem(items, name);
         }
 
         private static Control C(Control parent, string name)
@@ -127,19 +105,9 @@ namespace RalroRa.Tests
             return ClientApp.Find(parent, name);
         }
 
-        /// <summary>
-        /// The text of the message box that comes up, after closing it.
-        /// </summary>
         private string CloseMessageBox()
         {
-            System.Windows.Forms.Form box = null;
-            Assert.True(ClientApp.WaitFor(() => (box = app.Ui(() => Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible))) != null), "message box");
-            return app.Ui(() =>
-            {
-                string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
-                box.Close();
-                return text;
-            });
+            return app.Answer(DialogResult.OK);
         }
 
         private DataTable Table(UserControl page)
@@ -201,7 +169,7 @@ namespace RalroRa.Tests
         public void StatOffline_TeamMenuMonth_FillsDaysAndDayCellDrillsDown()
         {
             Login();
-            Team team = TopTeam("华南车队");
+            Team team = TopTeam("华东车队");
             Menu(FormMain.m_mainform.carListView.ContextMenuStripTeam, team, "menuStatOfflineTeam");
             StatOffline page = app.Ui(() => (StatOffline)FormMain.m_mainform.m_statisticView.ctrlList["btnOffline"]);
             ComboBox cobCar = (ComboBox)C(page, "cobCar");
@@ -210,12 +178,12 @@ namespace RalroRa.Tests
             app.Ui(() =>
             {
                 ((MapBrowser)C(page, "webControl")).OnInit(0);
-                // the stand-in's car that has not reported for 50 hours
-                cobCar.SelectedIndex = cobCar.Items.IndexOf("粤A30006");
+                // the fleet's own car that has not reported for 200 hours
+                cobCar.SelectedIndex = cobCar.Items.IndexOf("沪C40008");
                 ((ComboBox)C(page, "cobTime")).SelectedIndex = 1;
                 ((DateTimePicker)C(page, "dtMonth")).Value = month;
-                ((ButtonX)C(page, "btnQuery")).PerformClick();
             });
+            app.UiAsync(() => ((ButtonX)C(page, "btnQuery")).PerformClick());
             int days = DateTime.DaysInMonth(month.Year, month.Month);
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => Table(page).Rows.Count == days + 1)), "the days and the total");
             DataTable dt = Table(page);
@@ -325,7 +293,7 @@ namespace RalroRa.Tests
             Menu(FormMain.m_mainform.carListView.ContextMenuStripTeam, team, "menuStatPreviewTeam");
             StatPreview page = app.Ui(() => (StatPreview)FormMain.m_mainform.m_statisticView.ctrlList["btnPreview"]);
             List<Car> cars = Get<List<Car>>(page, "carList");
-            Assert.True(ClientApp.WaitFor(() => app.Ui(() => cars.Count == 1007 && ((ComboBox)C(page, "cobCar")).SelectedIndex == 0), 30000), "the fleet's cars, all selected");
+            Assert.True(ClientApp.WaitFor(() => app.Ui(() => cars.Count == 1003 && ((ComboBox)C(page, "cobCar")).SelectedIndex == 0), 30000), "the fleet's cars, all selected");
 
             app.UiAsync(() => ((ButtonX)C(page, "btnQuery")).PerformClick());
             FormAlert alert = app.WaitForm<FormAlert>();
@@ -336,7 +304,7 @@ namespace RalroRa.Tests
                 pages.SelectedIndex = 1;
                 ((ButtonX)C(alert, "btnOK")).PerformClick();
             });
-            // the second page holds cars 1001 to 1007; only the fleet's own cars are listed
+            // the second page holds the fleet's cars 1001 to 1003
             List<Car> second = app.Ui(() => cars.Skip(1000).Where(c => c.TeamID == 10).ToList());
             DataTable dt = Table(page);
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => dt.Rows.Count == second.Count + 1)), "the page's cars and the total");

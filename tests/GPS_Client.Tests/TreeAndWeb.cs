@@ -92,43 +92,11 @@ namespace RalroRa.Tests
             m.Invoke(lv, new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.X + 10, r.Y + r.Height / 2, 0) });
         }
 
-        /// <summary>
-        /// The menu item of that name, also in sub-menus (Mono's Items.Find(name, true) does not
-        /// look into the drop-downs).
-        /// </summary>
-        public static ToolStripItem Item(ToolStripItemCollection items, string name)
-        {
-            foreach (ToolStripItem i in items)
-            {
-                if (i.Name == name)
-                    return i;
-                ToolStripMenuItem mi = i as ToolStripMenuItem;
-                ToolStripItem found = mi != null ? Item(mi.DropDownItems, name) : null;
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
         public static void Menu(ContextMenuStrip menu, object tag, string item)
         {
             menu.Tag = tag;
-            Item(menu.Items, item).PerformClick();
+            ClientApp.MenuItem(menu.Items, item).PerformClick();
         }
 
-        /// <summary>
-        /// Logs out when logged in (through the system menu), then logs in through the dialog and
-        /// waits until the tree is filled.
-        /// </summary>
-        public static void SignIn(ClientApp app, ServerProcess server, int type, string name, string pw)
-        {
-            if (FormMain.hasLogin)
-            {
-                app.UiAsync(() => Item(FormMain.m_mainform.MainMenuStrip.Items, "menuLogout").PerformClick());
-                Assert.True(ClientApp.WaitFor(() => app.Ui(() => FormMain.m_mainform.m_FormLogin != null)), "logged out");
-            }
-            app.LoginDialog(server.TcpPort, server.HttpPort, type, name, pw);
-            Assert.True(ClientApp.WaitFor(() => FormMain.hasLogin && app.Ui(() => FormMain.m_mainform.m_FormLogin == null && Tree.Nodes.Count == 1)), "logged in");
-        }
     }
 }

@@ -28,8 +28,7 @@ namespace RalroRa.Tests
         }
 
         /// <summary>
-        /// Starts a fresh stand-in, logs in through the login dialog (logging out first through the system
-        /// menu: Mono's Items.Find does not look into the menu's dropdown); with web, waits for the web session.
+        /// Starts a fresh stand-in and logs in through the login dialog; with web, waits for the web session.
         /// </summary>
         public ServerProcess Login(int type, string name, string pw, bool web)
         {
@@ -40,15 +39,7 @@ namespace RalroRa.Tests
 
         public void Login(ServerProcess server, int type, string name, string pw, bool web)
         {
-            if (FormMain.hasLogin)
-            {
-                app.UiAsync(() => MenuItem(FormMain.m_mainform.MainMenuStrip.Items, "menuLogout").PerformClick());
-                Assert.True(ClientApp.WaitFor(() => FormMain.m_mainform.m_FormLogin != null), "logged out");
-            }
-            app.LoginDialog(server.TcpPort, server.HttpPort, type, name, pw);
-            Assert.True(ClientApp.WaitFor(() => FormMain.hasLogin && app.Ui(() => FormMain.m_mainform.m_FormLogin == null)), "logged in");
-            // the *.action calls need the web session, which the client opens within 15 s of the socket login
-            Assert.True(!web || ClientApp.WaitFor(() => WebServerThread.m_Login, 30000), "web session");
+            app.SignIn(server, type, name, pw, web);
         }
 
         /// <summary>
@@ -79,7 +70,7 @@ namespace RalroRa.Tests
                 Tree.ContextMenuStripTeam.Tag = team;
                 typeof(TeamsMgr.CarsMgrView).GetMethod("contextMenuStripTeam_Setting", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(Tree, new object[] { team.TeamNode, team });
-                MenuItem(Tree.ContextMenuStripTeam.Items, item).PerformClick();
+                ClientApp.MenuItem(Tree.ContextMenuStripTeam.Items, item).PerformClick();
             });
         }
 
@@ -88,25 +79,8 @@ namespace RalroRa.Tests
             app.UiAsync(() =>
             {
                 Tree.ContextMenuStripCar.Tag = car;
-                MenuItem(Tree.ContextMenuStripCar.Items, item).PerformClick();
+                ClientApp.MenuItem(Tree.ContextMenuStripCar.Items, item).PerformClick();
             });
-        }
-
-        /// <summary>
-        /// The item of that name, also inside submenus (Mono's Items.Find does not look into them).
-        /// </summary>
-        public static ToolStripItem MenuItem(ToolStripItemCollection items, string name)
-        {
-            foreach (ToolStripItem it in items)
-            {
-                ToolStripMenuItem mi = it as ToolStripMenuItem;
-                ToolStripItem found = it.Name == name ? it : (mi != null ? MenuItem(mi.DropDownItems, name) : null);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
         }
 
         /// <summary>
@@ -114,30 +88,22 @@ namespace RalroRa.Tests
         /// </summary>
         public void Click(TreeNode node)
         {
-            app.UiAsync(() =>
+            // the point is taken once the node is scrolled into view and the tree finds it there
+            System.Drawing.Point p = System.Drawing.Point.Empty;
+            Assert.True(ClientApp.WaitFor(() => app.Ui(() =>
             {
                 node.EnsureVisible();
                 System.Drawing.Rectangle b = node.Bounds;
-                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(Tree.treeViewTeams, new object[] { new MouseEventArgs(MouseButtons.Left, 1, b.X + 4, b.Y + b.Height / 2, 0) });
-            });
+                p = new System.Drawing.Point(b.X + 4, b.Y + b.Height / 2);
+                return Tree.treeViewTeams.GetNodeAt(p.X, p.Y) == node;
+            })), "node in view");
+            app.UiAsync(() => typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Tree.treeViewTeams, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) }));
         }
 
-        /// <summary>
-        /// Waits for a message box and answers it; returns its text.
-        /// </summary>
         public string Answer(DialogResult answer)
         {
-            System.Windows.Forms.Form box = null;
-            Assert.True(ClientApp.WaitFor(() => (box = app.Ui(() => Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible))) != null), "message box");
-            return app.Ui(() =>
-            {
-                string text = string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text).Where(s => s != ""));
-                FieldInfo msg = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                text = (msg != null ? (string)msg.GetValue(box) + " " : "") + text;
-                box.DialogResult = answer;
-                return text;
-            });
+            return app.Answer(answer);
         }
 
         /// <summary>

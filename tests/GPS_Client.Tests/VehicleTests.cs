@@ -298,25 +298,14 @@ namespace RalroRa.Tests
             }
         }
 
-        /// <summary>
-        /// Logs out through the 系统 menu when logged in.
-        /// </summary>
         private void Logout()
         {
-            if (app.Ui(() => FormMain.hasLogin))
-            {
-                app.UiAsync(() => ((ToolStripMenuItem)FormMain.m_mainform.MainMenuStrip.Items[0]).DropDownItems["menuLogout"].PerformClick());
-                Assert.True(ClientApp.WaitFor(() => FormMain.m_mainform.m_FormLogin != null), "logged out");
-            }
+            app.Logout();
         }
 
         private void Login(ServerProcess server, int type, string name, string pw)
         {
-            Logout();
-            app.LoginDialog(server.TcpPort, server.HttpPort, type, name, pw);
-            Assert.True(ClientApp.WaitFor(() => FormMain.hasLogin && app.Ui(() => FormMain.m_mainform.m_FormLogin == null)), "logged in");
-            // The web session (cookie) follows the TCP login asynchronously; the vehicle calls need it.
-            Assert.True(ClientApp.WaitFor(() => WebServerThread.m_Login, 40000), "web login");
+            app.SignIn(server, type, name, pw, true);
         }
 
         /// <summary>
@@ -381,11 +370,7 @@ namespace RalroRa.Tests
         /// </summary>
         private void CloseMessageBox()
         {
-            System.Windows.Forms.Form box = null;
-            Assert.True(ClientApp.WaitFor(() => (box = app.Ui(() => Application.OpenForms.Cast<System.Windows.Forms.Form>()
-                .LastOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible))) != null), "message box");
-            app.Ui(() => box.DialogResult = DialogResult.OK);
-            Assert.True(ClientApp.WaitFor(() => !app.Ui(() => box.Visible)), "message box closed");
+            app.Answer(DialogResult.OK);
         }
 
         /// <summary>

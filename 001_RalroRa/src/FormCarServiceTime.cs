@@ -27,19 +27,32 @@ namespace RalroRa
             }
         }
 
-        /// <summary>
-        /// 先取该车的完整记录，在其副本上改服务到期时间后发送；取不到完整记录时只记日志。
-        /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            Car carByID = FormMain.user.GetCarByID(temp.CarID, true);
+            ModifyCar(temp, newCar => newCar.OverServiceTime = Pub.localToBj(dtPickServiceTime.Value).ToString(Pub.strDateTimeFormat), onModifyCarCallBack);
+        }
+
+        public void onModifyCarCallBack(object objParam, string result)
+        {
+            if (OnModifyCarResult(result, StrConst.SET_SERVICE_TIME_FAIL, ""))
+                DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// 服务日期、停止服务、服务权限三个窗口共用：先取该车的完整记录，在其副本上做 change 后发送；
+        /// 取不到完整记录时只记日志。
+        /// </summary>
+        internal static void ModifyCar(Car car, Action<Car> change, WebServerThread.OnGetResult callBack)
+        {
+            Car carByID = FormMain.user.GetCarByID(car.CarID, true);
             if (carByID != null && !carByID.isBaseInfo)
             {
                 Car newCar = new Car(carByID);
                 newCar.JoinTime = toBjTime(newCar.JoinTime);
                 newCar.BuyTime = toBjTime(newCar.BuyTime);
-                newCar.OverServiceTime = Pub.localToBj(dtPickServiceTime.Value).ToString(Pub.strDateTimeFormat);
-                WebServerThread.WebServer_ModifyCar(newCar, new WebServerThread.OnGetResult(onModifyCarCallBack));
+                newCar.OverServiceTime = toBjTime(newCar.OverServiceTime);
+                change(newCar);
+                WebServerThread.WebServer_ModifyCar(newCar, callBack);
             }
             else
             {
@@ -62,34 +75,35 @@ namespace RalroRa
         }
 
         /// <summary>
-        /// ModifyCar 的回复 {ret, msg, data:JsonCar}：成功时更新本地车辆和过期服务列表并关闭窗口
+        /// ModifyCar 的回复 {ret, msg, data:JsonCar}：成功时更新本地车辆和过期服务列表并返回 true；
+        /// 失败时显示 failText + 服务器消息 + suffix。
         /// </summary>
-        public void onModifyCarCallBack(object objParam, string result)
+        internal static bool OnModifyCarResult(string result, string failText, string suffix)
         {
             if (result == null)
             {
-                MessageBox.Show(StrConst.SET_SERVICE_TIME_FAIL);
-                return;
+                MessageBox.Show(failText + suffix);
+                return false;
             }
             if (result.Length == 0)
             {
                 WebServerThread.handleNoLoginException();
-                return;
+                return false;
             }
 
             JObject jObjects = JObject.Parse(result);
             if (!(bool)jObjects["ret"])
             {
-                MessageBox.Show(StrConst.SET_SERVICE_TIME_FAIL + (jObjects["msg"] != null ? jObjects["msg"].ToString() : null));
+                string msg = string.Concat(failText, (jObjects["msg"] != null ? jObjects["msg"].ToString() : null), suffix);
+                FormMain.m_mainform.Log(msg);
+                MessageBox.Show(msg);
+                return false;
             }
-            else
-            {
-                Car car = Car.jsonParse(jObjects["data"].ToObject<JsonCar>());
-                FormMain.user.UpdateCar(car);
-                FormMain.m_mainform.Log(string.Concat(StrConst.INFO_CAR_MOD_OK, "(", car.CarNO, ")"));
-                FormMain.m_mainform.overSvrListView.getOverServer(-1);
-                DialogResult = DialogResult.OK;
-            }
+            Car car = Car.jsonParse(jObjects["data"].ToObject<JsonCar>());
+            FormMain.user.UpdateCar(car);
+            FormMain.m_mainform.Log(string.Concat(StrConst.INFO_CAR_MOD_OK, "(", car.CarNO, ")"));
+            FormMain.m_mainform.overSvrListView.getOverServer(-1);
+            return true;
         }
     }
 }

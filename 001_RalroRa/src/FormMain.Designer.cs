@@ -356,7 +356,7 @@ namespace RalroRa
             // 
             // FormMain
             // 
-            this.ClientSize = new System.Drawing.Size(1024, 728);
+            this.ClientSize = new System.Drawing.Size(1280, 768);
             this.Controls.Add(this.splitContainerMain);
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.menuStripMain);
@@ -364,6 +364,7 @@ namespace RalroRa
             this.Name = "FormMain";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "定位监控";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Shown += new System.EventHandler(this.FormMain_Shown);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormMain_FormClosing);
             this.menuStripMain.ResumeLayout(false);

@@ -279,7 +279,7 @@ namespace RalroRa
         {
             string cmd = rec.Substring(0, 2);
             string body = rec.Substring(2);
-            string[] items = body.Split('\u000E');
+            // 只在用到字段的类型里把内容按 ␎ 拆开
             switch (cmd)
             {
                 case "CG":
@@ -307,30 +307,39 @@ namespace RalroRa
                     }
                     break;
                 case "CV":
-                    R_MoveCar(int.Parse(items[0]), int.Parse(items[1]), int.Parse(items[2]));
+                    {
+                        string[] items = body.Split('\u000E');
+                        R_MoveCar(int.Parse(items[0]), int.Parse(items[1]), int.Parse(items[2]));
+                    }
                     break;
                 case "CD":
-                    if (items[0] == "0")
-                        Log(StrConst.INFO_TEAM_DEL_OK);
-                    else
-                        Log(StrConst.INFO_TEAM_DEL_FAIL + ERROR_CODE.GetErrorString(int.Parse(items[0])));
+                    {
+                        string[] items = body.Split('\u000E');
+                        if (items[0] == "0")
+                            Log(StrConst.INFO_TEAM_DEL_OK);
+                        else
+                            Log(StrConst.INFO_TEAM_DEL_FAIL + ERROR_CODE.GetErrorString(int.Parse(items[0])));
+                    }
                     break;
                 case "AM":
-                    if (items[0] == "0")
                     {
-                        if (m_ModifyAccount != null)
+                        string[] items = body.Split('\u000E');
+                        if (items[0] == "0")
                         {
-                            user.Pw = m_ModifyAccount.Pw;
-                            user.Tel = m_ModifyAccount.Tel;
-                            user.Email = m_ModifyAccount.Email;
+                            if (m_ModifyAccount != null)
+                            {
+                                user.Pw = m_ModifyAccount.Pw;
+                                user.Tel = m_ModifyAccount.Tel;
+                                user.Email = m_ModifyAccount.Email;
+                            }
+                            Log(StrConst.INFO_ACCOUNT_MOD_OK);
                         }
-                        Log(StrConst.INFO_ACCOUNT_MOD_OK);
+                        else
+                        {
+                            Log(StrConst.INFO_ACCOUNT_MOD_FAIL + ERROR_CODE.GetErrorString(int.Parse(items[0])));
+                        }
+                        m_ModifyAccount = null;
                     }
-                    else
-                    {
-                        Log(StrConst.INFO_ACCOUNT_MOD_FAIL + ERROR_CODE.GetErrorString(int.Parse(items[0])));
-                    }
-                    m_ModifyAccount = null;
                     break;
                 case "PD":
                     R_Position(body);
@@ -349,6 +358,7 @@ namespace RalroRa
                     break;
                 case "PP":
                     {
+                        string[] items = body.Split('\u000E');
                         Car car = user.GetCarByID(int.Parse(items[1]));
                         string carNO = car != null ? car.CarNO : items[1];
                         Log((items[0] == "0" ? StrConst.POS_POINT_OK : StrConst.POS_POINT_FAIL) + carNO);
@@ -356,6 +366,7 @@ namespace RalroRa
                     break;
                 case "SR":
                     {
+                        string[] items = body.Split('\u000E');
                         Car car = user.GetCarByID(int.Parse(items[0]));
                         if (car != null)
                             m_carOrderView.RspSendCmd(car, int.Parse(items[1]));
@@ -363,6 +374,7 @@ namespace RalroRa
                     break;
                 case "SA":
                     {
+                        string[] items = body.Split('\u000E');
                         Car car = user.GetCarByID(int.Parse(items[0]));
                         if (car == null)
                             break;
@@ -385,6 +397,7 @@ namespace RalroRa
                     break;
                 case "SG":
                     {
+                        string[] items = body.Split('\u000E');
                         Car car = user.GetCarByID(int.Parse(items[0]));
                         if (m_FormCar != null && car != null)
                             m_FormCar.R_Set_GetInfo(car, items[1], items[2]);
@@ -582,21 +595,9 @@ namespace RalroRa
         #endregion
 
         #region 协议发送
-        private static bool Send(string type, string body)
+        internal static bool Send(string type, string body)
         {
             return dataSocket.Send(Constant.HEAD + type + body + Constant.FOOT);
-        }
-
-        private static string Join(params object[] items)
-        {
-            StringBuilder sb = new StringBuilder();
-            for (int i = 0; i < items.Length; i++)
-            {
-                if (i > 0)
-                    sb.Append('\u000E');
-                sb.Append(items[i]);
-            }
-            return sb.ToString();
         }
 
         /// <summary>
@@ -604,7 +605,7 @@ namespace RalroRa
         /// </summary>
         public void C_Conn_Login()
         {
-            Send("AL", Join(user.Type, user.Name, user.Pw, VER_CTRL.AssemblyVersion));
+            Send("AL", string.Join("\u000E", user.Type, user.Name, user.Pw, VER_CTRL.AssemblyVersion));
         }
 
         public void C_Conn_Test()
@@ -614,12 +615,12 @@ namespace RalroRa
 
         public static void C_Info_Team_Get_Child(Team team, int mode)
         {
-            Send("CG", Join(team.TeamID, mode));
+            Send("CG", string.Join("\u000E", team.TeamID, mode));
         }
 
         public static void C_Info_Team_Get_Cars_Info(Team team, int policy)
         {
-            Send("CI", Join(team.TeamID, policy));
+            Send("CI", string.Join("\u000E", team.TeamID, policy));
         }
 
         public static void C_Info_Search_Data(List<QueryCondition> conds)
@@ -629,24 +630,24 @@ namespace RalroRa
             {
                 if (sb.Length > 0)
                     sb.Append('\u000F');
-                sb.Append(Join(qc.Label, qc.Type, qc.Keyword));
+                sb.Append(string.Join("\u000E", qc.Label, qc.Type, qc.Keyword));
             }
             Send("CS", sb.ToString());
         }
 
         public static void C_Info_Get_All_Parent(int type, int id)
         {
-            Send("CP", Join(type, id));
+            Send("CP", string.Join("\u000E", type, id));
         }
 
         public static void C_Info_Get_All_Missing(int type, int searchId, int destTeamId)
         {
-            Send("CM", Join(type, searchId, destTeamId));
+            Send("CM", string.Join("\u000E", type, searchId, destTeamId));
         }
 
         public static void C_Info_MoveCar(int carId, int teamId)
         {
-            Send("CV", Join(carId, teamId));
+            Send("CV", string.Join("\u000E", carId, teamId));
         }
 
         public static void C_Info_DelTeam(int teamId)
@@ -657,7 +658,7 @@ namespace RalroRa
         public static void C_Info_ModifyAccount(Account account)
         {
             m_mainform.m_ModifyAccount = account;
-            Send("AM", Join(account.Id, account.Type, account.Name, account.Pw, account.Tel, account.Email));
+            Send("AM", string.Join("\u000E", account.Id, account.Type, account.Name, account.Pw, account.Tel, account.Email));
         }
 
         public static void C_Pos_Point(Car car)
@@ -672,12 +673,12 @@ namespace RalroRa
 
         public static void C_Set_Order(int carId, int type, string a, string b)
         {
-            Send("SO", Join(carId, type, a, b));
+            Send("SO", string.Join("\u000E", carId, type, a, b));
         }
 
         public static void C_Set_GetInfo(int carId, string name)
         {
-            Send("SG", Join(carId, name));
+            Send("SG", string.Join("\u000E", carId, name));
         }
 
         /// <summary>
@@ -709,7 +710,7 @@ namespace RalroRa
                 return;
             }
             car.IsWatched = bWatch;
-            Send("PW", Join(car.CarID, bWatch ? 1 : 0));
+            Send("PW", string.Join("\u000E", car.CarID, bWatch ? 1 : 0));
             if (bWatch)
             {
                 ListViewItem item = new ListViewItem(car.CarNO);

@@ -87,7 +87,7 @@ namespace RalroRa
         {
             if (bFetch)
             {
-                string rec = Request("CQ" + id);
+                string rec = Request("CQ", id.ToString());
                 if (rec != null && rec.Length > 0 && rec[0] == '1')
                 {
                     Car car = Car.Parse(rec.Substring(1), false, false);
@@ -141,7 +141,7 @@ namespace RalroRa
             {
                 return;
             }
-            string rec = Request("CN" + string.Join("\u000E", mnos.ToArray()));
+            string rec = Request("CN", string.Join("\u000E", mnos.ToArray()));
             if (rec != null)
             {
                 updateCarsToParent(Car.getCarsList(rec, false));
@@ -151,11 +151,11 @@ namespace RalroRa
         /// <summary>
         /// 发送请求并等待 FormMain 收到同类回复后调用 SetReply
         /// </summary>
-        private string Request(string payload)
+        private string Request(string type, string body)
         {
             replyBody = null;
             replyEvent.Reset();
-            if (FormMain.dataSocket == null || !FormMain.dataSocket.Send(Constant.HEAD + payload + Constant.FOOT))
+            if (!FormMain.Send(type, body))
             {
                 return null;
             }
@@ -192,17 +192,14 @@ namespace RalroRa
             }
         }
 
+        /// <summary>
+        /// 车辆放入车辆表和其所属车队(按车辆的 TeamID 查找，不用 parent)；所属车队未下载时只放入车辆表
+        /// </summary>
         public void addCarsToParent(Team parent, List<Car> cars)
         {
             foreach (Car c in cars)
             {
                 Team team = GetTeamByID(c.TeamID);
-                if (team == null)
-                {
-                    // 所属车队还没下载(CI 的回复含下级车队的车辆)：只放入车辆表，不挂到别的车队下
-                    updateCarsToParent(new List<Car> { c });
-                    continue;
-                }
                 Car car = carsTable[c.CarID] as Car;
                 if (car == null)
                 {
@@ -212,6 +209,11 @@ namespace RalroRa
                 else
                 {
                     car.Clone(c);
+                }
+                if (team == null)
+                {
+                    // 所属车队还没下载(CI 的回复含下级车队的车辆)：只放入车辆表，不挂到别的车队下
+                    continue;
                 }
                 if (car.Team != team && car.Team != null)
                 {
@@ -242,22 +244,7 @@ namespace RalroRa
         /// </summary>
         public void updateCarsToParent(List<Car> cars)
         {
-            foreach (Car c in cars)
-            {
-                Team team = GetTeamByID(c.TeamID);
-                if (team != null)
-                {
-                    addCarsToParent(team, new List<Car> { c });
-                }
-                else if (carsTable[c.CarID] is Car)
-                {
-                    (carsTable[c.CarID] as Car).Clone(c);
-                }
-                else
-                {
-                    carsTable.Add(c.CarID, c);
-                }
-            }
+            addCarsToParent(null, cars);
         }
 
         /// <summary>
@@ -404,10 +391,8 @@ namespace RalroRa
                 t.carAllNum = t.getAllCarCount();
                 t.OnlineAllCount = t.getAllOnlineCount();
                 FormMain.m_mainform.carListView.updateTeamNode(t, false);
-                if (t.CarNode != null)
-                {
-                    FormMain.m_mainform.carListView.updateTeamNode(t, true);
-                }
+                // 车队没有车辆节点(CarNode)时 updateTeamNode 直接返回
+                FormMain.m_mainform.carListView.updateTeamNode(t, true);
             }
         }
     }

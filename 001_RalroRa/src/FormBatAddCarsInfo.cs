@@ -158,6 +158,8 @@ namespace RalroRa
                 }
                 Car newCar = new Car();
                 newCar.Clone(car);
+                // 缓存中的时间是本地时间，服务器按北京时间保存
+                FormCarServiceTime.timesToBj(newCar);
                 if (node.SimNO != "")
                 {
                     newCar.SimNO = node.SimNO;

@@ -48,9 +48,7 @@ namespace RalroRa
             if (carByID != null && !carByID.isBaseInfo)
             {
                 Car newCar = new Car(carByID);
-                newCar.JoinTime = toBjTime(newCar.JoinTime);
-                newCar.BuyTime = toBjTime(newCar.BuyTime);
-                newCar.OverServiceTime = toBjTime(newCar.OverServiceTime);
+                timesToBj(newCar);
                 change(newCar);
                 WebServerThread.WebServer_ModifyCar(newCar, callBack);
             }
@@ -58,6 +56,17 @@ namespace RalroRa
             {
                 FormMain.m_mainform.Log(FormStartup.lc.GetStringRes("str_tip_fac_man_2"));
             }
+        }
+
+        /// <summary>
+        /// 把要发送的车辆副本中的入网、购买、服务到期时间转为北京时间（见 toBjTime）；
+        /// 批量修改终端信息（FormBatAddCarsInfo）也用它。
+        /// </summary>
+        internal static void timesToBj(Car newCar)
+        {
+            newCar.JoinTime = toBjTime(newCar.JoinTime);
+            newCar.BuyTime = toBjTime(newCar.BuyTime);
+            newCar.OverServiceTime = toBjTime(newCar.OverServiceTime);
         }
 
         /// <summary>

@@ -83,6 +83,7 @@ namespace RalroRa.Tests
 
         /// <summary>
         /// Each line is machine number, SIM, terminal type; a malformed or unknown number is marked red.
+        /// The car's dates go back in Beijing time, so the stand-in keeps them as they were.
         /// </summary>
         [Fact]
         public void BatchTerminalInfo_Lines_ValidOneModifiedOthersMarked()
@@ -90,6 +91,9 @@ namespace RalroRa.Tests
             using (ServerProcess server = user.Login(0, "admin", "admin", true))
             {
                 Team south = user.Expand(10);
+                Car before = FormMain.user.GetCarByID(1001, true);
+                string joinTime = before.JoinTime;
+                string serviceTime = before.OverServiceTime;
                 user.TeamMenu(south, "ToolStripMenuItemBatAddCarsInfo");
                 FormBatAddCarsInfo dlg = app.WaitForm<FormBatAddCarsInfo>();
                 app.Ui(() =>
@@ -104,6 +108,8 @@ namespace RalroRa.Tests
                 Car car = FormMain.user.GetCarByID(1001, true);
                 Assert.Equal("13900000001", car.SimNO);
                 Assert.Equal("GT06", car.MachineType);
+                Assert.Equal(joinTime, car.JoinTime);
+                Assert.Equal(serviceTime, car.OverServiceTime);
                 app.Ui(() => dlg.Close());
             }
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 
@@ -42,25 +41,7 @@ namespace RalroRa
 
         private void buttonInput_Click(object sender, EventArgs e)
         {
-            string[] lines1 = null;
-            OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            openFileDialog1.Multiselect = true;
-            openFileDialog1.CheckFileExists = true;
-            openFileDialog1.DefaultExt = "txt";
-            openFileDialog1.Filter = "machine list (*.txt)|*.txt";
-            if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
-            {
-                foreach (string file in openFileDialog1.FileNames)
-                {
-                    try
-                    {
-                        lines1 = File.ReadAllLines(file);
-                    }
-                    catch
-                    {
-                    }
-                }
-            }
+            string[] lines1 = Pub.ReadMachineListFile(this);
             if (lines1 != null)
             {
                 List<string> lines = new List<string>();

@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -8,31 +7,12 @@ namespace RalroRa
     /// 车辆树上点中车辆时在鼠标旁显示的信息框：无边框、总在最前、不抢焦点。
     /// FormMain 启动时创建一个（FormMain.frmCarInfo），用 ShowInfo 显示、Hide 隐藏。
     /// </summary>
-    public partial class FormCarInfo : System.Windows.Forms.Form
+    public partial class FormCarInfo : PopupInfoForm
     {
-        private const int WS_EX_TOOLWINDOW = 0x00000080;
-        private const int WS_EX_NOACTIVATE = 0x08000000;
-
         public FormCarInfo()
         {
             InitializeComponent();
             FormStartup.lc.ChangeDialogStr(this, null);
-            ResizeRedraw = true;
-        }
-
-        protected override bool ShowWithoutActivation
-        {
-            get { return true; }
-        }
-
-        protected override CreateParams CreateParams
-        {
-            get
-            {
-                CreateParams cp = base.CreateParams;
-                cp.ExStyle |= WS_EX_TOOLWINDOW | WS_EX_NOACTIVATE;
-                return cp;
-            }
         }
 
         public void ShowInfo(Car car)
@@ -65,25 +45,7 @@ namespace RalroRa
             }
             ClientSize = new Size(ClientSize.Width, y + 4);
 
-            // 放在鼠标右下方，超出屏幕时移到鼠标左/上方
-            Point pt = Cursor.Position;
-            Rectangle wa = Screen.FromPoint(pt).WorkingArea;
-            int x = pt.X + 16;
-            int top = pt.Y + 16;
-            if (x + Width > wa.Right)
-            {
-                x = pt.X - Width - 4;
-            }
-            if (top + Height > wa.Bottom)
-            {
-                top = pt.Y - Height - 4;
-            }
-            Location = new Point(Math.Max(wa.Left, x), Math.Max(wa.Top, top));
-
-            if (!Visible)
-            {
-                Show();
-            }
+            ShowNearMouse();
         }
 
         /// <summary>

@@ -43,7 +43,7 @@ namespace RalroRa
 
         public void onModifyCarCallBack(object objParam, string result)
         {
-            if (FormCarServiceTime.OnModifyCarResult(result, StrConst.INFO_CAR_MOD_FAIL, "(" + (objParam as Car).CarNO + ")"))
+            if (FormCarServiceTime.OnModifyCarResult(result, StrConst.INFO_CAR_MOD_FAIL, "(" + (objParam as Car).CarNO + ")", true))
                 DialogResult = DialogResult.OK;
         }
     }

@@ -34,7 +34,7 @@ namespace RalroRa
 
         public void onModifyCarCallBack(object objParam, string result)
         {
-            if (OnModifyCarResult(result, StrConst.SET_SERVICE_TIME_FAIL, ""))
+            if (OnModifyCarResult(result, StrConst.SET_SERVICE_TIME_FAIL, "", false))
                 DialogResult = DialogResult.OK;
         }
 
@@ -85,9 +85,9 @@ namespace RalroRa
 
         /// <summary>
         /// ModifyCar 的回复 {ret, msg, data:JsonCar}：成功时更新本地车辆和过期服务列表并返回 true；
-        /// 失败时显示 failText + 服务器消息 + suffix。
+        /// 失败时显示 failText + 服务器消息 + suffix；log 为 true 时（服务权限窗口）还把它记入主窗口日志。
         /// </summary>
-        internal static bool OnModifyCarResult(string result, string failText, string suffix)
+        internal static bool OnModifyCarResult(string result, string failText, string suffix, bool log)
         {
             if (result == null)
             {
@@ -104,7 +104,8 @@ namespace RalroRa
             if (!(bool)jObjects["ret"])
             {
                 string msg = string.Concat(failText, (jObjects["msg"] != null ? jObjects["msg"].ToString() : null), suffix);
-                FormMain.m_mainform.Log(msg);
+                if (log)
+                    FormMain.m_mainform.Log(msg);
                 MessageBox.Show(msg);
                 return false;
             }

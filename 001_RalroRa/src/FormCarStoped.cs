@@ -38,7 +38,7 @@ namespace RalroRa
 
         public void onModifyCarCallBack(object objParam, string result)
         {
-            if (FormCarServiceTime.OnModifyCarResult(result, StrConst.SET_STOPED_FAIL, ""))
+            if (FormCarServiceTime.OnModifyCarResult(result, StrConst.SET_STOPED_FAIL, "", false))
                 DialogResult = DialogResult.OK;
         }
     }

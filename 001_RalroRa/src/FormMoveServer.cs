@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Windows.Forms;
 
 namespace RalroRa
@@ -33,7 +32,16 @@ namespace RalroRa
         private List<string> GetMnos()
         {
             List<string> mnos = new List<string>();
-            foreach (string line in textBoxMnos.Lines)
+            AddMnos(mnos, textBoxMnos.Lines);
+            return mnos;
+        }
+
+        /// <summary>
+        /// 把各行去掉首尾空白后合法且 mnos 中还没有的终端编号依次加入 mnos
+        /// </summary>
+        private static void AddMnos(List<string> mnos, string[] lines)
+        {
+            foreach (string line in lines)
             {
                 string mno = line.Trim();
                 if (Pub.checkMachineNo(mno) && !mnos.Contains(mno))
@@ -41,41 +49,15 @@ namespace RalroRa
                     mnos.Add(mno);
                 }
             }
-            return mnos;
         }
 
         private void buttonInput_Click(object sender, EventArgs e)
         {
-            string[] lines1 = null;
-            OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            openFileDialog1.Multiselect = true;
-            openFileDialog1.CheckFileExists = true;
-            openFileDialog1.DefaultExt = "txt";
-            openFileDialog1.Filter = "machine list (*.txt)|*.txt";
-            if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
-            {
-                foreach (string file in openFileDialog1.FileNames)
-                {
-                    try
-                    {
-                        lines1 = File.ReadAllLines(file);
-                    }
-                    catch
-                    {
-                    }
-                }
-            }
+            string[] lines1 = Pub.ReadMachineListFile(this);
             if (lines1 != null)
             {
                 List<string> mnos = GetMnos();
-                for (int i = 0; i < lines1.Length; i++)
-                {
-                    string mno = lines1[i].Trim();
-                    if (Pub.checkMachineNo(mno) && !mnos.Contains(mno))
-                    {
-                        mnos.Add(mno);
-                    }
-                }
+                AddMnos(mnos, lines1);
                 textBoxMnos.Lines = mnos.ToArray();
             }
         }

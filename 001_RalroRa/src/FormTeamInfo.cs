@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -7,31 +6,12 @@ namespace RalroRa
     /// <summary>
     /// 车队树上点击车队时在鼠标旁显示的车队信息小窗（不抢焦点），由 FormMain 创建一次（frmTeamInfo）
     /// </summary>
-    public partial class FormTeamInfo : System.Windows.Forms.Form
+    public partial class FormTeamInfo : PopupInfoForm
     {
-        private const int WS_EX_TOOLWINDOW = 0x00000080;
-        private const int WS_EX_NOACTIVATE = 0x08000000;
-
         public FormTeamInfo()
         {
             InitializeComponent();
             FormStartup.lc.ChangeDialogStr(this, null);
-            ResizeRedraw = true;
-        }
-
-        protected override bool ShowWithoutActivation
-        {
-            get { return true; }
-        }
-
-        protected override CreateParams CreateParams
-        {
-            get
-            {
-                CreateParams cp = base.CreateParams;
-                cp.ExStyle |= WS_EX_TOOLWINDOW | WS_EX_NOACTIVATE;
-                return cp;
-            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -66,25 +46,7 @@ namespace RalroRa
             }
             ClientSize = new Size(ClientSize.Width, height);
 
-            // 放在鼠标右下方，超出屏幕时移回屏幕内
-            Point pt = Cursor.Position;
-            Rectangle area = Screen.FromPoint(pt).WorkingArea;
-            int x = pt.X + 16;
-            int y = pt.Y + 16;
-            if (x + Width > area.Right)
-            {
-                x = pt.X - Width - 4;
-            }
-            if (y + Height > area.Bottom)
-            {
-                y = pt.Y - Height - 4;
-            }
-            Location = new Point(Math.Max(area.Left, x), Math.Max(area.Top, y));
-
-            if (!Visible)
-            {
-                Show();
-            }
+            ShowNearMouse();
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
@@ -248,6 +249,90 @@ namespace RalroRa
             ImageList il = new ImageList();
             il.ImageSize = new Size(1, 20);
             lv.SmallImageList = il;
+        }
+
+        /// <summary>
+        /// 查询页的时间段检查：开始晚于结束时提示，焦点移到结束时间，返回 false
+        /// </summary>
+        public static bool CheckDateRange(DateTimePicker dtpStart, DateTimePicker dtpEnd)
+        {
+            if (dtpStart.Value.CompareTo(dtpEnd.Value) > 0)
+            {
+                MessageBox.Show(FormStartup.lc.GetStringRes("str_tip_his_are_sea_1"));
+                dtpEnd.Focus();
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 查询页的结果列表：清空后每项一行，第一列是宽度为 0 的空列，第二列是序号，其后是 columns 给出的各列，Tag 为该项；
+        /// 填写出错时记日志，已填的行保留。然后提示：list 为 null（查询失败）时提示失败，
+        /// tipEmpty 为 true 且没有记录时提示无结果。
+        /// </summary>
+        public static void FillQueryResult<T>(ListView lv, IList<T> list, Func<T, string[]> columns, bool tipEmpty)
+        {
+            lv.BeginUpdate();
+            lv.Items.Clear();
+            try
+            {
+                if (list != null)
+                {
+                    for (int i = 0; i < list.Count; i++)
+                    {
+                        ListViewItem lvi = new ListViewItem();
+                        lvi.SubItems.Add((i + 1).ToString());
+                        foreach (string text in columns(list[i]))
+                        {
+                            lvi.SubItems.Add(text);
+                        }
+                        lvi.Tag = list[i];
+                        lv.Items.Add(lvi);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                FormMain.logger.AddErr(ex);
+            }
+            lv.EndUpdate();
+
+            if (list == null)
+            {
+                MessageBox.Show(FormStartup.lc.GetStringRes("str_tip_tongji_2"));
+            }
+            else if (tipEmpty && list.Count == 0)
+            {
+                MessageBox.Show(FormStartup.lc.GetStringRes("str_tip_tongji_4"));
+            }
+        }
+
+        /// <summary>
+        /// 选择终端编号文件（*.txt，可多选）并读出各行；选了多个时用最后一个能读的，
+        /// 取消或都读不了时返回 null
+        /// </summary>
+        public static string[] ReadMachineListFile(IWin32Window owner)
+        {
+            string[] lines1 = null;
+            OpenFileDialog openFileDialog1 = new OpenFileDialog();
+            openFileDialog1.Multiselect = true;
+            openFileDialog1.CheckFileExists = true;
+            openFileDialog1.DefaultExt = "txt";
+            openFileDialog1.Filter = "machine list (*.txt)|*.txt";
+            if (openFileDialog1.ShowDialog(owner) == DialogResult.OK)
+            {
+                foreach (string file in openFileDialog1.FileNames)
+                {
+                    try
+                    {
+                        lines1 = File.ReadAllLines(file);
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            return lines1;
         }
 
         /// <summary>

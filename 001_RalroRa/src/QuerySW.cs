@@ -27,43 +27,23 @@ namespace RalroRa
             JsonSW[] swArr = WebServerThread.WebServer_GetMachineNO(textBoxSoftVersion.Text.Trim());
             FormMain.m_mainform.m_statisticView.formWait.hideInfo();
 
-            listView1.BeginUpdate();
-            listView1.Items.Clear();
-            try
-            {
-                if (swArr != null)
-                {
-                    for (int i = 0; i < swArr.Length; i++)
-                    {
-                        JsonSW sw = swArr[i];
-                        // 第一列是宽度为 0 的空列
-                        ListViewItem lvi = new ListViewItem();
-                        lvi.SubItems.Add((i + 1).ToString());
-                        lvi.SubItems.Add(sw.carNO);
-                        // 服务器给的是北京时间，显示本地时间
-                        lvi.SubItems.Add(string.IsNullOrEmpty(sw.joinTime) ? "" : Pub.bjToLocal(DateTime.Parse(sw.joinTime)).ToString(Pub.strDateTimeFormat));
-                        // serviceStatus 为 1 表示停服
-                        lvi.SubItems.Add(sw.serviceStatus == 1 ? FormStartup.lc.GetStringRes("str_tip_bat_ser_6") : FormStartup.lc.GetStringRes("str_tip_bat_ser_5"));
-                        lvi.SubItems.Add(string.IsNullOrEmpty(sw.serviceTime) ? "" : Pub.bjToLocal(DateTime.Parse(sw.serviceTime)).ToString(Pub.strDateTimeFormat));
-                        lvi.Tag = sw;
-                        listView1.Items.Add(lvi);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                FormMain.logger.AddErr(ex);
-            }
-            listView1.EndUpdate();
+            Pub.FillQueryResult(listView1, swArr, CarColumns, true);
+        }
 
-            if (swArr == null)
+        /// <summary>
+        /// 列表中一辆车的各列（序号之后）
+        /// </summary>
+        private static string[] CarColumns(JsonSW sw)
+        {
+            return new string[]
             {
-                MessageBox.Show(FormStartup.lc.GetStringRes("str_tip_tongji_2"));
-            }
-            else if (swArr.Length == 0)
-            {
-                MessageBox.Show(FormStartup.lc.GetStringRes("str_tip_tongji_4"));
-            }
+                sw.carNO,
+                // 服务器给的是北京时间，显示本地时间
+                string.IsNullOrEmpty(sw.joinTime) ? "" : Pub.bjToLocal(DateTime.Parse(sw.joinTime)).ToString(Pub.strDateTimeFormat),
+                // serviceStatus 为 1 表示停服
+                sw.serviceStatus == 1 ? FormStartup.lc.GetStringRes("str_tip_bat_ser_6") : FormStartup.lc.GetStringRes("str_tip_bat_ser_5"),
+                string.IsNullOrEmpty(sw.serviceTime) ? "" : Pub.bjToLocal(DateTime.Parse(sw.serviceTime)).ToString(Pub.strDateTimeFormat)
+            };
         }
 
         private void listView1_DoubleClick(object sender, EventArgs e)

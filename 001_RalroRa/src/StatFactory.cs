@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Newtonsoft.Json.Linq;
 
 namespace RalroRa
 {
@@ -23,87 +22,32 @@ namespace RalroRa
             RefreshList();
         }
 
-        /// <summary>
-        /// GET factory!list.action，返回 {ret,msg,data:[JsonFactory]}；失败返回 null
-        /// </summary>
-        private List<JsonFactory> GetFactoryList()
-        {
-            try
-            {
-                string result = HttpRequest.SyncGetReqeust(Config.WebRoot + "/factory!list.action");
-                if (result == null)
-                    return null;
-                if (result.Length == 0)
-                {
-                    WebServerThread.handleNoLoginException();
-                    return null;
-                }
-
-                JObject retJson = JObject.Parse(result);
-                if ((bool)retJson["ret"])
-                {
-                    List<JsonFactory> retList = new List<JsonFactory>();
-                    foreach (JToken token in (JArray)retJson["data"])
-                    {
-                        retList.Add(token.ToObject<JsonFactory>());
-                    }
-                    return retList;
-                }
-                else
-                {
-                    string msg = (string)retJson["msg"];
-                    FormMain.logger.AddErr(null, FormStartup.lc.GetStringRes("str_tip_web_thr_3") + ":" + msg);
-                    return null;
-                }
-            }
-            catch (Exception ex)
-            {
-                FormMain.logger.AddErr(ex, null);
-                return null;
-            }
-        }
-
         public void RefreshList()
         {
             FormMain.m_mainform.m_statisticView.formWait.showInfo(this, FormStartup.lc.GetStringRes("str_tip_tongji_1") + "...");
-            List<JsonFactory> factoryList = GetFactoryList();
+            List<JsonFactory> factoryList = WebServerThread.WebServer_GetFactoryList();
             FormMain.m_mainform.m_statisticView.formWait.hideInfo();
 
-            listView1.BeginUpdate();
-            listView1.Items.Clear();
-            try
-            {
-                if (factoryList != null)
-                {
-                    for (int i = 0; i < factoryList.Count; i++)
-                    {
-                        JsonFactory f = factoryList[i];
-                        // 第一列是宽度为 0 的空列
-                        ListViewItem lvi = new ListViewItem();
-                        lvi.SubItems.Add((i + 1).ToString());
-                        lvi.SubItems.Add(f.ident);
-                        lvi.SubItems.Add(f.factoryName);
-                        lvi.SubItems.Add(f.linkman);
-                        lvi.SubItems.Add(f.tel);
-                        lvi.SubItems.Add(f.address);
-                        lvi.SubItems.Add(f.email);
-                        // 服务器给的是北京时间，显示本地时间
-                        lvi.SubItems.Add(string.IsNullOrEmpty(f.joinTime) ? "" : Pub.bjToLocal(DateTime.Parse(f.joinTime)).ToString(Pub.strDateTimeFormat));
-                        lvi.Tag = f;
-                        listView1.Items.Add(lvi);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                FormMain.logger.AddErr(ex);
-            }
-            listView1.EndUpdate();
+            // 没有厂家时不提示
+            Pub.FillQueryResult(listView1, factoryList, FactoryColumns, false);
+        }
 
-            if (factoryList == null)
+        /// <summary>
+        /// 列表中一个厂家的各列（序号之后）
+        /// </summary>
+        private static string[] FactoryColumns(JsonFactory f)
+        {
+            return new string[]
             {
-                MessageBox.Show(FormStartup.lc.GetStringRes("str_tip_tongji_2"));
-            }
+                f.ident,
+                f.factoryName,
+                f.linkman,
+                f.tel,
+                f.address,
+                f.email,
+                // 服务器给的是北京时间，显示本地时间
+                string.IsNullOrEmpty(f.joinTime) ? "" : Pub.bjToLocal(DateTime.Parse(f.joinTime)).ToString(Pub.strDateTimeFormat)
+            };
         }
 
         private JsonFactory SelectedFactory()

@@ -53,5 +53,45 @@ namespace RalroRa
                 FormMain.logger.AddErr(ex, null);
             }
         }
+
+        /// <summary>
+        /// GET factory!list.action，返回 {ret,msg,data:[JsonFactory]}；失败返回 null
+        /// </summary>
+        public static List<JsonFactory> WebServer_GetFactoryList()
+        {
+            try
+            {
+                string result = HttpRequest.SyncGetReqeust(Config.WebRoot + "/factory!list.action");
+                if (result == null)
+                    return null;
+                if (result.Length == 0)
+                {
+                    handleNoLoginException();
+                    return null;
+                }
+
+                JObject retJson = JObject.Parse(result);
+                if ((bool)retJson["ret"])
+                {
+                    List<JsonFactory> retList = new List<JsonFactory>();
+                    foreach (JToken token in (JArray)retJson["data"])
+                    {
+                        retList.Add(token.ToObject<JsonFactory>());
+                    }
+                    return retList;
+                }
+                else
+                {
+                    string msg = (string)retJson["msg"];
+                    FormMain.logger.AddErr(null, FormStartup.lc.GetStringRes("str_tip_web_thr_3") + ":" + msg);
+                    return null;
+                }
+            }
+            catch (Exception ex)
+            {
+                FormMain.logger.AddErr(ex, null);
+                return null;
+            }
+        }
     }
 }

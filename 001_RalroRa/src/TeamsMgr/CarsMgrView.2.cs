@@ -4018,9 +4018,10 @@ namespace RalroRa.TeamsMgr
                 user.teamsTable.Remove(team.TeamID);
                 user.TeamList.Remove(team);
                 // Also out of its parent's children, or the parent's next rebuild mounts it again.
-                if (user.GetTeamByID(team.ParentTeamID) != null)
+                Team parentTeam = user.GetTeamByID(team.ParentTeamID);
+                if (parentTeam != null)
                 {
-                    user.GetTeamByID(team.ParentTeamID).children.Remove(team);
+                    parentTeam.children.Remove(team);
                 }
                 // Only the deleted team's own cars are dropped from carsTable. Its node is removed
                 // first so no tree node still points at the deregistered team.

@@ -34,7 +34,7 @@ namespace RalroRa
 
         public void onModifyCarCallBack(object objParam, string result)
         {
-            if (OnModifyCarResult(result, StrConst.SET_SERVICE_TIME_FAIL, ""))
+            if (OnModifyCarResult(result, StrConst.SET_SERVICE_TIME_FAIL, "", false))
                 DialogResult = DialogResult.OK;
         }
 
@@ -48,9 +48,7 @@ namespace RalroRa
             if (carByID != null && !carByID.isBaseInfo)
             {
                 Car newCar = new Car(carByID);
-                newCar.JoinTime = toBjTime(newCar.JoinTime);
-                newCar.BuyTime = toBjTime(newCar.BuyTime);
-                newCar.OverServiceTime = toBjTime(newCar.OverServiceTime);
+                timesToBj(newCar);
                 change(newCar);
                 WebServerThread.WebServer_ModifyCar(newCar, callBack);
             }
@@ -58,6 +56,17 @@ namespace RalroRa
             {
                 FormMain.m_mainform.Log(FormStartup.lc.GetStringRes("str_tip_fac_man_2"));
             }
+        }
+
+        /// <summary>
+        /// 把要发送的车辆副本中的入网、购买、服务到期时间转为北京时间（见 toBjTime）；
+        /// 批量修改终端信息（FormBatAddCarsInfo）也用它。
+        /// </summary>
+        internal static void timesToBj(Car newCar)
+        {
+            newCar.JoinTime = toBjTime(newCar.JoinTime);
+            newCar.BuyTime = toBjTime(newCar.BuyTime);
+            newCar.OverServiceTime = toBjTime(newCar.OverServiceTime);
         }
 
         /// <summary>
@@ -76,9 +85,9 @@ namespace RalroRa
 
         /// <summary>
         /// ModifyCar 的回复 {ret, msg, data:JsonCar}：成功时更新本地车辆和过期服务列表并返回 true；
-        /// 失败时显示 failText + 服务器消息 + suffix。
+        /// 失败时显示 failText + 服务器消息 + suffix；log 为 true 时（服务权限窗口）还把它记入主窗口日志。
         /// </summary>
-        internal static bool OnModifyCarResult(string result, string failText, string suffix)
+        internal static bool OnModifyCarResult(string result, string failText, string suffix, bool log)
         {
             if (result == null)
             {
@@ -95,7 +104,8 @@ namespace RalroRa
             if (!(bool)jObjects["ret"])
             {
                 string msg = string.Concat(failText, (jObjects["msg"] != null ? jObjects["msg"].ToString() : null), suffix);
-                FormMain.m_mainform.Log(msg);
+                if (log)
+                    FormMain.m_mainform.Log(msg);
                 MessageBox.Show(msg);
                 return false;
             }

@@ -100,7 +100,7 @@ namespace GpsServer
             return Store.SeesCar(r.Acc, c) ? c : null;
         }
 
-        static List<Car> VisibleCars(WebRequest r, string key)
+        internal static List<Car> VisibleCars(WebRequest r, string key)
         {
             return Util.Ids(r.Get(key)).Select(Store.GetCar).Where(c => Store.SeesCar(r.Acc, c)).ToList();
         }
@@ -116,7 +116,7 @@ namespace GpsServer
             return recursion || id == -1 ? Store.SubtreeCars(id) : Store.CarsOf(id);
         }
 
-        static DateTime TimeArg(WebRequest r, string key, DateTime def)
+        internal static DateTime TimeArg(WebRequest r, string key, DateTime def)
         {
             DateTime t;
             return Util.TryTime(r.Get(key), out t) ? t : def;
@@ -144,9 +144,9 @@ namespace GpsServer
                 return c.teamId == -1 ? "不能在根目录下添加车辆" : "车队无效";
             if (c.machineNO.Trim() == "")
                 return "设备号无效";
-            if (Store.Cars.Any(x => x != c && x.carId != c.carId && x.machineNO == c.machineNO))
+            if (Store.Cars.Any(x => x.carId != c.carId && x.machineNO == c.machineNO))
                 return "设备号已存在";
-            if (c.carNO != "" && Store.Cars.Any(x => x != c && x.carId != c.carId && x.carNO == c.carNO))
+            if (c.carNO != "" && Store.Cars.Any(x => x.carId != c.carId && x.carNO == c.carNO))
                 return "车牌号已存在";
             return null;
         }
@@ -158,12 +158,9 @@ namespace GpsServer
             string err = CarCheck(r, c);
             if (err != null)
                 return Fail(err);
-            c.carId = Store.NextCarId();
             if (c.joinTime == "")
                 c.joinTime = Util.Fmt(Util.BjNow());
-            Store.FillParams(c);
-            Store.Cars.Add(c);
-            Store.Changed();
+            Store.AddCar(c);
             Store.AddOp(r.Acc.name, "add car " + c.carNO);
             return Ok(Records.JsonCar(c));
         }
@@ -215,7 +212,6 @@ namespace GpsServer
         public static Car NewCar(string mno, int teamId, bool free)
         {
             Car c = new Car();
-            c.carId = Store.NextCarId();
             c.teamId = teamId;
             c.machineNO = mno;
             c.carNO = mno;
@@ -223,9 +219,7 @@ namespace GpsServer
             DateTime now = Util.BjNow();
             c.joinTime = Util.Fmt(now);
             c.serviceTime = Util.Fmt(now.Date.AddYears(1).AddSeconds(-1));
-            Store.FillParams(c);
-            Store.Cars.Add(c);
-            Store.Changed();
+            Store.AddCar(c);
             return c;
         }
 
@@ -757,13 +751,6 @@ namespace GpsServer
         {
             if (r.Get("describe").Trim() == "")
                 return Fail("内容为空");
-            Feedback f = new Feedback();
-            f.submitWay = r.Int("submitWay", 1);
-            f.describe = r.Get("describe");
-            f.phone = r.Get("phone");
-            f.opUser = r.Acc.name;
-            f.time = Util.BjNow();
-            Store.Feedbacks.Add(f);
             return Ok(null);
         }
 

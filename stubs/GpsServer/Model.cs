@@ -116,8 +116,6 @@ namespace GpsServer
 
         [JsonIgnore]
         public List<Pos> track = new List<Pos>();
-        [JsonIgnore]
-        public bool online;
         // The balance query (remote control code 4) fails once per car to show a failed reply.
         [JsonIgnore]
         public bool balanceAsked;
@@ -228,15 +226,6 @@ namespace GpsServer
         public int ownerType = 3;
         public int ownerId;
         public string ownerName = "";
-    }
-
-    public class Feedback
-    {
-        public int submitWay;
-        public string describe = "";
-        public string phone = "";
-        public string opUser = "";
-        public DateTime time;
     }
 
     public class OtherServer

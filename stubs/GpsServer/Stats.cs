@@ -65,6 +65,14 @@ namespace GpsServer
         }
 
         /// <summary>
+        /// The status codes after the "s" carry the sleep code 2.
+        /// </summary>
+        static bool Asleep(Pos p)
+        {
+            return p.scode.Split(':').Skip(1).Contains("2");
+        }
+
+        /// <summary>
         /// As StatOnline's radio buttons name them: 1 online, 2 never reported (unused), 3 asleep (last
         /// status has the sleep code), offline for 4 less than 12 hours, 5 12 to 24 hours, 6 longer.
         /// </summary>
@@ -73,7 +81,7 @@ namespace GpsServer
             Pos p = Store.Last(c);
             if (p == null)
                 return 2;
-            if (p.scode.Split(':').Skip(1).Contains("2"))
+            if (Asleep(p))
                 return 3;
             if (Store.IsOnline(c))
                 return 1;
@@ -154,7 +162,7 @@ namespace GpsServer
             List<Car> cars = Actions.TeamCars(r.Acc, r.Int("teamId", -1), true).Where(c =>
             {
                 Pos p = Store.Last(c);
-                bool sleeping = p != null && p.scode.Split(':').Skip(1).Contains("2");
+                bool sleeping = p != null && Asleep(p);
                 if (Store.IsOnline(c) && !(calSleep && sleeping))
                     return false;
                 DateTime joined;
@@ -203,10 +211,9 @@ namespace GpsServer
         static Span GetSpan(WebRequest r)
         {
             Span s = new Span();
-            DateTime t;
             s.localHours = r.session.timeZone - 8;
-            s.from = Util.TryTime(r.Get("startDate"), out t) ? t : Util.BjNow().Date;
-            s.to = Util.TryTime(r.Get("endDate"), out t) ? t : s.from.Date.AddDays(1).AddSeconds(-1);
+            s.from = Actions.TimeArg(r, "startDate", Util.BjNow().Date);
+            s.to = Actions.TimeArg(r, "endDate", s.from.Date.AddDays(1).AddSeconds(-1));
             s.dayMode = s.Local(s.from).Date == s.Local(s.to).Date;
             s.weekendOnly = r.Get("weekend") == "1";
             return s;
@@ -372,11 +379,8 @@ namespace GpsServer
             Span s = GetSpan(r);
             int speed = r.Int("speed", 100);
             JArray data = new JArray();
-            foreach (int id in Util.Ids(r.Get("carId")))
+            foreach (Car c in Actions.VisibleCars(r, "carId"))
             {
-                Car c = Store.GetCar(id);
-                if (!Store.SeesCar(r.Acc, c))
-                    continue;
                 JObject o = new JObject();
                 o["carId"] = c.carId;
                 o["mileage"] = Mileage(c, s, null);

@@ -24,7 +24,6 @@ namespace GpsServer
         public static List<OfflineOrder> OfflineOrders = new List<OfflineOrder>();
         public static List<Factory> Factories = new List<Factory>();
         public static List<Geo> Geos = new List<Geo>();
-        public static List<Feedback> Feedbacks = new List<Feedback>();
         public static List<OtherServer> Servers = new List<OtherServer>();
         public static List<Place> Places = new List<Place>();
         public static List<ConstStr> Consts = new List<ConstStr>();
@@ -67,7 +66,6 @@ namespace GpsServer
                 c.buyTime = Util.SeedTime(c.buyTime, StartTime);
                 FillParams(c);
                 GenerateTrack(c);
-                c.online = c.hoursAgo == 0;
             }
             foreach (AlarmSeed s in seed.alarms)
             {
@@ -191,6 +189,17 @@ namespace GpsServer
             return nextCarId++;
         }
 
+        /// <summary>
+        /// Gives the car the next id, fills in the default parameters and stores it.
+        /// </summary>
+        public static void AddCar(Car c)
+        {
+            c.carId = NextCarId();
+            FillParams(c);
+            Cars.Add(c);
+            Changed();
+        }
+
         #region lookups and visibility
 
         public static Team GetTeam(int id)
@@ -211,14 +220,6 @@ namespace GpsServer
         public static Account FindAccount(int type, string name, string password)
         {
             return Accounts.FirstOrDefault(a => a.type == type && a.name == name && a.password == password);
-        }
-
-        /// <summary>
-        /// The account's own root: -1 (all top-level fleets) for the admin, the bound fleet otherwise.
-        /// </summary>
-        public static int RootId(Account a)
-        {
-            return a.teamId;
         }
 
         /// <summary>
@@ -315,7 +316,7 @@ namespace GpsServer
 
         public static bool IsOnline(Car c)
         {
-            return c.online && c.serviceStatus == 0 && c.track.Count > 0;
+            return c.hoursAgo == 0 && c.serviceStatus == 0 && c.track.Count > 0;
         }
 
         public static int OnlineCount(IEnumerable<Car> cars)

@@ -269,7 +269,7 @@ namespace GpsServer
                 return "AF4";
             account = a;
             Store.AddOp(a.name, "socket login");
-            int root = Store.RootId(a);
+            int root = a.teamId;
             List<Team> teams = Store.ChildTeams(root);
             List<Car> cars = root == -1 ? new List<Car>() : Store.CarsOf(root);
             int total = Store.Subtree(root).Count;
@@ -288,7 +288,7 @@ namespace GpsServer
                 // account type.
                 requestType = 1;
                 rec = Records.User(account);
-                id = Store.RootId(account);
+                id = account.teamId;
             }
             else if (Store.SeesTeam(account, teamId))
             {
@@ -311,9 +311,9 @@ namespace GpsServer
             int id = Store.Resolve(account, Util.Int(teamIdText, 0));
             if (id != -1 && !Store.SeesTeam(account, id))
                 return "CI" + "0" + "0" + teamIdText + S;
-            if (policy == "4")
-                return "CI" + "1" + "1" + teamIdText + S + Records.List(Store.SubtreeCars(id).Select(Records.CarFull));
-            return "CI" + "1" + "0" + teamIdText + S + Records.List(Store.SubtreeCars(id).Select(Records.CarBase));
+            bool full = policy == "4";
+            return "CI" + "1" + (full ? "1" : "0") + teamIdText + S
+                + Records.List(Store.SubtreeCars(id).Select(c => full ? Records.CarFull(c) : Records.CarBase(c)));
         }
 
         static string CarField(Car c, int label)
@@ -369,7 +369,7 @@ namespace GpsServer
             List<string[]> conds = body.Split(Records.REC).Where(r => r.Length > 0).Select(r => r.Split(F)).Where(r => r.Length >= 3).ToList();
             if (conds.Any(c => c[0] == "28"))
             {
-                List<int> ids = Store.Subtree(Store.RootId(account));
+                List<int> ids = Store.Subtree(account.teamId);
                 List<Team> teams = Store.Teams.Where(t => ids.Contains(t.id)
                     && conds.Where(c => c[0] == "28").All(c => Match(new string[] { t.name }, Util.Int(c[1], 0), c[2]))).ToList();
                 return "CS" + "1" + Records.List(teams.Select(Records.TeamFull));
@@ -522,8 +522,7 @@ namespace GpsServer
 
         string CheckOnline(string teamIdText)
         {
-            int id = Store.Resolve(account, Util.Int(teamIdText, 0));
-            List<Car> cars = id == -1 || Store.SeesTeam(account, id) ? Store.SubtreeCars(id) : new List<Car>();
+            List<Car> cars = Actions.TeamCars(account, Util.Int(teamIdText, 0), true);
             return "PO" + teamIdText + S + string.Join("|", cars.Select(c => Records.Join(c.carId, Store.IsOnline(c) ? "1" : "0")).ToArray());
         }
 

@@ -35,7 +35,6 @@ namespace GpsServer
         public string name;
         public Dictionary<string, string> args = new Dictionary<string, string>();
         public WebSession session;
-        public string rawBody = "";
 
         public Account Acc
         {
@@ -150,10 +149,11 @@ namespace GpsServer
                 Parse(raw.Substring(q + 1), r.args, true);
             if (ctx.Request.HasEntityBody)
             {
+                string body;
                 using (StreamReader sr = new StreamReader(ctx.Request.InputStream, Encoding.UTF8))
-                    r.rawBody = sr.ReadToEnd();
+                    body = sr.ReadToEnd();
                 if (!(ctx.Request.ContentType ?? "").StartsWith("text/html", StringComparison.OrdinalIgnoreCase))
-                    Parse(r.rawBody, r.args, isAction);
+                    Parse(body, r.args, isAction);
             }
 
             object reply;
@@ -185,7 +185,7 @@ namespace GpsServer
         /// <summary>
         /// Starts a session for the account and sets its cookie on the reply.
         /// </summary>
-        public static WebSession NewSession(WebRequest r, Account a, double timeZone)
+        public static void NewSession(WebRequest r, Account a, double timeZone)
         {
             WebSession s = new WebSession();
             s.id = Guid.NewGuid().ToString("N").ToUpperInvariant();
@@ -195,7 +195,6 @@ namespace GpsServer
             Cookie ck = new Cookie("JSESSIONID", s.id, "/");
             r.ctx.Response.SetCookie(ck);
             r.session = s;
-            return s;
         }
 
         void ServeFile(HttpListenerContext ctx, string path)

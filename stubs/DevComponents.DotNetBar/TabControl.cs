@@ -144,12 +144,17 @@ namespace DevComponents.DotNetBar
                     rects.Add(Rectangle.Empty);
                     continue;
                 }
-                Font font = i == selectedTabIndex && SelectedTabFont != null ? SelectedTabFont : Font;
+                Font font = TabFont(i == selectedTabIndex);
                 int w = (int)g.MeasureString(tab.Text ?? "", font).Width + 20;
                 rects.Add(new Rectangle(x, 2, w, StripHeight - 2));
                 x += w;
             }
             return rects;
+        }
+
+        private Font TabFont(bool selected)
+        {
+            return selected && SelectedTabFont != null ? SelectedTabFont : Font;
         }
 
         private static Color Pick(Color color, Color fallback)
@@ -161,7 +166,7 @@ namespace DevComponents.DotNetBar
         {
             base.OnPaint(e);
             Graphics g = e.Graphics;
-            Color back = Pick(colorScheme.TabBackground, Color.Empty);
+            Color back = colorScheme.TabBackground;
             if (!back.IsEmpty)
             {
                 using (var brush = new SolidBrush(back))
@@ -189,7 +194,7 @@ namespace DevComponents.DotNetBar
                         g.FillRectangle(brush, r);
                     }
                     g.DrawRectangle(pen, r.X, r.Y, r.Width - 1, r.Height - 1);
-                    Font font = selected && SelectedTabFont != null ? SelectedTabFont : Font;
+                    Font font = TabFont(selected);
                     g.DrawString(tabs.List[i].Text ?? "", font, text, r, format);
                 }
             }

@@ -34,14 +34,14 @@ namespace RalroRa.Tests
                 user.TeamMenu(south, "toolStripMenuItemBatAddCars");
                 FormBatAddCars dlg = app.WaitForm<FormBatAddCars>();
                 app.UiAsync(() => ((Button)ClientApp.Find(dlg, "buttonInput")).PerformClick());
-                user.PickFile(file);
-                Assert.Contains("86-bad", user.Answer(DialogResult.OK));
+                app.ChooseFile(file);
+                Assert.Contains("86-bad", app.Answer(DialogResult.OK));
                 ListView list = (ListView)ClientApp.Find(dlg, "listViewCars");
                 Assert.True(ClientApp.WaitFor(() => app.Ui(() => list.Items.Count == 3)), "three valid numbers listed");
 
                 app.UiAsync(() => ((Button)ClientApp.Find(dlg, "BatAddBtn")).PerformClick());
-                user.Answer(DialogResult.Yes);
-                user.Answer(DialogResult.OK);
+                app.Answer(DialogResult.Yes);
+                app.Answer(DialogResult.OK);
 
                 Assert.Equal(new[] { "860000000001" }, app.Ui(() => list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray()));
                 Assert.True(ClientApp.WaitFor(() => app.Ui(() => south.cars.Count(c => c.CarNO.StartsWith("8600000001")) == 2)), "fleet reloaded with the new cars");
@@ -65,8 +65,8 @@ namespace RalroRa.Tests
                 app.UiAsync(() => FormMain.m_mainform.OpenBatChangeCars(south));
                 FormBatModifyCars dlg = app.WaitForm<FormBatModifyCars>();
                 app.UiAsync(() => ((Button)ClientApp.Find(dlg, "buttonInput")).PerformClick());
-                user.PickFile(file);
-                Assert.Contains("Excel", user.Answer(DialogResult.OK));
+                app.ChooseFile(file);
+                Assert.Contains("Excel", app.Answer(DialogResult.OK));
                 Assert.Equal(0, app.Ui(() => ((ListView)ClientApp.Find(dlg, "listViewCars")).Items.Count));
 
                 // a row of the sheet: the car's full record with a new brand
@@ -75,7 +75,7 @@ namespace RalroRa.Tests
                 row.CarBrand = "BYD";
                 app.Ui(() => dlg.tempCar.Add(row));
                 app.UiAsync(() => ((Button)ClientApp.Find(dlg, "button1")).PerformClick());
-                user.Answer(DialogResult.Yes);
+                app.Answer(DialogResult.Yes);
 
                 Assert.True(ClientApp.WaitFor(() => FormMain.user.GetCarByID(1001, true).CarBrand == "BYD"), "stored");
             }

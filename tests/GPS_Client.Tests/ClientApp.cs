@@ -206,6 +206,21 @@ namespace RalroRa.Tests
                 return t;
             });
         }
+
+        /// <summary>
+        /// Types the path into the open or save file dialog that comes up and accepts it.
+        /// </summary>
+        public void ChooseFile(string path)
+        {
+            System.Windows.Forms.Form dlg = null;
+            Assert.True(WaitFor(() => (dlg = Ui(() => Application.OpenForms.Cast<System.Windows.Forms.Form>()
+                .LastOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible))) != null), "file dialog");
+            Ui(() =>
+            {
+                dlg.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                dlg.AcceptButton.PerformClick();
+            });
+        }
     }
 
     [CollectionDefinition("client")]

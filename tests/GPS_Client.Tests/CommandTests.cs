@@ -28,12 +28,7 @@ namespace RalroRa.Tests
                 HistoryTests.LoginAndLoadCar(app, server, 10, 1001);
                 CarOrderView view = FormMain.m_mainform.m_carOrderView;
                 ListView cars = (ListView)ClientApp.Find(view, "listCar");
-                app.Ui(() =>
-                {
-                    ContextMenuStrip menu = FormMain.m_mainform.carListView.ContextMenuStripTeam;
-                    menu.Tag = FormMain.user.GetTeamByID(10);
-                    ClientApp.MenuItem(menu.Items, "toolStripMenuItemOrderAll").PerformClick();
-                });
+                app.Ui(() => ClientUi.Menu(FormMain.m_mainform.carListView.ContextMenuStripTeam, FormMain.user.GetTeamByID(10), "toolStripMenuItemOrderAll"));
                 Assert.True(ClientApp.WaitFor(() => app.Ui(() => cars.Items.Count) == 2), "fleet's cars listed");
 
                 // the log keeps earlier sessions' lines; new ones are inserted at the top

@@ -66,15 +66,15 @@ namespace RalroRa.Tests
                 Assert.True(ClientApp.WaitFor(() => (foshan = app.Ui(() => south.children.Find(t => t.TeamName == "Foshan"))) != null && app.Ui(() => foshan.TeamNode != null)), "added");
 
                 user.TeamMenu(foshan, "toolStripMenuItemTeamDel");
-                user.Answer(DialogResult.OK);
-                user.Answer(DialogResult.OK);
+                app.Answer(DialogResult.OK);
+                app.Answer(DialogResult.OK);
                 Assert.True(ClientApp.WaitFor(() => app.Ui(() => foshan.TeamNode.TreeView == null && !south.children.Contains(foshan))), "deleted");
                 Assert.Null(FormMain.user.GetTeamByID(foshan.TeamID));
 
                 Team guangzhou = FormMain.user.GetTeamByID(12);
                 user.TeamMenu(guangzhou, "toolStripMenuItemTeamDel");
-                user.Answer(DialogResult.OK);
-                user.Answer(DialogResult.OK);
+                app.Answer(DialogResult.OK);
+                app.Answer(DialogResult.OK);
                 Thread.Sleep(1000);
                 Assert.NotNull(TreeUser.StoredTeam(server, 12));
                 Assert.True(app.Ui(() => guangzhou.TeamNode.TreeView != null && south.children.Contains(guangzhou)));
@@ -118,11 +118,11 @@ namespace RalroRa.Tests
         {
             using (ServerProcess server = new ServerProcess())
             {
-                user.Login(server, 0, "admin", "admin", true);
+                app.SignIn(server, 0, "admin", "admin", true);
                 user.TeamMenu(FormMain.user.GetTeamByID(10), "ToolStripMenuItemOpenPro");
-                Assert.Contains("设置成功", user.Answer(DialogResult.OK));
+                Assert.Contains("设置成功", app.Answer(DialogResult.OK));
 
-                user.Login(server, 2, "fleet1", "123456", true);
+                app.SignIn(server, 2, "fleet1", "123456", true);
                 Assert.True(ClientApp.WaitFor(() => FormMain.user.bHideTeamPsw), "switch read at login");
                 user.TeamMenu(FormMain.user.GetTeamByID(12), "toolStripMenuItemTeamModify");
                 FormCheckPw check = app.WaitForm<FormCheckPw>();

@@ -33,14 +33,14 @@ namespace RalroRa.Tests
                 Car car = FormMain.user.GetCarByID(1001);
 
                 user.CarMenu(car, "toolStripMenuItemCarMove");
-                user.Answer(DialogResult.OK);
-                user.Answer(DialogResult.OK);
+                app.Answer(DialogResult.OK);
+                app.Answer(DialogResult.OK);
                 user.Click(shenzhen.TeamNode);
-                user.Answer(DialogResult.OK);
+                app.Answer(DialogResult.OK);
                 FormBatMoveCars dlg = app.WaitForm<FormBatMoveCars>();
                 Assert.Equal(new object[] { "860000000001" }, app.Ui(() => ((ListBox)ClientApp.Find(dlg, "listBoxOrigin")).Items.Cast<object>().ToArray()));
                 app.UiAsync(() => ((Button)ClientApp.Find(dlg, "buttonBatMove")).PerformClick());
-                user.Answer(DialogResult.Yes);
+                app.Answer(DialogResult.Yes);
 
                 Assert.True(ClientApp.WaitFor(() => app.Ui(() => car.Team == shenzhen && !south.cars.Contains(car) && shenzhen.cars.Contains(car))), "moved in the client");
                 Assert.Equal(3, (int)TreeUser.StoredTeam(server, 11)[6]);
@@ -61,13 +61,13 @@ namespace RalroRa.Tests
                 app.Ui(() => car.Node.Checked = true);
 
                 user.TeamMenu(south, "toolStripMenuItemBatMoveCars");
-                user.Answer(DialogResult.OK);
+                app.Answer(DialogResult.OK);
                 user.Click(guangzhou.TeamNode);
-                user.Answer(DialogResult.OK);
+                app.Answer(DialogResult.OK);
                 FormBatMoveCars dlg = app.WaitForm<FormBatMoveCars>();
                 Assert.Equal(new object[] { "860000000002" }, app.Ui(() => ((ListBox)ClientApp.Find(dlg, "listBoxOrigin")).Items.Cast<object>().ToArray()));
                 app.UiAsync(() => ((Button)ClientApp.Find(dlg, "buttonBatMove")).PerformClick());
-                user.Answer(DialogResult.Yes);
+                app.Answer(DialogResult.Yes);
 
                 Assert.True(ClientApp.WaitFor(() => app.Ui(() => car.Team == guangzhou)), "moved in the client");
                 Assert.Equal(3, (int)TreeUser.StoredTeam(server, 12)[6]);
@@ -84,9 +84,9 @@ namespace RalroRa.Tests
                 Team east = FormMain.user.GetTeamByID(20);
 
                 user.TeamMenu(shenzhen, "toolStripMenuItemTeamMove");
-                user.Answer(DialogResult.OK);
+                app.Answer(DialogResult.OK);
                 user.Click(east.TeamNode);
-                user.Answer(DialogResult.OK);
+                app.Answer(DialogResult.OK);
                 FormMoveTeam dlg = app.WaitForm<FormMoveTeam>();
                 app.Ui(() => ((Button)ClientApp.Find(dlg, "buttonOK")).PerformClick());
 
@@ -112,8 +112,8 @@ namespace RalroRa.Tests
                     ClientApp.Find(dlg, "textBoxMnos").Text = "860000000005\r\nx-1";
                     ((Button)ClientApp.Find(dlg, "buttonOK")).PerformClick();
                 });
-                user.Answer(DialogResult.Yes);
-                user.Answer(DialogResult.OK);
+                app.Answer(DialogResult.Yes);
+                app.Answer(DialogResult.OK);
 
                 Assert.True(ClientApp.WaitFor(() => app.Ui(() => dlg.IsDisposed || !dlg.Visible)), "dialog closed after success");
                 Assert.Equal(1, (int)TreeUser.StoredTeam(server, 12)[6]);

@@ -33,10 +33,10 @@ namespace RalroRa.Tests
                 FormGeo geo = null;
                 Assert.True(ClientApp.WaitFor(() => (geo = FormMain.m_mainform.m_FormGeo) != null && app.Ui(() => geo.Visible)), "geo form");
                 Save(geo, "P1", "113.93;22.54");
-                user.Answer(DialogResult.OK);
+                app.Answer(DialogResult.OK);
                 Assert.True(app.Ui(() => geo.Visible));
                 Save(geo, "P1", "113.93,22.54");
-                user.Answer(DialogResult.OK);
+                app.Answer(DialogResult.OK);
 
                 user.TeamMenu(FormMain.user.GetTeamByID(10), "menuManagerGeoByTeam");
                 FormGeoList list = null;
@@ -52,7 +52,7 @@ namespace RalroRa.Tests
                 });
                 Assert.True(ClientApp.WaitFor(() => (geo = FormMain.m_mainform.m_FormGeo) != null && app.Ui(() => geo.Visible && ClientApp.Find(geo, "textBoxName").Text == "P1")), "edit form");
                 Save(geo, "P2", "113.95,22.55");
-                user.Answer(DialogResult.OK);
+                app.Answer(DialogResult.OK);
                 Assert.True(ClientApp.WaitFor(() => Row(lv, "P2") != null && Row(lv, "P1") == null), "edited");
 
                 app.UiAsync(() =>
@@ -60,8 +60,8 @@ namespace RalroRa.Tests
                     Row(lv, "P2").Selected = true;
                     ((Button)ClientApp.Find(list, "buttonDel")).PerformClick();
                 });
-                user.Answer(DialogResult.OK);
-                user.Answer(DialogResult.OK);
+                app.Answer(DialogResult.OK);
+                app.Answer(DialogResult.OK);
                 Assert.True(ClientApp.WaitFor(() => Row(lv, "P2") == null && app.Ui(() => lv.Items.Count) == 1), "deleted");
                 app.Ui(() => list.Close());
             }

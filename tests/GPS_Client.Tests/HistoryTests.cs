@@ -27,10 +27,9 @@ namespace RalroRa.Tests
         /// </summary>
         internal static Car LoginAndLoadCar(ClientApp app, ServerProcess server, int teamId, int carId)
         {
-            app.LoginDialog(server.TcpPort, server.HttpPort, 0, "admin", "admin");
+            app.SignIn(server, 0, "admin", "admin", true);
             Team team = null;
-            Assert.True(ClientApp.WaitFor(() => FormMain.hasLogin && WebServerThread.m_Login
-                && (team = FormMain.user.GetTeamByID(teamId)) != null, 20000), "logged in");
+            Assert.True(ClientApp.WaitFor(() => (team = FormMain.user.GetTeamByID(teamId)) != null), "fleet " + teamId);
             // What expanding the fleet's node asks for.
             FormMain.C_Info_Team_Get_Child(team, 2);
             Car car = null;
@@ -51,9 +50,7 @@ namespace RalroRa.Tests
                 Label total = (Label)ClientApp.Find(view, "lblTotal");
                 app.Ui(() =>
                 {
-                    ContextMenuStrip menu = FormMain.m_mainform.carListView.ContextMenuStripCar;
-                    menu.Tag = car;
-                    ClientApp.MenuItem(menu.Items, "toolStripMenuItemHisTrace").PerformClick();
+                    ClientUi.Menu(FormMain.m_mainform.carListView.ContextMenuStripCar, car, "toolStripMenuItemHisTrace");
                     start.Value = DateTime.Today.AddDays(-1);
                     query.PerformClick();
                 });
@@ -108,10 +105,7 @@ namespace RalroRa.Tests
                 // An end before the start is refused with a message, and nothing is queried.
                 app.Ui(() => end.Value = start.Value.AddHours(-1));
                 app.UiAsync(() => query.PerformClick());
-                System.Windows.Forms.Form box = null;
-                Assert.True(ClientApp.WaitFor(() => (box = app.Ui(() => Application.OpenForms.Cast<System.Windows.Forms.Form>()
-                    .FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"))) != null), "refusal shown");
-                app.Ui(() => box.Close());
+                app.Answer(DialogResult.OK);
                 Assert.Equal("0", app.Ui(() => total.Text));
                 Assert.Empty(FormMain.hisPosList);
             }

@@ -26,12 +26,7 @@ namespace RalroRa.Tests
             using (ServerProcess server = new ServerProcess())
             {
                 HistoryTests.LoginAndLoadCar(app, server, 10, 1001);
-                app.Ui(() =>
-                {
-                    ContextMenuStrip menu = FormMain.m_mainform.carListView.ContextMenuStripTeam;
-                    menu.Tag = FormMain.user.GetTeamByID(10);
-                    ClientApp.MenuItem(menu.Items, "toolStripMenuItemSearchHisRegion").PerformClick();
-                });
+                app.Ui(() => ClientUi.Menu(FormMain.m_mainform.carListView.ContextMenuStripTeam, FormMain.user.GetTeamByID(10), "toolStripMenuItemSearchHisRegion"));
                 FormSearchHisRegion form = app.WaitForm<FormSearchHisRegion>();
                 ListView result = (ListView)ClientApp.Find(form, "listViewSearchResult");
                 DateTime rangeEnd = app.Ui(() =>

@@ -83,33 +83,6 @@ namespace RalroRa.Tests
             return car;
         }
 
-        /// <summary>
-        /// A right click on the node (the menu's Tag) and a click on the menu item.
-        /// </summary>
-        private void Menu(ContextMenuStrip menu, object tag, string item)
-        {
-            app.Ui(() =>
-            {
-                menu.Tag = tag;
-                Find(menu.Items, item).PerformClick();
-            });
-        }
-
-        private static ToolStripItem Find(ToolStripItemCollection items, string name)
-        {
-            return ClientApp.MenuItem(items, name);
-        }
-
-        private static Control C(Control parent, string name)
-        {
-            return ClientApp.Find(parent, name);
-        }
-
-        private string CloseMessageBox()
-        {
-            return app.Answer(DialogResult.OK);
-        }
-
         private DataTable Table(UserControl page)
         {
             return (DataTable)Member(page, "dtTable");
@@ -120,21 +93,6 @@ namespace RalroRa.Tests
             return (T)Member(o, name);
         }
 
-        /// <summary>
-        /// Fills the file name of the save dialog that comes up and presses its Save button.
-        /// </summary>
-        private void SaveAs(string path)
-        {
-            System.Windows.Forms.Form dlg = null;
-            Assert.True(ClientApp.WaitFor(() => (dlg = app.Ui(() => Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible))) != null), "save dialog");
-            app.Ui(() =>
-            {
-                FileDialog fd = (FileDialog)typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic).GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dlg);
-                Get<ComboBox>(fd, "fileNameComboBox").Text = path;
-                Get<Button>(fd, "openSaveButton").PerformClick();
-            });
-        }
-
         #endregion
 
         [Fact]
@@ -142,15 +100,15 @@ namespace RalroRa.Tests
         {
             Login();
             Car car = TreeCar("华南车队", 1001);
-            Menu(FormMain.m_mainform.carListView.ContextMenuStripCar, car, "menuStatMileageCar");
+            app.Ui(() => ClientUi.Menu(FormMain.m_mainform.carListView.ContextMenuStripCar, car, "menuStatMileageCar"));
             StatMileage page = app.Ui(() => (StatMileage)FormMain.m_mainform.m_statisticView.ctrlList["btnMileage"]);
             DateTime day = DateTime.Now.AddHours(-2).Date;
             app.Ui(() =>
             {
                 // what the map page does once loaded
-                ((MapBrowser)C(page, "webControl")).OnInit(0);
-                ((DateTimePicker)C(page, "dtDay")).Value = day;
-                ((ButtonX)C(page, "btnQuery")).PerformClick();
+                ((MapBrowser)ClientApp.Find(page, "webControl")).OnInit(0);
+                ((DateTimePicker)ClientApp.Find(page, "dtDay")).Value = day;
+                ((ButtonX)ClientApp.Find(page, "btnQuery")).PerformClick();
             });
             DataTable dt = Table(page);
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => dt.Rows.Count == 25)), "24 hours and the total");
@@ -160,9 +118,9 @@ namespace RalroRa.Tests
             Assert.Equal("粤B10001", app.Ui(() => dt.Rows[0][1].ToString()));
 
             // a click on the action cell of hour 5 replays that hour
-            app.Ui(() => ((MapBrowser)C(page, "webControl")).onItemClick(5, 4));
+            app.Ui(() => ((MapBrowser)ClientApp.Find(page, "webControl")).onItemClick(5, 4));
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => FormMain.m_mainform.m_historyView.Visible)), "history tab");
-            Assert.Equal(day.AddHours(5), app.Ui(() => ((DateTimePicker)C(FormMain.m_mainform.m_historyView, "dtpStart")).Value));
+            Assert.Equal(day.AddHours(5), app.Ui(() => ((DateTimePicker)ClientApp.Find(FormMain.m_mainform.m_historyView, "dtpStart")).Value));
         }
 
         [Fact]
@@ -170,20 +128,20 @@ namespace RalroRa.Tests
         {
             Login();
             Team team = TopTeam("华东车队");
-            Menu(FormMain.m_mainform.carListView.ContextMenuStripTeam, team, "menuStatOfflineTeam");
+            app.Ui(() => ClientUi.Menu(FormMain.m_mainform.carListView.ContextMenuStripTeam, team, "menuStatOfflineTeam"));
             StatOffline page = app.Ui(() => (StatOffline)FormMain.m_mainform.m_statisticView.ctrlList["btnOffline"]);
-            ComboBox cobCar = (ComboBox)C(page, "cobCar");
+            ComboBox cobCar = (ComboBox)ClientApp.Find(page, "cobCar");
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => cobCar.SelectedIndex == 0)), "the fleet's cars");
             DateTime month = DateTime.Now.AddHours(-2);
             app.Ui(() =>
             {
-                ((MapBrowser)C(page, "webControl")).OnInit(0);
+                ((MapBrowser)ClientApp.Find(page, "webControl")).OnInit(0);
                 // the fleet's own car that has not reported for 200 hours
                 cobCar.SelectedIndex = cobCar.Items.IndexOf("沪C40008");
-                ((ComboBox)C(page, "cobTime")).SelectedIndex = 1;
-                ((DateTimePicker)C(page, "dtMonth")).Value = month;
+                ((ComboBox)ClientApp.Find(page, "cobTime")).SelectedIndex = 1;
+                ((DateTimePicker)ClientApp.Find(page, "dtMonth")).Value = month;
             });
-            app.UiAsync(() => ((ButtonX)C(page, "btnQuery")).PerformClick());
+            app.UiAsync(() => ((ButtonX)ClientApp.Find(page, "btnQuery")).PerformClick());
             int days = DateTime.DaysInMonth(month.Year, month.Month);
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => Table(page).Rows.Count == days + 1)), "the days and the total");
             DataTable dt = Table(page);
@@ -192,8 +150,8 @@ namespace RalroRa.Tests
             Assert.True(sum > TimeSpan.Zero);
 
             // the offline cell of the day opens that day's offline spans
-            app.Ui(() => ((MapBrowser)C(page, "webControl")).onItemClick(month.Day - 1, 3));
-            Assert.True(ClientApp.WaitFor(() => app.Ui(() => ((ComboBox)C(page, "cobTime")).SelectedIndex == 0 && !Table(page).Columns[3].ColumnName.StartsWith("#") && Table(page).Rows.Count > 0)), "day spans");
+            app.Ui(() => ((MapBrowser)ClientApp.Find(page, "webControl")).onItemClick(month.Day - 1, 3));
+            Assert.True(ClientApp.WaitFor(() => app.Ui(() => ((ComboBox)ClientApp.Find(page, "cobTime")).SelectedIndex == 0 && !Table(page).Columns[3].ColumnName.StartsWith("#") && Table(page).Rows.Count > 0)), "day spans");
             dt = Table(page);
             Assert.Equal(app.Ui(() => TimeSpan.Parse(dt.Rows[dt.Rows.Count - 1][4].ToString())), app.Ui(() => dt.Rows.Cast<DataRow>().Take(dt.Rows.Count - 1).Aggregate(TimeSpan.Zero, (a, r) => a + TimeSpan.Parse(r[4].ToString()))));
         }
@@ -203,18 +161,18 @@ namespace RalroRa.Tests
         {
             Login();
             StatSpeed page = Page<StatSpeed>("btnSpeed");
-            ComboBox cobCar = (ComboBox)C(page, "cobCar");
+            ComboBox cobCar = (ComboBox)ClientApp.Find(page, "cobCar");
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => cobCar.Items.Count > 0)), "cars");
             DateTime end = DateTime.Now;
             app.Ui(() =>
             {
-                ((MapBrowser)C(page, "webControl")).OnInit(0);
+                ((MapBrowser)ClientApp.Find(page, "webControl")).OnInit(0);
                 cobCar.SelectedIndex = cobCar.Items.IndexOf("粤B10001");
-                ((ComboBox)C(page, "cobTime")).SelectedIndex = 2;
-                ((DateTimePicker)C(page, "dtDayStart")).Value = end.AddDays(-2);
-                ((DateTimePicker)C(page, "dtDayEnd")).Value = end;
-                ((NumericUpDown)C(page, "numSpeed")).Value = 60;
-                ((ButtonX)C(page, "btnQuery")).PerformClick();
+                ((ComboBox)ClientApp.Find(page, "cobTime")).SelectedIndex = 2;
+                ((DateTimePicker)ClientApp.Find(page, "dtDayStart")).Value = end.AddDays(-2);
+                ((DateTimePicker)ClientApp.Find(page, "dtDayEnd")).Value = end;
+                ((NumericUpDown)ClientApp.Find(page, "numSpeed")).Value = 60;
+                ((ButtonX)ClientApp.Find(page, "btnQuery")).PerformClick();
             });
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => Table(page).Rows.Count == 4)), "three days and the total");
             DataTable dt = Table(page);
@@ -223,10 +181,10 @@ namespace RalroRa.Tests
             Assert.Equal(sum.ToString(), app.Ui(() => dt.Rows[3][3].ToString()));
 
             // the action cell of the last day replays that whole day
-            app.Ui(() => ((MapBrowser)C(page, "webControl")).onItemClick(2, 4));
+            app.Ui(() => ((MapBrowser)ClientApp.Find(page, "webControl")).onItemClick(2, 4));
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => FormMain.m_mainform.m_historyView.Visible)), "history tab");
-            Assert.Equal(end.Date, app.Ui(() => ((DateTimePicker)C(FormMain.m_mainform.m_historyView, "dtpStart")).Value));
-            Assert.Equal(end.Date.AddDays(1).AddSeconds(-1), app.Ui(() => ((DateTimePicker)C(FormMain.m_mainform.m_historyView, "dtpEnd")).Value));
+            Assert.Equal(end.Date, app.Ui(() => ((DateTimePicker)ClientApp.Find(FormMain.m_mainform.m_historyView, "dtpStart")).Value));
+            Assert.Equal(end.Date.AddDays(1).AddSeconds(-1), app.Ui(() => ((DateTimePicker)ClientApp.Find(FormMain.m_mainform.m_historyView, "dtpEnd")).Value));
         }
 
         [Fact]
@@ -234,16 +192,16 @@ namespace RalroRa.Tests
         {
             Login();
             StatSpeed page = Page<StatSpeed>("btnSpeed");
-            Assert.True(ClientApp.WaitFor(() => app.Ui(() => ((ComboBox)C(page, "cobCar")).Items.Count > 0)), "cars");
+            Assert.True(ClientApp.WaitFor(() => app.Ui(() => ((ComboBox)ClientApp.Find(page, "cobCar")).Items.Count > 0)), "cars");
             app.UiAsync(() =>
             {
-                ((ComboBox)C(page, "cobTime")).SelectedIndex = 2;
-                ((DateTimePicker)C(page, "dtDayStart")).Value = DateTime.Now;
-                ((DateTimePicker)C(page, "dtDayEnd")).Value = DateTime.Now.AddDays(-1);
-                ((ButtonX)C(page, "btnQuery")).PerformClick();
+                ((ComboBox)ClientApp.Find(page, "cobTime")).SelectedIndex = 2;
+                ((DateTimePicker)ClientApp.Find(page, "dtDayStart")).Value = DateTime.Now;
+                ((DateTimePicker)ClientApp.Find(page, "dtDayEnd")).Value = DateTime.Now.AddDays(-1);
+                ((ButtonX)ClientApp.Find(page, "btnQuery")).PerformClick();
             });
-            CloseMessageBox();
-            Assert.True(app.Ui(() => C(page, "btnQuery").Enabled));
+            app.Answer(DialogResult.OK);
+            Assert.True(app.Ui(() => ClientApp.Find(page, "btnQuery").Enabled));
             Assert.Equal(0, app.Ui(() => Table(page).Rows.Count));
         }
 
@@ -252,16 +210,16 @@ namespace RalroRa.Tests
         {
             Login();
             Car car = TreeCar("华南车队", 1001);
-            Menu(FormMain.m_mainform.carListView.ContextMenuStripCar, car, "menuStatAlarmCar");
+            app.Ui(() => ClientUi.Menu(FormMain.m_mainform.carListView.ContextMenuStripCar, car, "menuStatAlarmCar"));
             StatAlarm page = app.Ui(() => (StatAlarm)FormMain.m_mainform.m_statisticView.ctrlList["btnAlarm"]);
             DateTime end = DateTime.Now;
             app.Ui(() =>
             {
-                ((MapBrowser)C(page, "webControl")).OnInit(0);
-                ((ComboBox)C(page, "cobTime")).SelectedIndex = 2;
-                ((DateTimePicker)C(page, "dtDayStart")).Value = end.AddDays(-2);
-                ((DateTimePicker)C(page, "dtDayEnd")).Value = end;
-                ((ButtonX)C(page, "btnQuery")).PerformClick();
+                ((MapBrowser)ClientApp.Find(page, "webControl")).OnInit(0);
+                ((ComboBox)ClientApp.Find(page, "cobTime")).SelectedIndex = 2;
+                ((DateTimePicker)ClientApp.Find(page, "dtDayStart")).Value = end.AddDays(-2);
+                ((DateTimePicker)ClientApp.Find(page, "dtDayEnd")).Value = end;
+                ((ButtonX)ClientApp.Find(page, "btnQuery")).PerformClick();
             });
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => Table(page).Rows.Count == 4)), "three days and the total");
             DataTable dt = Table(page);
@@ -270,7 +228,7 @@ namespace RalroRa.Tests
             int row = app.Ui(() => dt.Rows.Cast<DataRow>().Take(3).ToList().FindIndex(r => r[3].ToString() == "1"));
 
             // its count cell opens that day's alarm list
-            app.Ui(() => ((MapBrowser)C(page, "webControl")).onItemClick(row, 3));
+            app.Ui(() => ((MapBrowser)ClientApp.Find(page, "webControl")).onItemClick(row, 3));
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => Table(page).Columns.Count == 6 && Table(page).Rows.Count == 1)), "the day's alarm");
             dt = Table(page);
             Assert.Equal("粤B10001", app.Ui(() => dt.Rows[0][1].ToString()));
@@ -290,19 +248,19 @@ namespace RalroRa.Tests
             Login();
 
             Team team = TopTeam("华南车队");
-            Menu(FormMain.m_mainform.carListView.ContextMenuStripTeam, team, "menuStatPreviewTeam");
+            app.Ui(() => ClientUi.Menu(FormMain.m_mainform.carListView.ContextMenuStripTeam, team, "menuStatPreviewTeam"));
             StatPreview page = app.Ui(() => (StatPreview)FormMain.m_mainform.m_statisticView.ctrlList["btnPreview"]);
             List<Car> cars = Get<List<Car>>(page, "carList");
-            Assert.True(ClientApp.WaitFor(() => app.Ui(() => cars.Count == 1003 && ((ComboBox)C(page, "cobCar")).SelectedIndex == 0), 30000), "the fleet's cars, all selected");
+            Assert.True(ClientApp.WaitFor(() => app.Ui(() => cars.Count == 1003 && ((ComboBox)ClientApp.Find(page, "cobCar")).SelectedIndex == 0), 30000), "the fleet's cars, all selected");
 
-            app.UiAsync(() => ((ButtonX)C(page, "btnQuery")).PerformClick());
+            app.UiAsync(() => ((ButtonX)ClientApp.Find(page, "btnQuery")).PerformClick());
             FormAlert alert = app.WaitForm<FormAlert>();
             app.Ui(() =>
             {
-                ListBox pages = (ListBox)C(alert, "listPage");
+                ListBox pages = (ListBox)ClientApp.Find(alert, "listPage");
                 Assert.Equal(2, pages.Items.Count);
                 pages.SelectedIndex = 1;
-                ((ButtonX)C(alert, "btnOK")).PerformClick();
+                ((ButtonX)ClientApp.Find(alert, "btnOK")).PerformClick();
             });
             // the second page holds the fleet's cars 1001 to 1003
             List<Car> second = app.Ui(() => cars.Skip(1000).Where(c => c.TeamID == 10).ToList());
@@ -312,10 +270,10 @@ namespace RalroRa.Tests
             Assert.Equal(app.Ui(() => dt.Rows.Cast<DataRow>().Take(second.Count).Sum(r => Convert.ToInt32(r[3]))).ToString(), app.Ui(() => dt.Rows[second.Count][3].ToString()));
 
             // Excel export: OleDb is missing under Mono, the export reports its error and the client goes on
-            app.UiAsync(() => ((ButtonX)C(page, "btnExport")).PerformClick());
-            SaveAs(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stat_preview_" + server.HttpPort + ".xls"));
-            Assert.Contains("OleDb", CloseMessageBox());
-            Assert.True(app.Ui(() => FormMain.m_mainform.Visible && C(page, "btnQuery").Enabled));
+            app.UiAsync(() => ((ButtonX)ClientApp.Find(page, "btnExport")).PerformClick());
+            app.ChooseFile(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "stat_preview_" + server.HttpPort + ".xls"));
+            Assert.Contains("OleDb", app.Answer(DialogResult.OK));
+            Assert.True(app.Ui(() => FormMain.m_mainform.Visible && ClientApp.Find(page, "btnQuery").Enabled));
         }
 
         [Fact]
@@ -323,17 +281,17 @@ namespace RalroRa.Tests
         {
             Login();
             Team team = TopTeam("华南车队");
-            Menu(FormMain.m_mainform.carListView.ContextMenuStripTeam, team, "menuQueryOfflineByTeam");
+            app.Ui(() => ClientUi.Menu(FormMain.m_mainform.carListView.ContextMenuStripTeam, team, "menuQueryOfflineByTeam"));
             QueryOffline page = app.Ui(() => (QueryOffline)FormMain.m_mainform.m_statisticView.ctrlList["btnQueryOffline"]);
             app.Ui(() =>
             {
-                ((NumericUpDown)C(page, "numDuration")).Value = 1;
-                ((ButtonX)C(page, "btnQuery")).PerformClick();
+                ((NumericUpDown)ClientApp.Find(page, "numDuration")).Value = 1;
+                ((ButtonX)ClientApp.Find(page, "btnQuery")).PerformClick();
             });
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => page.curPage == 1)), "first page");
             // the stand-in's car that last reported 50 hours ago
             Assert.Equal(new[] { "粤A30006" }, app.Ui(() => page.jsonInfoResult.data.Select(i => i.carNO).ToArray()));
-            Assert.Equal(1, app.Ui(() => ((ListView)C(page, "listView1")).VirtualListSize));
+            Assert.Equal(1, app.Ui(() => ((ListView)ClientApp.Find(page, "listView1")).VirtualListSize));
         }
 
         [Fact]
@@ -341,18 +299,18 @@ namespace RalroRa.Tests
         {
             Login();
             Team team = TopTeam("华南车队");
-            Menu(FormMain.m_mainform.carListView.ContextMenuStripTeam, team, "menuStatOnlineByTeam");
+            app.Ui(() => ClientUi.Menu(FormMain.m_mainform.carListView.ContextMenuStripTeam, team, "menuStatOnlineByTeam"));
             StatOnline page = app.Ui(() => (StatOnline)FormMain.m_mainform.m_statisticView.ctrlList["btnOnline"]);
-            app.Ui(() => ((ButtonX)C(page, "btnQuery")).PerformClick());
+            app.Ui(() => ((ButtonX)ClientApp.Find(page, "btnQuery")).PerformClick());
             // seed: three cars online, two silent for less than 12 hours (one is out of service), one for 50 hours
             string[] expected = { "3", "0", "0", "2", "0", "1" };
-            Assert.True(ClientApp.WaitFor(() => app.Ui(() => Enumerable.Range(1, 6).Select(i => C(page, "cnt" + i).Text).SequenceEqual(expected))), "counts");
+            Assert.True(ClientApp.WaitFor(() => app.Ui(() => Enumerable.Range(1, 6).Select(i => ClientApp.Find(page, "cnt" + i).Text).SequenceEqual(expected))), "counts");
             AssertPie(Get<System.Drawing.PieChart.PieChartControl>(page, "pieChart"), 3, 2, 1);
 
-            app.Ui(() => ((RadioButton)C(page, "radioButton4")).Checked = true);
+            app.Ui(() => ((RadioButton)ClientApp.Find(page, "radioButton4")).Checked = true);
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => page.curPage == 1)), "details");
             Assert.Equal(new[] { "粤B10002", "粤B20004" }, app.Ui(() => page.jsonInfoResult.data.Select(i => i.carNO).OrderBy(n => n).ToArray()));
-            Assert.Equal(2, app.Ui(() => ((ListView)C(page, "listView1")).VirtualListSize));
+            Assert.Equal(2, app.Ui(() => ((ListView)ClientApp.Find(page, "listView1")).VirtualListSize));
         }
 
         [Fact]
@@ -362,16 +320,16 @@ namespace RalroRa.Tests
             StatOnService page = Page<StatOnService>("btnOnService");
             app.Ui(() =>
             {
-                ComboBox cobTeam = (ComboBox)C(page, "cobTeam");
+                ComboBox cobTeam = (ComboBox)ClientApp.Find(page, "cobTeam");
                 cobTeam.SelectedIndex = cobTeam.Items.IndexOf("华南车队");
-                ((ButtonX)C(page, "btnQuery")).PerformClick();
+                ((ButtonX)ClientApp.Find(page, "btnQuery")).PerformClick();
             });
             // seed: four in service, one ending within 30 days, one stopped
             string[] expected = { "4", "1", "0", "1" };
-            Assert.True(ClientApp.WaitFor(() => app.Ui(() => Enumerable.Range(1, 4).Select(i => C(page, "cnt" + i).Text).SequenceEqual(expected))), "counts");
+            Assert.True(ClientApp.WaitFor(() => app.Ui(() => Enumerable.Range(1, 4).Select(i => ClientApp.Find(page, "cnt" + i).Text).SequenceEqual(expected))), "counts");
             AssertPie(Get<System.Drawing.PieChart.PieChartControl>(page, "pieChart"), 4, 1, 1);
 
-            app.Ui(() => ((RadioButton)C(page, "radioButton2")).Checked = true);
+            app.Ui(() => ((RadioButton)ClientApp.Find(page, "radioButton2")).Checked = true);
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => page.curPage == 1)), "details");
             Assert.Equal(new[] { "粤A30005" }, app.Ui(() => page.jsonInfoResult.data.Select(i => i.carNO).ToArray()));
         }
@@ -405,19 +363,19 @@ namespace RalroRa.Tests
         {
             Login();
             StatFactory page = Page<StatFactory>("btnFactory");
-            ListView list = (ListView)C(page, "listView1");
+            ListView list = (ListView)ClientApp.Find(page, "listView1");
             Assert.Equal(1, app.Ui(() => list.Items.Count));
 
-            app.UiAsync(() => ((ButtonX)C(page, "btnAdd")).PerformClick());
+            app.UiAsync(() => ((ButtonX)ClientApp.Find(page, "btnAdd")).PerformClick());
             FormFactory dlg = app.WaitForm<FormFactory>();
             app.UiAsync(() =>
             {
-                C(dlg, "textIdent").Text = "TK";
-                C(dlg, "textName").Text = "测试终端厂";
-                C(dlg, "textPassword").Text = "123456";
-                ((ButtonX)C(dlg, "btnOK")).PerformClick();
+                ClientApp.Find(dlg, "textIdent").Text = "TK";
+                ClientApp.Find(dlg, "textName").Text = "测试终端厂";
+                ClientApp.Find(dlg, "textPassword").Text = "123456";
+                ((ButtonX)ClientApp.Find(dlg, "btnOK")).PerformClick();
             });
-            CloseMessageBox();
+            app.Answer(DialogResult.OK);
             Assert.True(ClientApp.WaitFor(() => app.Ui(() => list.Items.Count == 2)), "refreshed list");
             Assert.Equal("测试终端厂", app.Ui(() => list.Items[1].SubItems[3].Text));
         }
@@ -429,10 +387,10 @@ namespace RalroRa.Tests
             QueryOpHis page = Page<QueryOpHis>("btnOperator");
             app.Ui(() =>
             {
-                C(page, "txtOpUser").Text = "admin";
-                ((ButtonX)C(page, "btnQuery")).PerformClick();
+                ClientApp.Find(page, "txtOpUser").Text = "admin";
+                ((ButtonX)ClientApp.Find(page, "btnQuery")).PerformClick();
             });
-            ListView list = (ListView)C(page, "listView1");
+            ListView list = (ListView)ClientApp.Find(page, "listView1");
             Assert.True(app.Ui(() => list.Items.Cast<ListViewItem>().Any(i => i.SubItems[3].Text == "admin" && i.SubItems[5].Text == "login")));
         }
 
@@ -443,10 +401,10 @@ namespace RalroRa.Tests
             Car car = TreeCar("华南车队", 1001);
             app.Ui(() => FormMain.C_Set_Order(car.CarID, 0, "GPSINTERVAL", ""));
             QueryOrderHis page = Page<QueryOrderHis>("btnOrder");
-            ListView list = (ListView)C(page, "listView1");
+            ListView list = (ListView)ClientApp.Find(page, "listView1");
             Assert.True(ClientApp.WaitFor(() =>
             {
-                app.Ui(() => ((ButtonX)C(page, "btnQuery")).PerformClick());
+                app.Ui(() => ((ButtonX)ClientApp.Find(page, "btnQuery")).PerformClick());
                 return app.Ui(() => list.Items.Count == 1);
             }), "the command");
             Assert.Equal("粤B10001", app.Ui(() => list.Items[0].SubItems[3].Text));
@@ -460,10 +418,10 @@ namespace RalroRa.Tests
             QuerySW page = Page<QuerySW>("btnVersion");
             app.Ui(() =>
             {
-                C(page, "textBoxSoftVersion").Text = "V3.2";
-                ((ButtonX)C(page, "btnQuery")).PerformClick();
+                ClientApp.Find(page, "textBoxSoftVersion").Text = "V3.2";
+                ((ButtonX)ClientApp.Find(page, "btnQuery")).PerformClick();
             });
-            ListView list = (ListView)C(page, "listView1");
+            ListView list = (ListView)ClientApp.Find(page, "listView1");
             Assert.Equal(new[] { "粤B10001", "粤B20003" }, app.Ui(() => list.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text).OrderBy(n => n).ToArray()));
         }
     }

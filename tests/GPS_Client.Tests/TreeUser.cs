@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Text;
@@ -11,7 +10,7 @@ namespace RalroRa.Tests
 {
     /// <summary>
     /// What a user does in the fleet jobs: expands fleets in the car tree, picks menu items of the car and
-    /// fleet menus, clicks a node in the green pick-a-fleet mode, answers message boxes and the file dialog.
+    /// fleet menus, clicks a node in the green pick-a-fleet mode.
     /// </summary>
     public sealed class TreeUser
     {
@@ -33,13 +32,8 @@ namespace RalroRa.Tests
         public ServerProcess Login(int type, string name, string pw, bool web)
         {
             ServerProcess server = new ServerProcess();
-            Login(server, type, name, pw, web);
-            return server;
-        }
-
-        public void Login(ServerProcess server, int type, string name, string pw, bool web)
-        {
             app.SignIn(server, type, name, pw, web);
+            return server;
         }
 
         /// <summary>
@@ -76,11 +70,7 @@ namespace RalroRa.Tests
 
         public void CarMenu(Car car, string item)
         {
-            app.UiAsync(() =>
-            {
-                Tree.ContextMenuStripCar.Tag = car;
-                ClientApp.MenuItem(Tree.ContextMenuStripCar.Items, item).PerformClick();
-            });
+            app.UiAsync(() => ClientUi.Menu(Tree.ContextMenuStripCar, car, item));
         }
 
         /// <summary>
@@ -99,37 +89,6 @@ namespace RalroRa.Tests
             })), "node in view");
             app.UiAsync(() => typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(Tree.treeViewTeams, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) }));
-        }
-
-        public string Answer(DialogResult answer)
-        {
-            return app.Answer(answer);
-        }
-
-        /// <summary>
-        /// Types the path into the open file dialog and presses its Open button.
-        /// </summary>
-        public void PickFile(string path)
-        {
-            System.Windows.Forms.Form dlg = null;
-            Assert.True(ClientApp.WaitFor(() => (dlg = app.Ui(() => Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault(f => f.Visible && AllControls(f).OfType<ComboBox>().Any(c => c.DropDownStyle == ComboBoxStyle.DropDown)))) != null), "file dialog");
-            app.Ui(() =>
-            {
-                AllControls(dlg).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                AllControls(dlg).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
-            });
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control c)
-        {
-            foreach (Control child in c.Controls)
-            {
-                yield return child;
-                foreach (Control g in AllControls(child))
-                {
-                    yield return g;
-                }
-            }
         }
 
         /// <summary>

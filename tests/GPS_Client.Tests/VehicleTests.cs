@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,7 +20,7 @@ namespace RalroRa.Tests
         /// </summary>
         public void Dispose()
         {
-            Logout();
+            app.Logout();
         }
 
         [Fact]
@@ -30,13 +29,13 @@ namespace RalroRa.Tests
             using (ServerProcess server = new ServerProcess())
             {
                 Team team = LoginAndOpenShenzhen(server);
-                RightClick(team.TeamNode);
+                app.Ui(() => ClientUi.Press(team.TeamNode, MouseButtons.Right));
                 app.UiAsync(() => Menu("toolStripMenuItemTeamAddCar").PerformClick());
                 FormCar add = app.WaitForm<FormCar>();
 
                 // The machine number is mandatory: the form refuses and stays open.
                 app.UiAsync(() => ((Button)ClientApp.Find(add, "button1")).PerformClick());
-                CloseMessageBox();
+                app.Answer(DialogResult.OK);
                 Assert.True(app.Ui(() => add.Visible));
                 Assert.Equal(2, team.carNum);
 
@@ -51,7 +50,7 @@ namespace RalroRa.Tests
                 Assert.Equal(team.TeamNode, app.Ui(() => car.Node.Parent));
                 Assert.Equal(3, team.carNum);
 
-                RightClick(car.Node);
+                app.Ui(() => ClientUi.Press(car.Node, MouseButtons.Right));
                 app.UiAsync(() => Menu("toolStripMenuItemEdit").PerformClick());
                 FormCar edit = app.WaitForm<FormCar>();
                 string joinTime = car.JoinTime;
@@ -81,7 +80,7 @@ namespace RalroRa.Tests
                 string joinTime = car.JoinTime;
                 string buyTime = car.BuyTime;
 
-                RightClick(car.Node);
+                app.Ui(() => ClientUi.Press(car.Node, MouseButtons.Right));
                 app.UiAsync(() => Menu("toolStripMenuItemUsage").PerformClick());
                 FormCarUsage dlg = app.WaitForm<FormCarUsage>();
                 app.Ui(() =>
@@ -106,9 +105,9 @@ namespace RalroRa.Tests
                 Car car = FormMain.user.GetCarByID(1004);
                 TreeNode node = car.Node;
 
-                RightClick(node);
+                app.Ui(() => ClientUi.Press(node, MouseButtons.Right));
                 app.UiAsync(() => Menu("toolStripMenuItemDelete").PerformClick());
-                CloseMessageBox();
+                app.Answer(DialogResult.OK);
 
                 Assert.True(ClientApp.WaitFor(() => FormMain.user.GetCarByID(1004) == null), "car deleted");
                 Assert.Null(app.Ui(() => node.TreeView));
@@ -126,7 +125,7 @@ namespace RalroRa.Tests
                 Car car = FormMain.user.GetCarByID(1003);
                 DateTime until = new DateTime(2030, 6, 1, 12, 0, 0);
 
-                RightClick(car.Node);
+                app.Ui(() => ClientUi.Press(car.Node, MouseButtons.Right));
                 app.UiAsync(() => Menu("toolStripMenuItemDeadline").PerformClick());
                 FormCarServiceTime time = app.WaitForm<FormCarServiceTime>();
                 app.Ui(() =>
@@ -136,7 +135,7 @@ namespace RalroRa.Tests
                 });
                 Assert.True(ClientApp.WaitFor(() => car.OverServiceTime == until.ToString(Pub.strDateTimeFormat)), "service date saved");
 
-                RightClick(car.Node);
+                app.Ui(() => ClientUi.Press(car.Node, MouseButtons.Right));
                 app.UiAsync(() => Menu("toolStripMenuItemServiceState").PerformClick());
                 FormCarStoped state = app.WaitForm<FormCarStoped>();
                 app.Ui(() =>
@@ -148,7 +147,7 @@ namespace RalroRa.Tests
 
                 // The menu opens the dialog and also fetches the car through onShowCar, which opens a
                 // second one (first-commit behaviour): save through the top one, close the rest.
-                RightClick(car.Node);
+                app.Ui(() => ClientUi.Press(car.Node, MouseButtons.Right));
                 app.UiAsync(() => Menu("toolStripMenuItemServiceControl").PerformClick());
                 app.WaitForm<FormCarServiceControl>();
                 ClientApp.WaitFor(() => app.Ui(() => Application.OpenForms.OfType<FormCarServiceControl>().Count()) == 2, 3000);
@@ -181,12 +180,12 @@ namespace RalroRa.Tests
                 File.WriteAllText(file, "x");
                 try
                 {
-                    RightClick(team.TeamNode);
+                    app.Ui(() => ClientUi.Press(team.TeamNode, MouseButtons.Right));
                     app.UiAsync(() => Menu("BatModSerDateToolStripMenuItem").PerformClick());
                     FormBatService dlg = app.WaitForm<FormBatService>();
                     app.UiAsync(() => ((Button)ClientApp.Find(dlg, "btnImport")).PerformClick());
-                    ChooseFile(file);
-                    CloseMessageBox();
+                    app.ChooseFile(file);
+                    app.Answer(DialogResult.OK);
 
                     Assert.Equal(0, app.Ui(() => ((ListView)ClientApp.Find(dlg, "listviewBatService")).VirtualListSize));
                     // The half-built OleDbConnection's finalizer throws again; App.config's
@@ -215,9 +214,9 @@ namespace RalroRa.Tests
                 string file = Path.Combine(Path.GetTempPath(), "cars-" + Guid.NewGuid().ToString("N") + ".xls");
                 try
                 {
-                    RightClick(team.TeamNode);
+                    app.Ui(() => ClientUi.Press(team.TeamNode, MouseButtons.Right));
                     app.UiAsync(() => Menu("toolStripMenuItemBatOutput").PerformClick());
-                    ChooseFile(file);
+                    app.ChooseFile(file);
 
                     Assert.True(ClientApp.WaitFor(() => File.Exists(file) && new FileInfo(file).Length > 0), "exported file");
                     string text = File.ReadAllText(file);
@@ -239,9 +238,9 @@ namespace RalroRa.Tests
             {
                 LoginAndOpenShenzhen(server);
                 Car car = FormMain.user.GetCarByID(1003);
-                ListView stolenView = (ListView)ClientApp.Find(FormMain.m_mainform, "listViewStolen");
+                ListView stolenView = ClientUi.List("listViewStolen");
 
-                RightClick(car.Node);
+                app.Ui(() => ClientUi.Press(car.Node, MouseButtons.Right));
                 app.UiAsync(() => Menu("toolStripMenuItemStolened").PerformClick());
                 FormCarStolen open = app.WaitForm<FormCarStolen>();
                 app.Ui(() =>
@@ -252,14 +251,14 @@ namespace RalroRa.Tests
                 });
                 Assert.True(ClientApp.WaitFor(() => car.IsStolen && app.Ui(() => stolenView.Items.Cast<ListViewItem>().Any(i => i.Text == car.CarNO))), "case in the stolen list");
 
-                RightClick(car.Node);
+                app.Ui(() => ClientUi.Press(car.Node, MouseButtons.Right));
                 app.UiAsync(() => Menu("toolStripMenuItemStolened").PerformClick());
                 FormCarStolen close = app.WaitForm<FormCarStolen>();
                 Assert.Equal("Officer Li", app.Ui(() => ClientApp.Find(close, "textBoxReceiveMan").Text));
                 app.Ui(() => ((Button)ClientApp.Find(close, "buttonResult")).PerformClick());
                 Assert.True(ClientApp.WaitFor(() => !car.IsStolen && app.Ui(() => stolenView.Items.Cast<ListViewItem>().All(i => i.Text != car.CarNO))), "case closed");
 
-                RightClick(car.Node);
+                app.Ui(() => ClientUi.Press(car.Node, MouseButtons.Right));
                 app.Ui(() => Menu("toolStripMenuItemAround").PerformClick());
                 FormAroundSearch around = app.WaitForm<FormAroundSearch>();
                 ListView found = (ListView)ClientApp.Find(around, "listView1");
@@ -279,7 +278,7 @@ namespace RalroRa.Tests
         {
             using (ServerProcess server = new ServerProcess())
             {
-                Login(server, 2, "fleet1", "123456");
+                app.SignIn(server, 2, "fleet1", "123456", true);
                 Car car = null;
                 Assert.True(ClientApp.WaitFor(() => (car = FormMain.user.GetCarByID(1002)) != null), "stopped car loaded");
                 if (car.Node == null)
@@ -289,7 +288,7 @@ namespace RalroRa.Tests
                     Assert.True(ClientApp.WaitFor(() => car.Node != null), "stopped car in the tree");
                 }
 
-                RightClick(car.Node);
+                app.Ui(() => ClientUi.Press(car.Node, MouseButtons.Right));
                 Assert.False(app.Ui(() => Menu("toolStripMenuItemEdit").Enabled));
                 Assert.False(app.Ui(() => Menu("toolStripMenuItemStolened").Enabled));
                 Assert.False(app.Ui(() => Menu("toolStripMenuItemDelete").Enabled));
@@ -298,22 +297,12 @@ namespace RalroRa.Tests
             }
         }
 
-        private void Logout()
-        {
-            app.Logout();
-        }
-
-        private void Login(ServerProcess server, int type, string name, string pw)
-        {
-            app.SignIn(server, type, name, pw, true);
-        }
-
         /// <summary>
         /// Logs in as admin and expands 华南车队 and its 深圳分队 (cars 1003, 1004), as a user does.
         /// </summary>
         private Team LoginAndOpenShenzhen(ServerProcess server)
         {
-            Login(server, 0, "admin", "admin");
+            app.SignIn(server, 0, "admin", "admin", true);
             Team south = null;
             Assert.True(ClientApp.WaitFor(() => (south = FormMain.user.GetTeamByID(10)) != null && south.TeamNode != null), "fleet 10");
             app.Ui(() => south.TeamNode.Expand());
@@ -331,61 +320,8 @@ namespace RalroRa.Tests
         /// </summary>
         private static ToolStripItem Menu(string name)
         {
-            return Find(FormMain.m_mainform.carListView.ContextMenuStripCar.Items, name)
-                ?? Find(FormMain.m_mainform.carListView.ContextMenuStripTeam.Items, name);
-        }
-
-        private static ToolStripItem Find(ToolStripItemCollection items, string name)
-        {
-            foreach (ToolStripItem item in items)
-            {
-                ToolStripMenuItem sub = item as ToolStripMenuItem;
-                ToolStripItem found = item.Name == name ? item : (sub != null ? Find(sub.DropDownItems, name) : null);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
-        /// <summary>
-        /// A right mouse press on the node, through the tree's own MouseDown handling (selects the
-        /// node, picks and sets up the car or fleet menu).
-        /// </summary>
-        private void RightClick(TreeNode node)
-        {
-            app.Ui(() =>
-            {
-                TreeView tree = node.TreeView;
-                node.EnsureVisible();
-                System.Drawing.Rectangle b = node.Bounds;
-                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, b.X + b.Width / 2, b.Y + b.Height / 2, 0) });
-            });
-        }
-
-        /// <summary>
-        /// Answers the open message box with OK.
-        /// </summary>
-        private void CloseMessageBox()
-        {
-            app.Answer(DialogResult.OK);
-        }
-
-        /// <summary>
-        /// Types the path into the open file dialog and accepts it.
-        /// </summary>
-        private void ChooseFile(string path)
-        {
-            System.Windows.Forms.Form dlg = null;
-            Assert.True(ClientApp.WaitFor(() => (dlg = app.Ui(() => Application.OpenForms.Cast<System.Windows.Forms.Form>()
-                .LastOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible))) != null), "file dialog");
-            app.Ui(() =>
-            {
-                dlg.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                dlg.AcceptButton.PerformClick();
-            });
+            return ClientApp.MenuItem(FormMain.m_mainform.carListView.ContextMenuStripCar.Items, name)
+                ?? ClientApp.MenuItem(FormMain.m_mainform.carListView.ContextMenuStripTeam.Items, name);
         }
     }
 }

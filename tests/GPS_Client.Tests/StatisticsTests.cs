@@ -385,13 +385,17 @@ namespace RalroRa.Tests
         {
             Login();
             QueryOpHis page = Page<QueryOpHis>("btnOperator");
-            app.Ui(() =>
-            {
-                ClientApp.Find(page, "txtOpUser").Text = "admin";
-                ((ButtonX)ClientApp.Find(page, "btnQuery")).PerformClick();
-            });
             ListView list = (ListView)ClientApp.Find(page, "listView1");
-            Assert.True(app.Ui(() => list.Items.Cast<ListViewItem>().Any(i => i.SubItems[3].Text == "admin" && i.SubItems[5].Text == "login")));
+            // the web login that the stand-in records may still be on its way: query again until it is listed
+            Assert.True(ClientApp.WaitFor(() =>
+            {
+                app.Ui(() =>
+                {
+                    ClientApp.Find(page, "txtOpUser").Text = "admin";
+                    ((ButtonX)ClientApp.Find(page, "btnQuery")).PerformClick();
+                });
+                return app.Ui(() => list.Items.Cast<ListViewItem>().Any(i => i.SubItems[3].Text == "admin" && i.SubItems[5].Text == "login"));
+            }), "the login");
         }
 
         [Fact]

@@ -78,10 +78,13 @@ namespace RalroRa.Tests
         /// </summary>
         public void Click(TreeNode node)
         {
-            // the point is taken once the node is scrolled into view and the tree finds it there
+            // the point is taken once the node is scrolled into view and the tree finds it there, and
+            // once the pick-a-fleet mode is on: the prompt box is shown before it is set
             System.Drawing.Point p = System.Drawing.Point.Empty;
             Assert.True(ClientApp.WaitFor(() => app.Ui(() =>
             {
+                if (!Tree.enterTeamSelection)
+                    return false;
                 node.EnsureVisible();
                 System.Drawing.Rectangle b = node.Bounds;
                 p = new System.Drawing.Point(b.X + 4, b.Y + b.Height / 2);

@@ -1,6 +1,5 @@
 // Part of the plain stand-in for the platform server (stubs/GpsServer): the "*!*.action" endpoints of
-// the client's WebServerThread (see /work/shared/reference/server.md section 1). Called under Store.Sync
-// with a valid session (or for the login itself).
+// the client's WebServerThread. Called under Store.Sync with a valid session (or for the login itself).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,5 +1,6 @@
 // Part of the plain stand-in for the platform server (stubs/GpsServer): the text records of the TCP
-// protocol (/work/notes/protocol.md) and the JSON objects of the HTTP replies, built from the store.
+// protocol (as the client's ProtocolAnalyse and Constant read and write them) and the JSON objects of
+// the HTTP replies, built from the store.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
-// Part of the plain stand-in for the platform server (stubs/GpsServer): the TCP protocol of
-// /work/notes/protocol.md. Frames are HEAD + type + subtype + body + FOOT in UTF-8; a frame may come
-// split over several reads or several frames in one read.
+// Part of the plain stand-in for the platform server (stubs/GpsServer): the TCP protocol of the
+// client's ProtocolAnalyse, Constant and FormMain C_* senders. Frames are HEAD + type + subtype + body
+// + FOOT in UTF-8; a frame may come split over several reads or several frames in one read.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -41,6 +41,8 @@ namespace RalroRa.Tests
                     return south.TeamNode.Nodes.Count;
                 }));
                 Assert.True(ClientApp.WaitFor(() => app.Ui(() => south.TeamNode.Nodes.Count == 3 && south.cars.Count == 2)), "fleet fetched again");
+                // Its sub-fleets are back in the fleet list that the statistics and history pages offer.
+                Assert.True(app.Ui(() => south.children.Count == 2 && south.children.All(user.TeamList.Contains)), "sub-fleets listed");
 
                 // Commands to all cars of a fleet ask for its cars (CI): the fleet's own cars go to
                 // the command page; the car of its unloaded sub-fleet is not hung under the fleet.

@@ -1239,13 +1239,13 @@ namespace RalroRa.TeamsMgr
                     foreach (Team t in team.children)
                     {
                         FormMain.user.TeamList.Remove(t);
-                        FormMain.user.teamsTable.Remove(t);
+                        FormMain.user.teamsTable.Remove(t.TeamID);
 
                     }
                     team.children.Clear();
                     foreach (Car car in team.cars)
                     {
-                        FormMain.user.carsTable.Remove(car);
+                        FormMain.user.carsTable.Remove(car.CarID);
                     }
                     team.cars.Clear();
                     // Version stamps are reset so the refetch is not treated as unchanged.

@@ -847,6 +847,11 @@ namespace RalroRa
             {
                 Log(StrConst.ALARM_FREE_FAIL);
             }
+            else
+            {
+                // 未下载的车辆收不到 EB 的处理(R_FreeAlarm 忽略它们)，解除成功后在这里删除
+                carIds.FindAll(id => user.GetCarByID(id) == null).ForEach(DelAlarm);
+            }
         }
 
         private void RefreshStolenList()

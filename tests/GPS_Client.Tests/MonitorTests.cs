@@ -62,19 +62,26 @@ namespace RalroRa.Tests
                 FormMain.dataSocket.C_Alarm_DownLoad();
                 Assert.True(ClientApp.WaitFor(() => app.Ui(() => alarms.Items.Count == 8)), "alarm packets");
 
-                // Releasing the car's alarms from the list's menu: the server answers EB and the
+                // Releasing a car's alarms from the list's menu: the server answers EB and the
                 // car's rows go.
-                app.Ui(() =>
+                System.Action<int> release = carId => app.Ui(() =>
                 {
                     ((TabControl)ClientApp.Find(FormMain.m_mainform, "tabControlList")).SelectedTab = (TabPage)ClientApp.Find(FormMain.m_mainform, "tabPageAlarm");
                     foreach (ListViewItem item in alarms.Items)
                     {
-                        item.Selected = ((Position)item.Tag).CarID == 1001;
+                        item.Selected = ((Position)item.Tag).CarID == carId;
                     }
                     ClientApp.MenuItem(alarms.ContextMenuStrip.Items, "menuFreeAlarm").PerformClick();
                 });
+                release(1001);
                 Assert.True(ClientApp.WaitFor(() => app.Ui(() => alarms.Items.Count == 6
                     && alarms.Items.Cast<ListViewItem>().All(i => ((Position)i.Tag).CarID != 1001))), "alarm released");
+                // The rows of a car whose fleet (华东车队) was never expanded go too, and the status bar
+                // counts the rest.
+                Assert.Null(user.GetCarByID(1007));
+                release(1007);
+                Assert.True(ClientApp.WaitFor(() => app.Ui(() => alarms.Items.Count == 4 && status["statusAlarm"].Text == "4"
+                    && alarms.Items.Cast<ListViewItem>().All(i => ((Position)i.Tag).CarID != 1007))), "unloaded car's alarm released");
             }
         }
     }

@@ -80,6 +80,10 @@ namespace RalroRa
         private SystemInfoView sysInfoView;
         private FormCar m_FormCar;
         private Account m_ModifyAccount;
+        /// <summary>
+        /// 重新下载中的车队：收到它的 CG 后按新的总数重新计算上级车队、根目录和状态栏
+        /// </summary>
+        private Team m_ReloadTeam;
 
         private delegate void InvokeMessage(T_MSG msg, object w, object l);
 
@@ -284,6 +288,12 @@ namespace RalroRa
             {
                 case "CG":
                     carListView.refreshTeamsTree(body);
+                    if (m_ReloadTeam != null && body.Substring(3).StartsWith(m_ReloadTeam.TeamID + "\u000E"))
+                    {
+                        user.RefreshTeamCount(m_ReloadTeam);
+                        statusOnline.Text = user.TeamRoot.OnlineAllCount + "/" + user.TeamRoot.carAllNum;
+                        m_ReloadTeam = null;
+                    }
                     break;
                 case "CI":
                     carListView.fillCarsInfo(body);
@@ -971,6 +981,7 @@ namespace RalroRa
         public void ReloadTeamCars(Team team)
         {
             team.resetUpdateTimeVersions();
+            m_ReloadTeam = team;
             C_Info_Team_Get_Child(team, (int)Policy.PolicyGet.both);
         }
 

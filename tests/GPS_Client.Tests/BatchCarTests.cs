@@ -21,7 +21,7 @@ namespace RalroRa.Tests
 
         /// <summary>
         /// A malformed number in the file is refused with a message; of the rest, a number already taken comes
-        /// back failed and stays listed, the new ones are added and the fleet is reloaded.
+        /// back failed and stays listed, the new ones are added, the fleet is reloaded and the totals above it follow.
         /// </summary>
         [Fact]
         public void BatchAdd_FileWithMalformedAndTakenNumbers_AddsTheNewOnes()
@@ -30,8 +30,9 @@ namespace RalroRa.Tests
             File.WriteAllLines(file, new[] { "860000000101", "86-bad", "860000000102", "860000000001" });
             using (ServerProcess server = user.Login(0, "admin", "admin", false))
             {
-                Team south = user.Expand(10);
-                user.TeamMenu(south, "toolStripMenuItemBatAddCars");
+                Team east = user.Expand(20);
+                Team shanghai = user.Expand(21);
+                user.TeamMenu(shanghai, "toolStripMenuItemBatAddCars");
                 FormBatAddCars dlg = app.WaitForm<FormBatAddCars>();
                 app.UiAsync(() => ((Button)ClientApp.Find(dlg, "buttonInput")).PerformClick());
                 app.ChooseFile(file);
@@ -44,8 +45,11 @@ namespace RalroRa.Tests
                 app.Answer(DialogResult.OK);
 
                 Assert.Equal(new[] { "860000000001" }, app.Ui(() => list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray()));
-                Assert.True(ClientApp.WaitFor(() => app.Ui(() => south.cars.Count(c => c.CarNO.StartsWith("8600000001")) == 2)), "fleet reloaded with the new cars");
-                Assert.Equal(4, (int)TreeUser.StoredTeam(server, 10)[6]);
+                Assert.True(ClientApp.WaitFor(() => app.Ui(() => shanghai.cars.Count(c => c.CarNO.StartsWith("8600000001")) == 2)), "fleet reloaded with the new cars");
+                Assert.Equal(3, (int)TreeUser.StoredTeam(server, 21)[6]);
+                ToolStripItemCollection status = ((StatusStrip)ClientApp.Find(FormMain.m_mainform, "statusStrip")).Items;
+                Assert.Equal(new[] { "上海分队[1/3]", "华东车队[3/6]", "admin[6/12]", "6/12" },
+                    app.Ui(() => new[] { shanghai.TeamNode.Text, east.TeamNode.Text, ClientUi.Tree.Nodes[0].Text, status["statusOnline"].Text }));
                 app.Ui(() => dlg.Close());
             }
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.IO;
 
 namespace RalroRa
 {
@@ -53,28 +52,9 @@ namespace RalroRa
         }
         private void buttonInput_Click(object sender, EventArgs e)
         {
-            string[] lines1 = null;
-            OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            openFileDialog1.Multiselect = true;
-            openFileDialog1.CheckFileExists = true;
-            openFileDialog1.DefaultExt = "txt";
-            openFileDialog1.Filter = "machine list (*.txt)|*.txt"; 
-            if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
-            {
-                foreach (string file in openFileDialog1.FileNames)
-                {
-                    try
-                    {
-                        // Each file overwrites lines1, so only the last readable file is used. A
-                        // file that fails to read is ignored, and if none can be read the current
-                        // list stays unchanged.
-                        lines1 = File.ReadAllLines(file);
-                    }
-                    catch
-                    {
-                    }
-                }
-            }
+            // Only the last readable file is used. If none can be read the current list stays
+            // unchanged.
+            string[] lines1 = Pub.ReadMachineListFile(this);
             if (lines1 != null)
             {
                 List<string> machineIDList = new List<string>();

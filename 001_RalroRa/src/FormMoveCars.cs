@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.IO;
 
 namespace RalroRa
 {
@@ -78,23 +77,7 @@ namespace RalroRa
 		/// </summary>
 		private void buttonInput_Click(object sender, EventArgs e)
 		{
-			string[] file_text = null;
-			OpenFileDialog dlg = new OpenFileDialog();
-			dlg.Multiselect = true;
-			dlg.CheckFileExists = true;
-			dlg.DefaultExt = "txt";
-			dlg.Filter = "machine list (*.txt)|*.txt";
-			if (dlg.ShowDialog(this) == DialogResult.OK)
-			{
-				foreach (string iFile in dlg.FileNames)
-				{
-					try
-					{
-						file_text = File.ReadAllLines(iFile);
-					}
-					catch { }
-				}
-			}
+			string[] file_text = Pub.ReadMachineListFile(this);
 			if (file_text != null)
 			{
 				for (int i = 0; i < file_text.Length; i++)

@@ -239,7 +239,7 @@ namespace RalroRa
         /// </summary>
         public static void Ajax_stolen_update(Car c, string stolentime, string receiveman, string handleman, string description, ResponseMessage cb)
         {
-            String param = "&carid=" + c.CarID + "&stolentime=" + stolentime + "&receiveman=" + receiveman + "&handleman=" + handleman + "&description=" + description;
+            String param = "&carid=" + c.CarID + "&stolentime=" + Uri.EscapeDataString(stolentime ?? "") + "&receiveman=" + Uri.EscapeDataString(receiveman ?? "") + "&handleman=" + Uri.EscapeDataString(handleman ?? "") + "&description=" + Uri.EscapeDataString(description ?? "");
 
             WebServClient.AsyncGetResponse("stolen", "update", param, null, 1, c, cb);
         }
@@ -951,7 +951,7 @@ namespace RalroRa
         /// <param name="cb"></param>
         public static void Ajax_team_loadTeamList(List<int> teamIds, ResponseMessage cb,object list)
         {
-            string param = "tid=" + RequestParam.getIds(teamIds);
+            string param = "&tid=" + RequestParam.getIds(teamIds);
 
             WebServClient.AsyncGetResponse("team", "loadTeamList", param, null, 1, list, cb);
         }

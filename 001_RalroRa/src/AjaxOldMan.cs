@@ -36,10 +36,10 @@ namespace RalroRa
         }
         public static void Ajax_manRemote_sendAd(List<Car> clist,string cont)
         {
-            // Sends to the gpsRemote getParam action with the ids from getIds, and the reply goes
+            // Sends to the gpsRemote sendAd action with the ids from getIds, and the reply goes
             // to Ajax.OnSendCmd.
-            string param = "&id=" + RequestParam.getIds(clist)+"&cont="+cont;
-            WebServClient.AsyncGetResponse("gpsRemote", "getParam", param, null, (int)1, clist, Ajax.OnSendCmd);
+            string param = "&id=" + RequestParam.getIds(clist)+"&cont="+HttpUtility.UrlEncode(cont);
+            WebServClient.AsyncGetResponse("gpsRemote", "sendAd", param, null, (int)1, clist, Ajax.OnSendCmd);
         }
     }
 

@@ -952,9 +952,10 @@ namespace RalroRa
                 if (ecdPwd) i += 4; else i += 5;
                 c.CarIcon = int.Parse(ss[i++]);
                 c.isFree = bool.Parse(ss[i++]);
-                // A teamID field is required after isFree. A string without it throws
-                // IndexOutOfRangeException, and the catch returns null.
-                c.teamID = int.Parse(ss[i++]);
+                // A teamID field after isFree is read when present. Strings written by ToString
+                // have none, and then teamID keeps its default.
+                if (i < ss.Length)
+                    c.teamID = int.Parse(ss[i++]);
                 if (FormMain.user.GetTeamByID(c.teamID) != null)
                     c.team = FormMain.user.GetTeamByID(c.teamID);
                 c.isBaseInfo = isBaseInfo;

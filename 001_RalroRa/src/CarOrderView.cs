@@ -613,8 +613,8 @@ namespace RalroRa
                                 CmdNode cmd = new CmdNode();
                                 // Columns are read by position: 0 device number, 1 command type, 2
                                 // name, 3 value, 4 send time, 5 reply time, 6 result. Fields for
-                                // columns the sheet lacks stay null. A row that throws is logged
-                                // and skipped.
+                                // columns the sheet lacks stay null, except recvTime, which is
+                                // empty. A row that throws is logged and skipped.
                                 cmd.MNO = dr.ItemArray[0]?.ToString() ?? "";
                                 cmd.cmdType = dr.ItemArray[1]?.ToString() ?? "";
                                 if (dr.ItemArray.Length > 2)
@@ -633,6 +633,10 @@ namespace RalroRa
                                 if (dr.ItemArray.Length > 5)
                                 {
                                     cmd.recvTime = dr.ItemArray[5]?.ToString() ?? "";
+                                }
+                                else
+                                {
+                                    cmd.recvTime = "";
                                 }
                                 if (dr.ItemArray.Length > 6)
                                 {

@@ -93,7 +93,7 @@ namespace RalroRa
                 // Reads only the first table the schema returns. Sheet names without a trailing
                 // '$' are treated as sheets by adding it.
                 String TableName = dtExcelTableName.Rows[0]["TABLE_NAME"].ToString().Trim();
-                if (!TableName.EndsWith("$"))
+                if (!TableName.EndsWith("$") && !TableName.EndsWith("$'"))
                 {
                     TableName = TableName + "$";
                 }

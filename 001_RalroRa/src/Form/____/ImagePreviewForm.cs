@@ -47,9 +47,25 @@ namespace RalroRa.Form.其它窗体
             if (e.Error == null)
             {
                 var image = System.Drawing.Image.FromStream(e.Result);
+                if (pictureBox.IsDisposed)
+                {
+                    image.Dispose();
+                    return;
+                }
                 // Invoke runs the assignment on the thread that owns the picture box, because this
                 // completion handler may not run on the UI thread.
-                pictureBox.Invoke(new Action(() => pictureBox.Image = image));
+                try
+                {
+                    pictureBox.Invoke(new Action(() => pictureBox.Image = image));
+                }
+                catch (ObjectDisposedException)
+                {
+                    image.Dispose();
+                }
+                catch (InvalidOperationException)
+                {
+                    image.Dispose();
+                }
             }
         }
     }

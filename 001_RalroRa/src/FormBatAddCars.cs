@@ -67,7 +67,7 @@ namespace RalroRa
                     {
                         // Drops numbers that are already listed, so repeats across several files
                         // are sent once.
-                        if (this.listViewCars.FindItemWithText(macNo) == null)
+                        if (!this.listViewCars.Items.ContainsKey(macNo))
                             this.listViewCars.Items.Add(macNo, macNo, 0);
                     }
                     else

@@ -50,6 +50,12 @@ namespace RalroRa.Tests
                 ToolStripItemCollection status = ((StatusStrip)ClientApp.Find(FormMain.m_mainform, "statusStrip")).Items;
                 Assert.Equal(new[] { "上海分队[1/3]", "华东车队[3/6]", "admin[6/12]", "6/12" },
                     app.Ui(() => new[] { shanghai.TeamNode.Text, east.TeamNode.Text, ClientUi.Tree.Nodes[0].Text, status["statusOnline"].Text }));
+
+                // a number that is the start of a listed one is listed too
+                File.WriteAllLines(file, new[] { "860000000201", "86000000020" });
+                app.UiAsync(() => ((Button)ClientApp.Find(dlg, "buttonInput")).PerformClick());
+                app.ChooseFile(file);
+                Assert.True(ClientApp.WaitFor(() => app.Ui(() => list.Items.Count == 2)), "both numbers listed");
                 app.Ui(() => dlg.Close());
             }
         }

@@ -140,6 +140,10 @@ namespace RalroRa
 		{
 			var jsonObject = Newtonsoft.Json.Linq.JObject.Parse(json);
 			bool success = (bool)jsonObject["success"];
+			if (!success)
+			{
+				MyMessageBox.Show("车辆信息修改失败，服务器未接受修改！");
+			}
 		}
         private void textBoxPwd_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {

@@ -201,9 +201,6 @@ namespace RalroRa
                 }
                 textBox26.Text = car.SpecialRequest;
                 textBox27.Text = car.DriverRemark;
-                // This runs after the protocol selection above, so the combo ends at index 1
-                // whatever car.Protocol held.
-                comboBoxProtocal.SelectedIndex = 1;
                 //cardid,frameno,motorno,insurance,model
                 textBox_model.Text = car.model;
                 textBox_frameNO.Text = car.frameNo;
@@ -567,6 +564,8 @@ namespace RalroRa
                 || temp.DriverCompany != textBox24.Text
                 || temp.SpecialRequest != textBox26.Text
                 || temp.DriverRemark != textBox27.Text
+                || dateTimePickerJoinTime.Value.ToString("yyyy-MM-dd") != dateOnly(temp.JoinTime)
+                || dateTimePicker25.Value.ToString("yyyy-MM-dd") != dateOnly(temp.BuyTime)
 
                 /*Cardid,frameNo,motorNo,inured,iDNo*/
                 || textBox_model.Text != temp.model
@@ -620,6 +619,12 @@ namespace RalroRa
 
                 return false;
             }
+        }
+
+        private static string dateOnly(string s)
+        {
+            DateTime d;
+            return DateTime.TryParse(s, out d) ? d.ToString("yyyy-MM-dd") : s;
         }
 
         /// <summary>
@@ -826,7 +831,6 @@ namespace RalroRa
                 }
                 textBox26.Text = newCar.SpecialRequest;
                 textBox27.Text = newCar.DriverRemark;
-                comboBoxProtocal.SelectedIndex = 1;
                 pictureBoxRefresh.Visible = false;
                 this.button1.Enabled = true;
             }

@@ -67,6 +67,14 @@ namespace RalroRa.Tests
                 });
                 Assert.True(ClientApp.WaitFor(() => !app.Ui(() => edit.Visible) && app.Ui(() => car.Node.Text).StartsWith("TEST-98")), "node follows the edit");
                 Assert.Equal(joinTime, FormMain.user.GetCarByID(car.CarID, true).JoinTime);
+
+                // the form shows the stored protocol
+                Car seeded = FormMain.user.GetCarByID(1003, true);
+                app.Ui(() => ClientUi.Press(seeded.Node, MouseButtons.Right));
+                app.UiAsync(() => Menu("toolStripMenuItemEdit").PerformClick());
+                edit = app.WaitForm<FormCar>();
+                Assert.Equal(seeded.Protocol, app.Ui(() => ((ComboBox)ClientApp.Find(edit, "comboBoxProtocal")).SelectedIndex));
+                app.Ui(() => edit.Close());
             }
         }
 

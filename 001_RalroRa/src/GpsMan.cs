@@ -63,6 +63,8 @@ namespace RalroRa
         private Team team;
         private float lng;
         private float lat;
+        private float oldLng;
+        private float oldLat;
         private bool fMovePoi;
         private IContainer components = null;
         private DevComponents.DotNetBar.ButtonX button1;
@@ -111,6 +113,8 @@ namespace RalroRa
             // request is sent.
             if (fMovePoi)
             {
+                oldLng = team.Lng;
+                oldLat = team.Lat;
                 team.Lng = lng;
                 team.Lat = lat;
                 Ajax.Ajax_team_updateTeam(team, Ajax.enumTeamInfoUpdate.Pos, OnUpdateToServer);
@@ -119,8 +123,14 @@ namespace RalroRa
         }
         public void OnUpdateToServer(string json, object obj)
         {
-            JObject result = JObject.Parse(json);
-            bool success = (bool)result["success"];
+            JObject result = json != null && json.StartsWith("{") ? JObject.Parse(json) : null;
+            bool success = result != null && (bool?)result["success"] == true;
+            if (!success)
+            {
+                team.Lng = oldLng;
+                team.Lat = oldLat;
+                MessageBox.Show("位置更新失败");
+            }
         }
 
         protected override void Dispose(bool disposing)

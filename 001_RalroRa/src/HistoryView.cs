@@ -200,6 +200,15 @@ namespace RalroRa
 
         private delegate void OnProgress(bool bOver, int iValue);
 
+        private delegate void OnLoaded(List<Position> loaded, int iValue);
+
+        private void onLoaded(List<Position> loaded, int iValue)
+        {
+            FormMain.hisPosList.Clear();
+            FormMain.hisPosList.AddRange(loaded);
+            onProgress(true, iValue);
+        }
+
         private void onProgress(bool bOver, int iValue)
         {
             if (bOver)
@@ -214,21 +223,20 @@ namespace RalroRa
         }
 
         /// <summary>
-        /// Runs on a worker thread. Fetches positions one calendar day at a time and appends them
-        /// to FormMain.hisPosList. Progress and completion go back to the UI thread through
-        /// BeginInvoke.
+        /// Runs on a worker thread. Fetches positions one calendar day at a time into a local list,
+        /// which is copied into FormMain.hisPosList on the UI thread when loading ends. Progress and
+        /// completion go back to the UI thread through BeginInvoke.
         /// </summary>
         private void queryThread()
         {
             int cnt = 0;
+            List<Position> loaded = new List<Position>();
             try
             {
                 // m_Param is set before the thread starts and is only read here.
                 DateTime dtStart = this.m_Param.dtStart;
                 DateTime dtEnd = this.m_Param.dtEnd;
                 Car car = this.m_Param.car;
-
-                FormMain.hisPosList.Clear();
 
                 // The day window starts from the start date's own day. Each pass clamps it to the
                 // requested range. For example, 3rd 08:00 to 5th 10:00 gives three requests: 3rd
@@ -258,7 +266,7 @@ namespace RalroRa
                         break;
                     }
 
-                    FormMain.hisPosList.AddRange(list);
+                    loaded.AddRange(list);
 
                     dtBeginDay = dtBeginDay.AddDays(1);
                     dtEndDay = dtEndDay.AddDays(1);
@@ -276,7 +284,7 @@ namespace RalroRa
             {
                 // Completion is posted even after an exception, so the progress form always closes
                 // and the UI is rebuilt from whatever was loaded.
-                this.BeginInvoke(new OnProgress(onProgress), new object[] { true, cnt });
+                this.BeginInvoke(new OnLoaded(onLoaded), new object[] { loaded, cnt });
             }
         }
 

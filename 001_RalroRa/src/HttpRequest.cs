@@ -121,11 +121,11 @@ namespace RalroRa
                 // requested directly, even when method is POST.
                 if (asyncParam.content != null && asyncParam.content.Length > 0)
                 {
-                    asyncParam.hwRequest.BeginGetRequestStream(new AsyncCallback(AsyncGetRequest), asyncParam);
+                    AbortOnTimeout(asyncParam.hwRequest.BeginGetRequestStream(new AsyncCallback(AsyncGetRequest), asyncParam), asyncParam.hwRequest);
                 }
                 else
                 {
-                    asyncParam.hwRequest.BeginGetResponse(new AsyncCallback(AsyncGetResponse), asyncParam);
+                    AbortOnTimeout(asyncParam.hwRequest.BeginGetResponse(new AsyncCallback(AsyncGetResponse), asyncParam), asyncParam.hwRequest);
                 }
             }
             catch (Exception ex)
@@ -179,11 +179,11 @@ namespace RalroRa
 
                 if (asyncParam.content != null && asyncParam.content.Length > 0)
                 {
-                    asyncParam.hwRequest.BeginGetRequestStream(new AsyncCallback(AsyncGetRequest), asyncParam);
+                    AbortOnTimeout(asyncParam.hwRequest.BeginGetRequestStream(new AsyncCallback(AsyncGetRequest), asyncParam), asyncParam.hwRequest);
                 }
                 else
                 {
-                    asyncParam.hwRequest.BeginGetResponse(new AsyncCallback(AsyncGetResponse), asyncParam);
+                    AbortOnTimeout(asyncParam.hwRequest.BeginGetResponse(new AsyncCallback(AsyncGetResponse), asyncParam), asyncParam.hwRequest);
                 }
             }
             catch (Exception ex)
@@ -200,6 +200,13 @@ namespace RalroRa
             }
         }
 
+        private static void AbortOnTimeout(IAsyncResult ar, HttpWebRequest request)
+        {
+            System.Threading.ThreadPool.RegisterWaitForSingleObject(ar.AsyncWaitHandle, delegate(object state, bool timedOut)
+            {
+                if (timedOut) { ((HttpWebRequest)state).Abort(); }
+            }, request, request.Timeout, true);
+        }
         /// <summary>
         /// 写入异步操作的请求就绪回调
         /// </summary>
@@ -219,7 +226,7 @@ namespace RalroRa
                 stream.Write(rawRequest, 0, rawRequest.Length);
 
                 //完成了数据的写入，通知主控制器写入之后返回结果被接收请求被收到了(后面会继续建立异步收取响应内容操作)
-                asyncParam.hwRequest.BeginGetResponse(new AsyncCallback(AsyncGetResponse), asyncParam);
+                AbortOnTimeout(asyncParam.hwRequest.BeginGetResponse(new AsyncCallback(AsyncGetResponse), asyncParam), asyncParam.hwRequest);
             }
             catch (Exception ex)
             {
@@ -509,6 +516,8 @@ namespace RalroRa
                 //返回结果
                 webResponse = webRequest.GetResponse() as HttpWebResponse;
                 stream = webResponse.GetResponseStream();
+                if (webResponse.ContentEncoding.Contains("gzip"))
+                { stream = new System.IO.Compression.GZipStream(stream, System.IO.Compression.CompressionMode.Decompress); }
 
                 long length = webResponse.ContentLength;
                 long total = 0;

@@ -523,18 +523,18 @@ namespace RalroRa
                 {
                     ComboBox temp = childCon as System.Windows.Forms.ComboBox;
                     String strItem = GetElemStr(temp.Items.GetEnumerator());
-                    if ("" != temp.Text)
+                    if (!String.IsNullOrEmpty(strItem))
                     {
-                        formStrDataList.Add(new FormStrData(childCon.Name, childCon.Text));
+                        formStrDataList.Add(new FormStrData(childCon.Name, strItem));
                     }
                 }
                 else if (childCon is DevComponents.DotNetBar.Controls.ComboBoxEx)
                 {
                     DevComponents.DotNetBar.Controls.ComboBoxEx temp = childCon as DevComponents.DotNetBar.Controls.ComboBoxEx;
                     String strItem = GetElemStr(temp.Items.GetEnumerator());
-                    if ("" != temp.Text)
+                    if (!String.IsNullOrEmpty(strItem))
                     {
-                        formStrDataList.Add(new FormStrData(childCon.Name, childCon.Text));
+                        formStrDataList.Add(new FormStrData(childCon.Name, strItem));
                     }
                 }
 
@@ -554,7 +554,12 @@ namespace RalroRa
                 else if (childCon is System.Windows.Forms.TabControl)
                 {
                     System.Windows.Forms.TabControl temp = childCon as System.Windows.Forms.TabControl;
-                    String strTabText = GetElemStr(temp.TabPages.GetEnumerator());
+                    List<String> tabTexts = new List<String>();
+                    foreach (System.Windows.Forms.TabPage tp in temp.TabPages)
+                    {
+                        tabTexts.Add(tp.Text);
+                    }
+                    String strTabText = GetElemStr(tabTexts.GetEnumerator());
                     if ("" != strTabText)
                     {
                         formStrDataList.Add(new FormStrData(temp.Name, strTabText));
@@ -593,7 +598,12 @@ namespace RalroRa
                 {
                     DevComponents.DotNetBar.Controls.ListViewEx temp = childCon as DevComponents.DotNetBar.Controls.ListViewEx;
 
-                    String strTemp = GetElemStr(temp.Columns.GetEnumerator());
+                    List<String> columnTexts = new List<String>();
+                    foreach (ColumnHeader col in temp.Columns)
+                    {
+                        columnTexts.Add(col.Text);
+                    }
+                    String strTemp = GetElemStr(columnTexts.GetEnumerator());
                     if ("" != strTemp)
                     {
                         formStrDataList.Add(new FormStrData(childCon.Name, strTemp));
@@ -779,9 +789,12 @@ namespace RalroRa
                     }
                 }
             }
+            else
+            {
+                return;
+            }
 
-            // The document is saved even when the dialog is cancelled or the workbook yields no
-            // data set.
+            // The document is saved even when the workbook yields no data set.
             XmlDocument dom = new XmlDocument();
             XmlDeclaration declaration = dom.CreateXmlDeclaration("1.0", "utf-8", null);
             dom.AppendChild(declaration);

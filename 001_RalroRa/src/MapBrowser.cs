@@ -198,6 +198,11 @@ namespace RalroRa
 			}
         }
 
+        private static string ToInvariant(object v)
+        {
+            return System.Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         /** 设置地图中心 */
         public void SetCenter(DPoint dpt)
         {
@@ -208,7 +213,7 @@ namespace RalroRa
         	{
             	var dptAdjust = AdjustMap.toMap(getMapType(), dpt.lng, dpt.lat);
 				var strExec = new System.Text.StringBuilder();
-				strExec.Append("g_Map.setCenter(" + dptAdjust.lng + "," + dptAdjust.lat + ", 16 );");
+				strExec.Append("g_Map.setCenter(" + ToInvariant(dptAdjust.lng) + "," + ToInvariant(dptAdjust.lat) + ", 16 );");
 				((IHTMLDocument2)webBrowserMap.Document.DomDocument).parentWindow.execScript(strExec.ToString(), "javaScript");
 			}
 			catch (System.Exception ex)
@@ -391,7 +396,7 @@ namespace RalroRa
                 {
 	                var myHttpParam = new HttpRequest.AsyncHttpParam();
 	                myHttpParam.method = "GET";
-	                myHttpParam.url = Config.WebRoot + "/car!getLocation.action?" + "lng=" + lng + "&lat=" + lat;
+	                myHttpParam.url = Config.WebRoot + "/car!getLocation.action?" + "lng=" + ToInvariant(lng) + "&lat=" + ToInvariant(lat);
 	                myHttpParam.control = this;
 	                myHttpParam.objParam = param;
 	                myHttpParam.onGetResult = new HttpRequest.OnGetResult(updateAddress);
@@ -405,7 +410,7 @@ namespace RalroRa
 					}
 	                var myHttpParam = new HttpRequest.AsyncHttpParam();
 	                myHttpParam.method = "GET";
-	                myHttpParam.url = System.String.Format("http://maps.googleapis.com/maps/api/geocode/json?latlng={0},{1}&sensor=true&language={2}", lat, lng, lang);
+	                myHttpParam.url = System.String.Format(System.Globalization.CultureInfo.InvariantCulture, "http://maps.googleapis.com/maps/api/geocode/json?latlng={0},{1}&sensor=true&language={2}", lat, lng, lang);
 	                myHttpParam.control = this;
 	                myHttpParam.objParam = param;
 	                myHttpParam.bJson = true;
@@ -596,7 +601,7 @@ namespace RalroRa
                         if (i != 0)
                             strExec.Append(",");
                         var dptAdjust = AdjustMap.toMap(1, oPt.dp.lng, oPt.dp.lat);
-                        strExec.Append("{id:" + oPt.Id + ",name:'" + oPt.name + "',lng:" + dptAdjust.lng + ",lat:" + dptAdjust.lat + "}");
+                        strExec.Append("{id:" + oPt.Id + ",name:'" + oPt.name + "',lng:" + ToInvariant(dptAdjust.lng) + ",lat:" + ToInvariant(dptAdjust.lat) + "}");
                     }
                     strExec.Append("]);");
                 }
@@ -629,7 +634,7 @@ namespace RalroRa
                 else
                 {
                     var dptAdjust = AdjustMap.toMap(1, pt.dp.lng, pt.dp.lat);
-                    strExec.Append("gMap.addPt({name:'" + pt.name + "',lng:" + dptAdjust.lng + ",lat:" + dptAdjust.lat + "});");
+                    strExec.Append("gMap.addPt({name:'" + pt.name + "',lng:" + ToInvariant(dptAdjust.lng) + ",lat:" + ToInvariant(dptAdjust.lat) + "});");
                 }
                 ((IHTMLDocument2)webBrowserMap.Document.DomDocument)
 					.parentWindow.execScript(strExec.ToString(), "javaScript");
@@ -747,7 +752,7 @@ namespace RalroRa
                     var pt = AdjustMap.toMap(1, dpList[i].lng, dpList[i].lat);
                     if (i != 0)
                         strExec.Append(",");
-                    strExec.Append("{lng:" + pt.lng + ",lat:" + pt.lat + "}");
+                    strExec.Append("{lng:" + ToInvariant(pt.lng) + ",lat:" + ToInvariant(pt.lat) + "}");
                 }
                 strExec.Append("]);");
                 ((IHTMLDocument2)webBrowserMap.Document.DomDocument)
@@ -866,7 +871,7 @@ namespace RalroRa
                     var pt = AdjustMap.toMap(1, dpList[i].lng, dpList[i].lat);
                     if (i != 0)
                         strExec.Append(",");
-                    strExec.Append("{lng:" + pt.lng + ",lat:" + pt.lat + "}");
+                    strExec.Append("{lng:" + ToInvariant(pt.lng) + ",lat:" + ToInvariant(pt.lat) + "}");
                 }
                 strExec.Append("]);");
                 ((IHTMLDocument2)webBrowserMap.Document.DomDocument)

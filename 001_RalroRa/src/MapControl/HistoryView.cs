@@ -108,7 +108,7 @@ namespace RalroRa.MapControl
                 closeClearHis();
 
                 // m_Car is set only by ViewHistory. If it is null, the first use throws inside the
-                // try and the download ends with no message.
+                // try and the download ends with an error message.
                 Car car = this.m_Car;
                 DateTime stime = dateTimePickerHisTime1.Value;
                 DateTime etime = dateTimePickerHisTime2.Value;
@@ -199,6 +199,11 @@ namespace RalroRa.MapControl
             }
             catch
             {
+                FormMain.hisPosList.Clear();
+                FormMain.hisAlarmList.Clear();
+                progressBar.Value = 0;
+                labelCount.Text = "0";
+                MyMessageBox.Show("下载历史轨迹失败");
             }
         }
 
@@ -212,7 +217,7 @@ namespace RalroRa.MapControl
             }
 
             // Playback state is read from the button text. These strings must match, including the
-            // two spaces, the texts set here, in closeClearHis and in the designer.
+            // two spaces, the texts set in this file and in the designer.
             if (buttonHisPosPlayStart.Text.Equals("开始回放"))
             {
                 buttonHisPosPlayStart.Text = "暂  停";
@@ -243,6 +248,7 @@ namespace RalroRa.MapControl
             timerHisPlay.Enabled = false;
             buttonHisPosPlayStart.Enabled = true;
             buttonHisPosPlayEnd.Enabled = false;
+            buttonHisPosPlayStart.Text = "开始回放";
             mapControl.ClearHisPlay();
         }
 
@@ -335,6 +341,7 @@ namespace RalroRa.MapControl
             {
                 case 3:     //play end
                     buttonHisPosPlayStart.Enabled = true;
+                    buttonHisPosPlayStart.Text = "开始回放";
                     buttonHisPosPlayEnd.Enabled = false;
                     break;
             }

@@ -215,6 +215,7 @@ namespace RalroRa.MapControl
 
             // Removed from the list only. The stored route changes at the next save.
             listViewKeyPoints.Items.Remove(item);
+            this.SetModified(true);
         }
 
         private void ToolStripMenuItemModifyKeyPoint_Click(object sender, EventArgs e)
@@ -273,6 +274,7 @@ namespace RalroRa.MapControl
             mapControl.cleanGeo();
 
             listViewKeyLines.Items.Remove(item);
+            this.SetModified(true);
         }
 
         private void ToolStripMenuItemModifyKeyLine_Click(object sender, EventArgs e)
@@ -462,9 +464,10 @@ namespace RalroRa.MapControl
             }
 
             m_MonitorRoute_temp.SaveTeamPostToLocal(FormMain.user.Id);
-            // Only FormMain's route is replaced. This view's m_MonitorRoute, which the reports
-            // read, still holds the route passed to EditTeamRoute.
+            // FormMain's route and this view's m_MonitorRoute, which the reports read, are both
+            // replaced by the saved route.
             FormMain.m_MonitorRoute = m_MonitorRoute_temp;
+            m_MonitorRoute = m_MonitorRoute_temp;
 
             MyMessageBox.Show("车队行程监控资料保存成功!");
             this.SetModified(false);

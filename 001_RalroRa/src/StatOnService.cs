@@ -258,7 +258,7 @@ namespace RalroRa
         //刷新表格
         public void refreshStat()
         {
-            if (jsonInfoResult != null)
+            if (jsonNumResult != null)
             {
                 this.hashResult.Clear();
                 for (int i = 0; i < jsonNumResult.data.Count; i++)
@@ -269,13 +269,13 @@ namespace RalroRa
                     hashResult.Add(kv.key, kv.value);
                 }
             }
-            // Keys "1" to "4" match curType and radio buttons 1 to 4, and each must hold a numeric
-            // string.
+            // Keys "1" to "4" match curType and radio buttons 1 to 4, and each holds a numeric
+            // string or is missing, which counts as zero.
             decimal[] value = new decimal[] { 
-                decimal.Parse(hashResult["1"] as string),
-                decimal.Parse(hashResult["2"] as string),
-                decimal.Parse(hashResult["3"] as string),
-                decimal.Parse(hashResult["4"] as string) };
+                Convert.ToDecimal(hashResult["1"] as string),
+                Convert.ToDecimal(hashResult["2"] as string),
+                Convert.ToDecimal(hashResult["3"] as string),
+                Convert.ToDecimal(hashResult["4"] as string) };
             RefreshChart(value);
             RefreshLabel(value);
         }

@@ -102,7 +102,14 @@ namespace RalroRa
 
                     for (int i = 0; i < arrMsg.Length; i++)
                     {
-                        analyzer(arrMsg[i]);
+                        try
+                        {
+                            analyzer(arrMsg[i]);
+                        }
+                        catch (Exception er)
+                        {
+                            FormMain.logger.AddErr(er, "TaskServer;ThreadHandle");
+                        }
                     }
                 }
                 catch (Exception er)

@@ -60,8 +60,12 @@ namespace RalroRa.Tests
                 Car car = FormMain.user.GetCarByID(1002);
                 app.Ui(() => car.Node.Checked = true);
 
+                app.Ui(() => TreeUser.Tree.ContextMenuStripCar.Tag = null); // no car menu opened yet, as after a start
                 user.TeamMenu(south, "toolStripMenuItemBatMoveCars");
                 app.Answer(DialogResult.OK);
+                // a fleet loaded while the destination is picked is marked as one too
+                user.Expand(20);
+                Assert.Equal(System.Drawing.Color.FromArgb(199, 237, 204), app.Ui(() => FormMain.user.GetTeamByID(21).TeamNode.BackColor));
                 user.Click(guangzhou.TeamNode);
                 app.Answer(DialogResult.OK);
                 FormBatMoveCars dlg = app.WaitForm<FormBatMoveCars>();

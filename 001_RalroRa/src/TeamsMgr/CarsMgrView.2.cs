@@ -2556,7 +2556,7 @@ namespace RalroRa.TeamsMgr
             FormMain.m_mainform.onShowCar += new FormMain.onShowCarDelegate(controlService_callBack);
             Car car = contextMenuStripCar.Tag as Car;
             Car rCar = FormMain.user.GetCarByID(car.CarID,true);
-            if (car != null)
+            if (rCar != null)
             {
                 FormCarServiceControl fcsc = new FormCarServiceControl(rCar);
                 fcsc.ShowDialog(this);
@@ -3494,7 +3494,7 @@ namespace RalroRa.TeamsMgr
                 }
 
                 int imageIndex = getCarImageIndex(_car);
-                if (_car_tn.ImageIndex != imageIndex)
+                if (_car_tn != null && _car_tn.ImageIndex != imageIndex)
                 {
                     _car_tn.StateImageIndex = _car_tn.SelectedImageIndex = _car_tn.ImageIndex = imageIndex;
                 }
@@ -4074,9 +4074,9 @@ namespace RalroRa.TeamsMgr
             }
             else
             {
-                // A car move reads the source team from the car stored on the car menu, so that
-                // Tag must stay set until selection ends.
-                oTeam = (contextMenuStripCar.Tag as Car).Team;
+                // A car move reads the source team saved when selection began, which stays set
+                // until selection ends.
+                oTeam = this.oTeam;
                 if (!filterTeams.Contains(oTeam))
                     filterTeams.Add(oTeam);
                 if (user.Type == 0 || user.Type == 1)

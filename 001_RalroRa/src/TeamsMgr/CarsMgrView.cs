@@ -570,7 +570,6 @@ namespace RalroRa.TeamsMgr
 
             toolStripMenuItemLocate.Enabled = true;
 
-            toolStripMenuItemCmd.Enabled = true;
             // The mark is reloaded from the car each time the menu opens.
             ToolStripMenuItemCellidSwitch.Checked = car.CellidSwitch;
             

@@ -168,7 +168,13 @@ namespace RalroRa
         public delegate void ResponseXML(XmlDocument rspXML, object obj);
         public static void WebService_ResponseXML(XmlDocument rspXML, object obj, ResponseXML cb)
         {            
-            FormMain.m_mainform.Invoke(new ResponseXML(cb), new object[] { rspXML, obj });
+            try
+            {
+                FormMain.m_mainform.Invoke(new ResponseXML(cb), new object[] { rspXML, obj });
+            }
+            catch (Exception)
+            {
+            }
         }
         private static void ResponseXMLCallback(IAsyncResult ar)
         {
@@ -265,11 +271,12 @@ namespace RalroRa
                 info.encoder = ap.encoder;
                 info.cbResponse = ap.cb;
                 info.obj = ap.obj;
-                // This returns at once. If building or sending throws, cb is never called.
+                // This returns at once. If building or sending throws, cb gets the busy message.
                 req.BeginGetResponse(new AsyncCallback(ResponseCallback), info);
             }
             catch (Exception)
             {
+                WebService_Response("服务器忙，请重新登录", ap.obj, ap.cb);
 
             }
         }
@@ -306,7 +313,7 @@ namespace RalroRa
             }
             catch (Exception)
             {
-
+                WebService_ResponseXML(null, obj, cb);
             }
         }
     }

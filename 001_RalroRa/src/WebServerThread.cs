@@ -84,7 +84,10 @@ namespace RalroRa
                 login_ing = true;
 
                 if (FormMain.user == null || m_Login)
+                {
+                    login_ing = false;
                     return;
+                }
                 Dictionary<string, string> loginParam = new Dictionary<string, string>();
                 loginParam.Add("type", FormMain.user.Type + "");
                 loginParam.Add("name", FormMain.user.Name);

@@ -77,6 +77,7 @@ namespace TellaDex
 
                 sw = new StreamWriter(reqStream);
                 sw.Write(asyncParam.content);
+                sw.Close();
 
                 asyncParam.hwRequest.BeginGetResponse(new AsyncCallback(AsyncGetResponse), asyncParam);
             }

@@ -80,9 +80,10 @@ namespace RalroRa
 						{
 							// The list shows each number once, but a number repeated in the sheet
 							// adds its car to tempCar again.
-							if (this.listViewCars.FindItemWithText(mno) == null)
+							if (!this.listViewCars.Items.ContainsKey(mno))
 							{
 								ListViewItem item = new ListViewItem(mno);
+								item.Name = mno;
 								item.SubItems.Add( m_team.TeamID.ToString());
 								this.listViewCars.Items.Add(item);
 							}

@@ -200,7 +200,7 @@ namespace RalroRa
             }
         }
 
-        private static void AbortOnTimeout(IAsyncResult ar, HttpWebRequest request)
+        public static void AbortOnTimeout(IAsyncResult ar, HttpWebRequest request)
         {
             System.Threading.ThreadPool.RegisterWaitForSingleObject(ar.AsyncWaitHandle, delegate(object state, bool timedOut)
             {

@@ -272,7 +272,7 @@ namespace RalroRa
                 info.cbResponse = ap.cb;
                 info.obj = ap.obj;
                 // This returns at once. If building or sending throws, cb gets the busy message.
-                req.BeginGetResponse(new AsyncCallback(ResponseCallback), info);
+                HttpRequest.AbortOnTimeout(req.BeginGetResponse(new AsyncCallback(ResponseCallback), info), req);
             }
             catch (Exception)
             {
@@ -309,7 +309,7 @@ namespace RalroRa
                 info.req = req;                
                 info.cbResponseXML = cb;
                 info.obj = obj;
-                req.BeginGetResponse(new AsyncCallback(ResponseXMLCallback), info);
+                HttpRequest.AbortOnTimeout(req.BeginGetResponse(new AsyncCallback(ResponseXMLCallback), info), req);
             }
             catch (Exception)
             {

@@ -35,11 +35,11 @@ namespace TellaDex
                 asyncParam.hwRequest.ContentType = "application/json;charset=UTF-8";
                 if (asyncParam.content != null && asyncParam.content.Length > 0)
                 {
-                    asyncParam.hwRequest.BeginGetRequestStream(new AsyncCallback(AsyncGetRequest), asyncParam);
+                    AbortOnTimeout(asyncParam.hwRequest.BeginGetRequestStream(new AsyncCallback(AsyncGetRequest), asyncParam), asyncParam.hwRequest);
                 }
                 else
                 {
-                    asyncParam.hwRequest.BeginGetResponse(new AsyncCallback(AsyncGetResponse), asyncParam);
+                    AbortOnTimeout(asyncParam.hwRequest.BeginGetResponse(new AsyncCallback(AsyncGetResponse), asyncParam), asyncParam.hwRequest);
                 }
 
             }
@@ -55,6 +55,14 @@ namespace TellaDex
                     asyncParam.Close();
                 }
             }
+        }
+
+        private static void AbortOnTimeout(IAsyncResult ar, HttpWebRequest request)
+        {
+            System.Threading.ThreadPool.RegisterWaitForSingleObject(ar.AsyncWaitHandle, delegate(object state, bool timedOut)
+            {
+                if (timedOut) { ((HttpWebRequest)state).Abort(); }
+            }, request, request.Timeout, true);
         }
 
         /// <summary>
@@ -79,7 +87,7 @@ namespace TellaDex
                 sw.Write(asyncParam.content);
                 sw.Close();
 
-                asyncParam.hwRequest.BeginGetResponse(new AsyncCallback(AsyncGetResponse), asyncParam);
+                AbortOnTimeout(asyncParam.hwRequest.BeginGetResponse(new AsyncCallback(AsyncGetResponse), asyncParam), asyncParam.hwRequest);
             }
             catch (Exception e)
             {

@@ -249,7 +249,7 @@ namespace RalroRa
         /// </summary>
         public static void Ajax_stolen_result(Car c, string rtime, string rman, string rremark, ResponseMessage cb)
         {
-            string param = "&carid=" + c.CarID + "&rtime=" + rtime + "&rman=" + rman + "&rremark=" + rremark;
+            string param = "&carid=" + c.CarID + "&rtime=" + Uri.EscapeDataString(rtime ?? "") + "&rman=" + Uri.EscapeDataString(rman ?? "") + "&rremark=" + Uri.EscapeDataString(rremark ?? "");
 
             WebServClient.AsyncGetResponse("stolen", "result", param, null, 1, c, cb);
         }
@@ -330,7 +330,7 @@ namespace RalroRa
         {
             string param = "&id=" + RequestParam.getIds(clist) +
                            "&phone=" + phone +
-                           "&cont=" + cont;
+                           "&cont=" + Uri.EscapeDataString(cont ?? "");
 
             WebServClient.AsyncGetResponse("gpsRemote", "sendSms", param, null, 1, clist, OnSendCmd);
         }
@@ -343,7 +343,7 @@ namespace RalroRa
         public static void Ajax_tools_sendModemSms(string phone, string cont,ResponseMessage cb)
         {
             string param = "&phone=" + phone +
-                           "&cont=" + cont;
+                           "&cont=" + Uri.EscapeDataString(cont ?? "");
 
             WebServClient.AsyncGetResponse("tools", "sendModemSms", param, null, 1, null, cb);
         }

@@ -239,7 +239,7 @@ namespace RalroRa
         /// </summary>
         public static void Ajax_stolen_update(Car c, string stolentime, string receiveman, string handleman, string description, ResponseMessage cb)
         {
-            String param = "&carid=" + c.CarID + "&stolentime=" + stolentime + "&receiveman=" + receiveman + "&handleman=" + handleman + "&description=" + description;
+            String param = "&carid=" + c.CarID + "&stolentime=" + Uri.EscapeDataString(stolentime ?? "") + "&receiveman=" + Uri.EscapeDataString(receiveman ?? "") + "&handleman=" + Uri.EscapeDataString(handleman ?? "") + "&description=" + Uri.EscapeDataString(description ?? "");
 
             WebServClient.AsyncGetResponse("stolen", "update", param, null, 1, c, cb);
         }
@@ -249,7 +249,7 @@ namespace RalroRa
         /// </summary>
         public static void Ajax_stolen_result(Car c, string rtime, string rman, string rremark, ResponseMessage cb)
         {
-            string param = "&carid=" + c.CarID + "&rtime=" + rtime + "&rman=" + rman + "&rremark=" + rremark;
+            string param = "&carid=" + c.CarID + "&rtime=" + Uri.EscapeDataString(rtime ?? "") + "&rman=" + Uri.EscapeDataString(rman ?? "") + "&rremark=" + Uri.EscapeDataString(rremark ?? "");
 
             WebServClient.AsyncGetResponse("stolen", "result", param, null, 1, c, cb);
         }
@@ -330,7 +330,7 @@ namespace RalroRa
         {
             string param = "&id=" + RequestParam.getIds(clist) +
                            "&phone=" + phone +
-                           "&cont=" + cont;
+                           "&cont=" + Uri.EscapeDataString(cont ?? "");
 
             WebServClient.AsyncGetResponse("gpsRemote", "sendSms", param, null, 1, clist, OnSendCmd);
         }
@@ -343,7 +343,7 @@ namespace RalroRa
         public static void Ajax_tools_sendModemSms(string phone, string cont,ResponseMessage cb)
         {
             string param = "&phone=" + phone +
-                           "&cont=" + cont;
+                           "&cont=" + Uri.EscapeDataString(cont ?? "");
 
             WebServClient.AsyncGetResponse("tools", "sendModemSms", param, null, 1, null, cb);
         }
@@ -951,7 +951,7 @@ namespace RalroRa
         /// <param name="cb"></param>
         public static void Ajax_team_loadTeamList(List<int> teamIds, ResponseMessage cb,object list)
         {
-            string param = "tid=" + RequestParam.getIds(teamIds);
+            string param = "&tid=" + RequestParam.getIds(teamIds);
 
             WebServClient.AsyncGetResponse("team", "loadTeamList", param, null, 1, list, cb);
         }

@@ -168,7 +168,13 @@ namespace RalroRa
         public delegate void ResponseXML(XmlDocument rspXML, object obj);
         public static void WebService_ResponseXML(XmlDocument rspXML, object obj, ResponseXML cb)
         {            
-            FormMain.m_mainform.Invoke(new ResponseXML(cb), new object[] { rspXML, obj });
+            try
+            {
+                FormMain.m_mainform.Invoke(new ResponseXML(cb), new object[] { rspXML, obj });
+            }
+            catch (Exception)
+            {
+            }
         }
         private static void ResponseXMLCallback(IAsyncResult ar)
         {
@@ -265,11 +271,12 @@ namespace RalroRa
                 info.encoder = ap.encoder;
                 info.cbResponse = ap.cb;
                 info.obj = ap.obj;
-                // This returns at once. If building or sending throws, cb is never called.
-                req.BeginGetResponse(new AsyncCallback(ResponseCallback), info);
+                // This returns at once. If building or sending throws, cb gets the busy message.
+                HttpRequest.AbortOnTimeout(req.BeginGetResponse(new AsyncCallback(ResponseCallback), info), req);
             }
             catch (Exception)
             {
+                WebService_Response("服务器忙，请重新登录", ap.obj, ap.cb);
 
             }
         }
@@ -302,11 +309,11 @@ namespace RalroRa
                 info.req = req;                
                 info.cbResponseXML = cb;
                 info.obj = obj;
-                req.BeginGetResponse(new AsyncCallback(ResponseXMLCallback), info);
+                HttpRequest.AbortOnTimeout(req.BeginGetResponse(new AsyncCallback(ResponseXMLCallback), info), req);
             }
             catch (Exception)
             {
-
+                WebService_ResponseXML(null, obj, cb);
             }
         }
     }

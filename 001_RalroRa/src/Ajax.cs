@@ -18,7 +18,7 @@ namespace RalroRa
             // in a name or password stay inside their own parameter.
             string param = "&type=" + type + "&name=" + Uri.EscapeDataString(name ?? "") + "&pwd=" + Uri.EscapeDataString(pwd ?? "") + "&serviceid=" + Uri.EscapeDataString(serviceid ?? "");
 
-            WebServClient.AsyncGetResponse("user", "login4Pc", param, null, 0, null, cb);           
+            WebServClient.AsyncGetResponse("user", "login4Pc", param, null, HTTP_METHOD_GET, null, cb);           
 
         }
 
@@ -32,7 +32,7 @@ namespace RalroRa
         {
             String param = "&id=" + c.CarID + "&retFormat=object";
 
-            WebServClient.AsyncGetResponse("car", "getInfo", param, null, 0, null, cb);
+            WebServClient.AsyncGetResponse("car", "getInfo", param, null, HTTP_METHOD_GET, null, cb);
         }
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace RalroRa
                 param += RequestParam.CreateParam(psVehicleType, c);
             }
 
-            WebServClient.AsyncGetResponse("car", "updateInfo", param, null, 1, c, cb);
+            WebServClient.AsyncGetResponse("car", "updateInfo", param, null, HTTP_METHOD_POST, c, cb);
 
         }
 
@@ -92,7 +92,7 @@ namespace RalroRa
 
             param += RequestParam.CreateParam(psAddAll, c);
 
-            WebServClient.AsyncGetResponse("car", "add", param, null, 1, c, cb);
+            WebServClient.AsyncGetResponse("car", "add", param, null, HTTP_METHOD_POST, c, cb);
         }
 #endregion
 
@@ -106,7 +106,7 @@ namespace RalroRa
             // is sent as bool.ToString(), which gives "True" or "False".
             String param = "&tid=" + team.TeamID + "&free=" + free.ToString() + "&ttype=" + ttype + "&mno=" + string.Join(",", mno.ToArray());
 
-            WebServClient.AsyncGetResponse("team", "addGps", param, null, 1, null, cb);
+            WebServClient.AsyncGetResponse("team", "addGps", param, null, HTTP_METHOD_POST, null, cb);
         }
 
         /// <summary>
@@ -117,42 +117,42 @@ namespace RalroRa
         {
             String param = "&id=" + c.CarID;
 
-            WebServClient.AsyncGetResponse("team", "removeGps", param, null, 1, c, cb);
+            WebServClient.AsyncGetResponse("team", "removeGps", param, null, HTTP_METHOD_POST, c, cb);
         }
 
         public static void Ajax_gps_setInfo(Car c, string pn, string pv, ResponseMessage cb)
         {
             String param = "&id=" + c.CarID + "&pn=" + pn + "&pv=" + pv;
 
-            WebServClient.AsyncGetResponse("gps", "setInfo", param, null, 1, c, cb);
+            WebServClient.AsyncGetResponse("gps", "setInfo", param, null, HTTP_METHOD_POST, c, cb);
         }
 
         public static void Ajax_gps_setCellidSwitch(Car c,bool open, ResponseMessage cb)
         {
             String param = "&id=" + c.CarID + "&open=" + open.ToString();
 
-            WebServClient.AsyncGetResponse("gps", "setCellidSwitch", param, null, 1, c, cb);
+            WebServClient.AsyncGetResponse("gps", "setCellidSwitch", param, null, HTTP_METHOD_POST, c, cb);
         }
 
         public static void Ajax_gps_getSoftwareVersion(int carid,ResponseMessage cb)
         {
             String param = "&id=" + carid;
 
-            WebServClient.AsyncGetResponse("gps", "getSoftWareVersion", param, null, 0, null, cb);
+            WebServClient.AsyncGetResponse("gps", "getSoftWareVersion", param, null, HTTP_METHOD_GET, null, cb);
         }
 
         public static void Ajax_car_getCtrlCardID(int carid, ResponseMessage cb)
         {
             String param = "&id=" + carid;
 
-            WebServClient.AsyncGetResponse("car", "getCtrlCardID", param, null, 0, null, cb);
+            WebServClient.AsyncGetResponse("car", "getCtrlCardID", param, null, HTTP_METHOD_GET, null, cb);
         }
 
         public static void Ajax_gps_getSimMessage(Car car, ResponseMessage cb)
         {
             String param = "&id=" + car.CarID;
 
-            WebServClient.AsyncGetResponse("gps", "getSimMessage", param, null, 0, car, cb);
+            WebServClient.AsyncGetResponse("gps", "getSimMessage", param, null, HTTP_METHOD_GET, car, cb);
         }
 
 #region alarm ajax
@@ -163,7 +163,7 @@ namespace RalroRa
         {
             String param = "";
 
-            WebServClient.AsyncGetResponse("alarm", "loadGps", param, null, 0, null, cb);
+            WebServClient.AsyncGetResponse("alarm", "loadGps", param, null, HTTP_METHOD_GET, null, cb);
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace RalroRa
         {
             String param = "&id=" + gps.car.CarID;
 
-            WebServClient.AsyncGetResponse("alarm", "loadAlarm", param, null, 0, gps, cb);
+            WebServClient.AsyncGetResponse("alarm", "loadAlarm", param, null, HTTP_METHOD_GET, gps, cb);
         }
 #endregion
 #endregion
@@ -231,7 +231,7 @@ namespace RalroRa
         {
             String param = "";
 
-            WebServClient.AsyncGetResponse("stolen", "load", param, null, 0, null, OnRsp_loadStolens);
+            WebServClient.AsyncGetResponse("stolen", "load", param, null, HTTP_METHOD_GET, null, OnRsp_loadStolens);
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace RalroRa
         {
             String param = "&carid=" + c.CarID + "&stolentime=" + Uri.EscapeDataString(stolentime ?? "") + "&receiveman=" + Uri.EscapeDataString(receiveman ?? "") + "&handleman=" + Uri.EscapeDataString(handleman ?? "") + "&description=" + Uri.EscapeDataString(description ?? "");
 
-            WebServClient.AsyncGetResponse("stolen", "update", param, null, 1, c, cb);
+            WebServClient.AsyncGetResponse("stolen", "update", param, null, HTTP_METHOD_POST, c, cb);
         }
 
         /// <summary>
@@ -251,7 +251,7 @@ namespace RalroRa
         {
             string param = "&carid=" + c.CarID + "&rtime=" + Uri.EscapeDataString(rtime ?? "") + "&rman=" + Uri.EscapeDataString(rman ?? "") + "&rremark=" + Uri.EscapeDataString(rremark ?? "");
 
-            WebServClient.AsyncGetResponse("stolen", "result", param, null, 1, c, cb);
+            WebServClient.AsyncGetResponse("stolen", "result", param, null, HTTP_METHOD_POST, c, cb);
         }
 
         /// <summary>
@@ -261,7 +261,7 @@ namespace RalroRa
         {
             String param = "&carid=" + car.CarID;
 
-            WebServClient.AsyncGetResponse("stolen", "history", param, null, 0, car, cb);
+            WebServClient.AsyncGetResponse("stolen", "history", param, null, HTTP_METHOD_GET, car, cb);
         }
 
 #endregion
@@ -277,7 +277,7 @@ namespace RalroRa
             string param = "&id=" + RequestParam.getIds(clist) +
                            "&name=" + name;
 
-            WebServClient.AsyncGetResponse("gpsRemote", "getParam", param, null, 1, clist, OnSendCmd);
+            WebServClient.AsyncGetResponse("gpsRemote", "getParam", param, null, HTTP_METHOD_POST, clist, OnSendCmd);
         }
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace RalroRa
             string param =  "&did=" + c.CarID +
                             "&pname=" + name;
 
-            AsyncGetCmdResponse("Cxcs", param, null,0, c, cb);           
+            AsyncGetCmdResponse("Cxcs", param, null,HTTP_METHOD_GET, c, cb);           
         }
 
         public static void Ajax_gpsRemote_setParam(List<Car> clist, string name, string value)
@@ -299,7 +299,7 @@ namespace RalroRa
                            "&name=" + name +
                            "&value=" + value;
 
-            WebServClient.AsyncGetResponse("gpsRemote", "setParam", param, null, 1, clist, OnSendCmd);
+            WebServClient.AsyncGetResponse("gpsRemote", "setParam", param, null, HTTP_METHOD_POST, clist, OnSendCmd);
         }
 
         /// <summary>
@@ -314,7 +314,7 @@ namespace RalroRa
                            "&pname=" + name +
                            "&pvalue=" + value;
 
-            AsyncGetCmdResponse("Szcs", param, null, 1, c, cb);           
+            AsyncGetCmdResponse("Szcs", param, null, HTTP_METHOD_POST, c, cb);           
         }
 
         public static void Ajax_gpsRemote_control(List<Car> clist, string name, string value)
@@ -323,7 +323,7 @@ namespace RalroRa
                            "&name=" + name +
                            "&value=" + value;
 
-            WebServClient.AsyncGetResponse("gpsRemote", "control", param, null, 1, clist, OnSendCmd);
+            WebServClient.AsyncGetResponse("gpsRemote", "control", param, null, HTTP_METHOD_POST, clist, OnSendCmd);
         }
 
         public static void Ajax_gpsRemote_sendSms(List<Car> clist, string phone, string cont)
@@ -332,7 +332,7 @@ namespace RalroRa
                            "&phone=" + phone +
                            "&cont=" + Uri.EscapeDataString(cont ?? "");
 
-            WebServClient.AsyncGetResponse("gpsRemote", "sendSms", param, null, 1, clist, OnSendCmd);
+            WebServClient.AsyncGetResponse("gpsRemote", "sendSms", param, null, HTTP_METHOD_POST, clist, OnSendCmd);
         }
 
         /// <summary>
@@ -345,7 +345,7 @@ namespace RalroRa
             string param = "&phone=" + phone +
                            "&cont=" + Uri.EscapeDataString(cont ?? "");
 
-            WebServClient.AsyncGetResponse("tools", "sendModemSms", param, null, 1, null, cb);
+            WebServClient.AsyncGetResponse("tools", "sendModemSms", param, null, HTTP_METHOD_POST, null, cb);
         }
 
         /// <summary>
@@ -458,7 +458,7 @@ namespace RalroRa
             obj.oteam = oteam;
             obj.dteam = dteam;
 
-            WebServClient.AsyncGetResponse("team", "moveTeam", param, null, 1, obj, OnRsp_MoveTeam);
+            WebServClient.AsyncGetResponse("team", "moveTeam", param, null, HTTP_METHOD_POST, obj, OnRsp_MoveTeam);
         }
 
         /// <summary>
@@ -504,7 +504,7 @@ namespace RalroRa
             obj.clist = clist;
             obj.dteam = dteam;
 
-            WebServClient.AsyncGetResponse("team", "moveGps", param, null, 1, obj, OnRsp_MoveCar);
+            WebServClient.AsyncGetResponse("team", "moveGps", param, null, HTTP_METHOD_POST, obj, OnRsp_MoveCar);
         }
 
         /// <summary>
@@ -514,7 +514,7 @@ namespace RalroRa
         public static void Ajax_team_getInfo(Team t,ResponseMessage cb)
         {
             String param = "&tid=" + t.TeamID;
-            WebServClient.AsyncGetResponse("team", "getInfo", param, null, 0, null, cb);
+            WebServClient.AsyncGetResponse("team", "getInfo", param, null, HTTP_METHOD_GET, null, cb);
         }
 
         /// <summary>
@@ -544,7 +544,7 @@ namespace RalroRa
 
             param += RequestParam.CreateParam(psTeamAll, t);
 
-            WebServClient.AsyncGetResponse("team", "addTeam", param, null, 1, null, cb);
+            WebServClient.AsyncGetResponse("team", "addTeam", param, null, HTTP_METHOD_POST, null, cb);
         }
 
         /// <summary>
@@ -566,7 +566,7 @@ namespace RalroRa
             {
                 param += RequestParam.CreateParam(psPos, t);
             }
-            WebServClient.AsyncGetResponse("team", "updateTeam", param, null, 1, t, cb);
+            WebServClient.AsyncGetResponse("team", "updateTeam", param, null, HTTP_METHOD_POST, t, cb);
         }
 
         /// <summary>
@@ -576,7 +576,7 @@ namespace RalroRa
         {
             String param = "&tid=" + team.TeamID;
 
-            WebServClient.AsyncGetResponse("team", "removeTeam", param, null, 1, team, cb);
+            WebServClient.AsyncGetResponse("team", "removeTeam", param, null, HTTP_METHOD_POST, team, cb);
         }
 
         public static void Ajax_team_setTeamSync(Team team, JObject jo, ResponseMessage cb)
@@ -585,7 +585,7 @@ namespace RalroRa
 
             // The sync settings are serialized to JSON and passed apart from the query string,
             // which holds only tid.
-            WebServClient.AsyncGetResponse("team", "setTeamSync", param, JsonConvert.SerializeObject(jo), 2, team, cb);
+            WebServClient.AsyncGetResponse("team", "setTeamSync", param, JsonConvert.SerializeObject(jo), HTTP_METHOD_POSTJSON, team, cb);
         }
 #endregion
          #region 区域管理
@@ -641,7 +641,7 @@ namespace RalroRa
         public static void Ajax_region_loadTeamsRegion()
         {
             String param = "";
-            WebServClient.AsyncGetResponse("region", "loadTeamsRegion", param, null, 0, null , OnRsp_LoadTeamsRegion);
+            WebServClient.AsyncGetResponse("region", "loadTeamsRegion", param, null, HTTP_METHOD_GET, null , OnRsp_LoadTeamsRegion);
         }
 
         private class AddTeamRegionObject
@@ -699,7 +699,7 @@ namespace RalroRa
             obj.m_t = t;
             obj.m_region = region;
 
-            WebServClient.AsyncGetResponse("region", "addTeamRegion", param, null, 1, obj , OnRsp_AddTeamRegion);
+            WebServClient.AsyncGetResponse("region", "addTeamRegion", param, null, HTTP_METHOD_POST, obj , OnRsp_AddTeamRegion);
         }
 
         private class DelTeamRegionRsp
@@ -733,7 +733,7 @@ namespace RalroRa
             String param = "&dTid=" + t.TeamID ;
 
             
-            WebServClient.AsyncGetResponse("region", "delTeamRegion", param, null, 1, t , OnRsp_DelTeamRegion);
+            WebServClient.AsyncGetResponse("region", "delTeamRegion", param, null, HTTP_METHOD_POST, t , OnRsp_DelTeamRegion);
         }
         #endregion
 
@@ -746,7 +746,7 @@ namespace RalroRa
         {
             String param =  "&utype=" + utype + "&uid=" + uid;
 
-            WebServClient.AsyncGetResponse("balance", "getTeamServiceInfo", param, null, 0,null, cb);
+            WebServClient.AsyncGetResponse("balance", "getTeamServiceInfo", param, null, HTTP_METHOD_GET,null, cb);
         }
         
         /// <summary>
@@ -756,7 +756,7 @@ namespace RalroRa
         {
             String param =  "&utype=" + utype + "&uid=" + uid + "&capital=" + capital + "&recharget=" + recharget;
 
-            WebServClient.AsyncGetResponse("balance", "recharge", param, null, 1, null, cb);
+            WebServClient.AsyncGetResponse("balance", "recharge", param, null, HTTP_METHOD_POST, null, cb);
         }
 
         /// <summary>
@@ -768,7 +768,7 @@ namespace RalroRa
         {
             String param = "&carid=" + cid;
 
-            WebServClient.AsyncGetResponse("balance", "getRenewalsWaiting", param, null, 0, null, cb);
+            WebServClient.AsyncGetResponse("balance", "getRenewalsWaiting", param, null, HTTP_METHOD_GET, null, cb);
         }
 
         /// <summary>
@@ -781,7 +781,7 @@ namespace RalroRa
         {
             String param = "&carid=" + cid + "&retype=" + retype;
 
-            WebServClient.AsyncGetResponse("balance", "renewals", param, null, 1, null, cb);
+            WebServClient.AsyncGetResponse("balance", "renewals", param, null, HTTP_METHOD_POST, null, cb);
         }
 
         /// <summary>
@@ -793,7 +793,7 @@ namespace RalroRa
         {
             String param = "&carid=" + cid ;
 
-            WebServClient.AsyncGetResponse("balance", "cancelRenewals", param, null, 1, null, cb);
+            WebServClient.AsyncGetResponse("balance", "cancelRenewals", param, null, HTTP_METHOD_POST, null, cb);
         }
 
         /// <summary>
@@ -804,7 +804,7 @@ namespace RalroRa
         {
             String param = "&carid=0";
             
-            WebServClient.AsyncGetResponse("balance", "loadRenewalsWaiting", param, null, 0, null, cb);
+            WebServClient.AsyncGetResponse("balance", "loadRenewalsWaiting", param, null, HTTP_METHOD_GET, null, cb);
         }
 
         /// <summary>
@@ -815,7 +815,7 @@ namespace RalroRa
         {
             String param = "&carid=0";
 
-            WebServClient.AsyncGetResponse("balance", "loadRenewalsHistory", param, null,0, null, cb);
+            WebServClient.AsyncGetResponse("balance", "loadRenewalsHistory", param, null,HTTP_METHOD_GET, null, cb);
         }
 
         /// <summary>
@@ -826,7 +826,7 @@ namespace RalroRa
         {
             String param = "&carid=0";
 
-            WebServClient.AsyncGetResponse("balance", "loadRechargeHistory", param, null, 0, null, cb);
+            WebServClient.AsyncGetResponse("balance", "loadRechargeHistory", param, null, HTTP_METHOD_GET, null, cb);
         }
 
         /// <summary>
@@ -836,7 +836,7 @@ namespace RalroRa
         {
             String param = "&carid=0";
 
-            WebServClient.AsyncGetResponse("balance", "loadAllRechargeHistory", param,null, 0, null, cb);
+            WebServClient.AsyncGetResponse("balance", "loadAllRechargeHistory", param,null, HTTP_METHOD_GET, null, cb);
         }
 #endregion
 
@@ -916,7 +916,7 @@ namespace RalroRa
         public static void Ajax_team_loadOnlines(Team team)
         {           
             string param = "&tid=" + team.TeamID;
-            WebServClient.AsyncGetResponse("team", "loadOnlines", param, null, 0, team, OnRsp_LoadOnlines);
+            WebServClient.AsyncGetResponse("team", "loadOnlines", param, null, HTTP_METHOD_GET, team, OnRsp_LoadOnlines);
         }
         #endregion
 
@@ -929,7 +929,7 @@ namespace RalroRa
         {
             String param = "&key=" + key;
 
-            WebServClient.AsyncGetResponse("team", "search", param, null, 1, null, cb);
+            WebServClient.AsyncGetResponse("team", "search", param, null, HTTP_METHOD_POST, null, cb);
         }
 #endregion
 
@@ -937,12 +937,12 @@ namespace RalroRa
 
         public static void Ajax_team_loadTeamIdList(ResponseMessage cb)
         {
-            WebServClient.AsyncGetResponse("team", "loadTeamIdList", "", null, 1, null, cb);
+            WebServClient.AsyncGetResponse("team", "loadTeamIdList", "", null, HTTP_METHOD_POST, null, cb);
         }
 
         public static void Ajax_team_loadTeamList(ResponseMessage cb)
         {
-            WebServClient.AsyncGetResponse("team", "loadTeamList", "", null, 1, null, cb);
+            WebServClient.AsyncGetResponse("team", "loadTeamList", "", null, HTTP_METHOD_POST, null, cb);
         }
 
         /// <summary>
@@ -953,21 +953,21 @@ namespace RalroRa
         {
             string param = "&tid=" + RequestParam.getIds(teamIds);
 
-            WebServClient.AsyncGetResponse("team", "loadTeamList", param, null, 1, list, cb);
+            WebServClient.AsyncGetResponse("team", "loadTeamList", param, null, HTTP_METHOD_POST, list, cb);
         }
 
         public static void Ajax_team_loadGpsList(string tids, ResponseMessage cb)
         {
                 String param = "&tid=" + tids;
 
-                WebServClient.AsyncGetResponse("team", "loadGpsList", param, null, 1, null, cb);            
+                WebServClient.AsyncGetResponse("team", "loadGpsList", param, null, HTTP_METHOD_POST, null, cb);            
         }
 
         public static void Ajax_team_loadGpsList(List<Team> teams, ResponseMessage cb)
         {
             String param = "&tid=" + RequestParam.getTids(teams);
 
-            WebServClient.AsyncGetResponse("team", "loadGpsList", param, null, 1, teams, cb);
+            WebServClient.AsyncGetResponse("team", "loadGpsList", param, null, HTTP_METHOD_POST, teams, cb);
         }
 #endregion
 
@@ -990,7 +990,7 @@ namespace RalroRa
             // fornew=false is always sent from here.
             string param = "&fornew=false&id=" + RequestParam.getIds(clist);
 
-            WebServClient.AsyncGetResponse("message", "getPosition", param, null, 0, clist, cb);
+            WebServClient.AsyncGetResponse("message", "getPosition", param, null, HTTP_METHOD_GET, clist, cb);
         }
 #endregion
 
@@ -1047,7 +1047,7 @@ namespace RalroRa
             // rangeType, tid, speed and dt go out unchanged as timeType, tid, speed and date.
             String param = "&timeType=" + rangeType + "&tid=" + tid + "&speed=" + speed + "&date=" + dt;
 
-            WebServClient.AsyncGetResponse("Statistic", "All", param, null, 0, null, cb);
+            WebServClient.AsyncGetResponse("Statistic", "All", param, null, HTTP_METHOD_GET, null, cb);
         }
 #endregion
 
@@ -1057,7 +1057,7 @@ namespace RalroRa
         {
             String param = "&type=3&startday=" + tStart.ToString(WebServerThread.strStartTimeFormat);
 
-            WebServClient.AsyncGetResponse("admin", "getLoginHis", param, null, 0, null, cb);
+            WebServClient.AsyncGetResponse("admin", "getLoginHis", param, null, HTTP_METHOD_GET, null, cb);
         }
 #endregion
 
@@ -1109,13 +1109,13 @@ namespace RalroRa
         {
             string param = "";
 
-            WebServClient.AsyncGetResponse("account", "load", param, null, 0, null, OnAccount_load);
+            WebServClient.AsyncGetResponse("account", "load", param, null, HTTP_METHOD_GET, null, OnAccount_load);
         }
 
         public static void Ajax_account_add(JObject jo)
         {
             // The account data travels as serialized JSON, and the query string stays empty.
-            WebServClient.AsyncGetResponse("account", "add", "", JsonConvert.SerializeObject(jo), 2, null, OnAccount_add);
+            WebServClient.AsyncGetResponse("account", "add", "", JsonConvert.SerializeObject(jo), HTTP_METHOD_POSTJSON, null, OnAccount_add);
         }
 
         public  static void OnAccount_add(string json,object tag)
@@ -1135,7 +1135,7 @@ namespace RalroRa
 
         public static void Ajax_account_edit(JObject jo)
         {
-            WebServClient.AsyncGetResponse("account", "edit", "", JsonConvert.SerializeObject(jo), 2, null, OnAccount_edit);
+            WebServClient.AsyncGetResponse("account", "edit", "", JsonConvert.SerializeObject(jo), HTTP_METHOD_POSTJSON, null, OnAccount_edit);
         }
 
         public static void OnAccount_edit(string json, object tag)
@@ -1156,7 +1156,7 @@ namespace RalroRa
         {
             string param = "&id=" + id;
 
-            WebServClient.AsyncGetResponse("account", "del", param, null, 1, null, OnAccount_del);
+            WebServClient.AsyncGetResponse("account", "del", param, null, HTTP_METHOD_POST, null, OnAccount_del);
         }
 
         public static void OnAccount_del(string json, object tag)

@@ -471,7 +471,7 @@ namespace RalroRa
             JObject resultJson = JObject.Parse(result);
             bool retFunc = (bool)resultJson["ret"];
 
-            this.iBatResult = (int)(retFunc ? 1 : 0);
+            this.iBatResult = retFunc ? 1 : 0;
 
             if (retFunc)
             {

@@ -467,7 +467,7 @@ namespace RalroRa
                         }
 
                         //生成按日的统计列表(可仅含双休日)
-                        int nMonth = (int)(statParam.dtEnd - statParam.dtStart).Days;
+                        int nMonth = (statParam.dtEnd - statParam.dtStart).Days;
                         for (int i = 0; i <= nMonth; i++)
                         {
                             DateTime d = statParam.dtStart.AddDays(i);

@@ -94,7 +94,7 @@ namespace RalroRa
                 loginParam.Add("password", FormMain.user.Pw);
                 // Offset of local time from UTC in hours, with two decimals. UTC+8 gives "8.00",
                 // and UTC+5:30 gives "5.50".
-                loginParam.Add("timeZone", ((TimeSpan)(DateTime.Now - DateTime.UtcNow)).TotalHours.ToString("f2"));
+                loginParam.Add("timeZone", (DateTime.Now - DateTime.UtcNow).TotalHours.ToString("f2"));
                 loginParam.Add("lang", Config.StrLanguageNet);
 
                 HttpRequest.AsyncHttpParam loginhtparam = new HttpRequest.AsyncHttpParam();

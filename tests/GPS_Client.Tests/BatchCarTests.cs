@@ -26,7 +26,7 @@ namespace RalroRa.Tests
         [Fact]
         public void BatchAdd_FileWithMalformedAndTakenNumbers_AddsTheNewOnes()
         {
-            string file = Path.Combine(Path.GetTempPath(), "i5_batadd.txt");
+            string file = Path.Combine(Path.GetTempPath(), "batadd.txt");
             File.WriteAllLines(file, new[] { "860000000101", "86-bad", "860000000102", "860000000001" });
             using (ServerProcess server = user.Login(0, "admin", "admin", false))
             {
@@ -67,7 +67,7 @@ namespace RalroRa.Tests
         [Fact]
         public void BatchModify_ExcelUnavailable_ErrorShown_UpdateStillSent()
         {
-            string file = Path.Combine(Path.GetTempPath(), "i5_batmod.xls");
+            string file = Path.Combine(Path.GetTempPath(), "batmod.xls");
             File.WriteAllBytes(file, new byte[512]);
             using (ServerProcess server = user.Login(0, "admin", "admin", false))
             {

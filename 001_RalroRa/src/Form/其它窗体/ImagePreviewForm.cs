@@ -58,12 +58,9 @@ namespace RalroRa.Form.其它窗体
                 {
                     pictureBox.Invoke(new Action(() => pictureBox.Image = image));
                 }
-                catch (ObjectDisposedException)
-                {
-                    image.Dispose();
-                }
                 catch (InvalidOperationException)
                 {
+                    // Also catches ObjectDisposedException, which derives from it.
                     image.Dispose();
                 }
             }

@@ -180,10 +180,12 @@ namespace RalroRa
             Interlocked.Exchange(ref iHeartTime, 0);
           
             //关闭已经建立的连接
-            if (m_Socket != null)
+            // Taken in one step, so a receive and a guard failure that both disconnect close the
+            // socket once.
+            Socket sock = Interlocked.Exchange(ref m_Socket, null);
+            if (sock != null)
             {
-                m_Socket.Close();
-                m_Socket = null;
+                sock.Close();
             }
             m_FormMain.sendMessage(T_MSG.MSG_DISCONN, null, null);
         }
@@ -228,6 +230,10 @@ namespace RalroRa
         /// One 1 MB receive buffer reused by the receive thread; each Receive fills only its start.
         /// </summary>
         private byte[] byCache = new byte[1024 * 1024];
+        /// <summary>
+        /// Keeps the first bytes of a UTF-8 character that a Receive cut off until the next one.
+        /// </summary>
+        private Decoder utf8Decoder = Encoding.UTF8.GetDecoder();
         public void receive_thread()
         {
             //与服务器实现通讯
@@ -240,10 +246,16 @@ namespace RalroRa
                         int iCount = m_Socket.Receive(byCache);
                         if (iCount > 0)
                         {
-                            // Decodes each chunk on its own, so a multi-byte UTF-8 character split
-                            // across two Receive calls does not decode intact.
-                            string sBuff = Encoding.UTF8.GetString(byCache, 0, iCount);
+                            // A multi-byte UTF-8 character split across two Receive calls is
+                            // decoded whole once its last bytes arrive.
+                            char[] chars = new char[utf8Decoder.GetCharCount(byCache, 0, iCount)];
+                            string sBuff = new string(chars, 0, utf8Decoder.GetChars(byCache, 0, iCount, chars, 0));
                             ProcessStream(sBuff);
+                        }
+                        else
+                        {
+                            // The server closed the connection.
+                            Disconnect();
                         }
                     }
                     else

@@ -13,7 +13,8 @@ namespace RalroRa.Tests
 {
     /// <summary>
     /// The start: login dialog, the connection-failed path, and a login reply that arrives in two
-    /// reads (framing, tree fill, client.xml saved for the updater).
+    /// reads (framing, a character cut in two, tree fill, client.xml saved for the updater, a new
+    /// connection when the server closes the link).
     /// </summary>
     [Collection("client")]
     public class StartTests
@@ -48,18 +49,21 @@ namespace RalroRa.Tests
                     Assert.Equal("AL0\u000Eadmin\u000Esecret\u000E5.1.1.8", login);
 
                     string root = "1\u000E0\u000Eadmin\u000Esecret\u000E\u000E\u000E\u000E1\u000E1\u000E1\u000E1";
-                    string teams = "11\u000E-1\u000EFleet A\u000E2\u000E1\u000E0\u000E2\u000E1\u000F\u000F12\u000E-1\u000EFleet B\u000E0\u000E0\u000E0\u000E0\u000E0";
+                    string teams = "11\u000E-1\u000EFleet A\u000E2\u000E1\u000E0\u000E2\u000E1\u000F\u000F12\u000E-1\u000E车队B\u000E0\u000E0\u000E0\u000E0\u000E0";
                     string cars = "";
                     byte[] reply = Encoding.UTF8.GetBytes("noise" + Constant.HEAD + "AF1" + root + "\0" + teams + "\0" + cars + Constant.FOOT);
-                    int half = reply.Length / 2;
+                    // the cut falls inside the first character of 车队B
+                    int half = Encoding.UTF8.GetByteCount("noise" + Constant.HEAD + "AF1" + root + "\0" + teams.Substring(0, teams.IndexOf('车'))) + 1;
                     ns.Write(reply, 0, half);
                     ns.Flush();
-                    Thread.Sleep(300);
+                    // longer than the receive thread's 1 s wait for a connected socket, so the halves come in two reads
+                    Thread.Sleep(1500);
                     ns.Write(reply, half, reply.Length - half);
 
                     Assert.True(ClientApp.WaitFor(() => FormMain.hasLogin && app.Ui(() => FormMain.m_mainform.m_FormLogin == null)), "logged in");
                     Assert.Equal(2, FormMain.user.TeamRoot.children.Count);
                     Assert.Equal("Fleet A", FormMain.user.GetTeamByID(11).TeamName);
+                    Assert.Equal("车队B", FormMain.user.GetTeamByID(12).TeamName);
                     Assert.Equal(2, FormMain.user.TeamRoot.carAllNum);
                     Assert.Equal(2, app.Ui(() => FormMain.m_mainform.carListView.treeViewTeams.Nodes[0].Nodes.Count));
 
@@ -73,6 +77,13 @@ namespace RalroRa.Tests
                     Assert.Equal(port, Config.HostList[0].Port);
                     Assert.Equal("admin", Config.UserList[0].Name);
                     Assert.Equal(Config.AutoLogin ? "secret" : "", Config.UserList[0].Psw);
+                }
+
+                // the server closes the link: the client connects again at once and logs in
+                Assert.True(ClientApp.WaitFor(() => peer.Pending(), 5000), "connects again");
+                using (TcpClient c = peer.AcceptTcpClient())
+                {
+                    Assert.Equal("AL0\u000Eadmin\u000Esecret\u000E5.1.1.8", ReadFrame(c.GetStream()));
                 }
             }
             finally

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Web;
 using System.Windows.Forms;
 
 namespace RalroRa
@@ -478,8 +479,8 @@ namespace RalroRa
         #endregion
 
         /// <summary>
-        /// Builds a query string that starts with "?". Values are appended exactly as stored, and
-        /// insurance fields are not included.
+        /// Builds a query string that starts with "?". Text values are URL-encoded, and insurance
+        /// fields are not included.
         /// </summary>
         public string toWebParam()
         {
@@ -487,43 +488,43 @@ namespace RalroRa
             sb.Append("?");
             sb.Append("carId=").Append(this.carID).Append("&");
             sb.Append("teamId=").Append(this.teamID).Append("&");
-            sb.Append("machineNO=").Append(this.machineNO).Append("&");
-            sb.Append("carNO=").Append(this.carNO).Append("&");
-            sb.Append("simNO=").Append(this.simNO).Append("&");
-            sb.Append("psw=").Append(this.password).Append("&");
-            sb.Append("joinTime=").Append(this.joinTime).Append("&");
-            sb.Append("serviceTime=").Append(this.overServiceTime).Append("&");
+            sb.Append("machineNO=").Append(HttpUtility.UrlEncode(this.machineNO)).Append("&");
+            sb.Append("carNO=").Append(HttpUtility.UrlEncode(this.carNO)).Append("&");
+            sb.Append("simNO=").Append(HttpUtility.UrlEncode(this.simNO)).Append("&");
+            sb.Append("psw=").Append(HttpUtility.UrlEncode(this.password)).Append("&");
+            sb.Append("joinTime=").Append(HttpUtility.UrlEncode(this.joinTime)).Append("&");
+            sb.Append("serviceTime=").Append(HttpUtility.UrlEncode(this.overServiceTime)).Append("&");
             sb.Append("serviceStatus=").Append(this.stoped).Append("&");
             sb.Append("isFree=").Append(this.isFree).Append("&");
-            sb.Append("machineType=").Append(this.machineType).Append("&");
-            sb.Append("carType=").Append(this.carType).Append("&");
-            sb.Append("carBrand=").Append(this.carBrand).Append("&");
-            sb.Append("carColor=").Append(this.carColor).Append("&");
-            sb.Append("installPlace=").Append(this.installPlace).Append("&");
-            sb.Append("installPerson=").Append(this.InstallPerson).Append("&");
-            sb.Append("businessPerson=").Append(this.businessPerson).Append("&");
-            sb.Append("buyTime=").Append(this.buyTime).Append("&");
-            sb.Append("carRemark=").Append(this.carRemark).Append("&");
+            sb.Append("machineType=").Append(HttpUtility.UrlEncode(this.machineType)).Append("&");
+            sb.Append("carType=").Append(HttpUtility.UrlEncode(this.carType)).Append("&");
+            sb.Append("carBrand=").Append(HttpUtility.UrlEncode(this.carBrand)).Append("&");
+            sb.Append("carColor=").Append(HttpUtility.UrlEncode(this.carColor)).Append("&");
+            sb.Append("installPlace=").Append(HttpUtility.UrlEncode(this.installPlace)).Append("&");
+            sb.Append("installPerson=").Append(HttpUtility.UrlEncode(this.InstallPerson)).Append("&");
+            sb.Append("businessPerson=").Append(HttpUtility.UrlEncode(this.businessPerson)).Append("&");
+            sb.Append("buyTime=").Append(HttpUtility.UrlEncode(this.buyTime)).Append("&");
+            sb.Append("carRemark=").Append(HttpUtility.UrlEncode(this.carRemark)).Append("&");
             sb.Append("carIcon=").Append(this.carIcon).Append("&");
 
-            sb.Append("driver=").Append(this.driver).Append("&");
-            sb.Append("ownerMobile1=").Append(this.ownerMobile1).Append("&");
-            sb.Append("ownerMobile2=").Append(this.ownerMobile2).Append("&");
-            sb.Append("ownerMobile3=").Append(this.ownerMobile3).Append("&");
-            sb.Append("ownerMobile4=").Append(this.ownerMobile4).Append("&");
-            sb.Append("ownerMobile5=").Append(this.ownerMobile5).Append("&");
-            sb.Append("driverAddress=").Append(this.driverAddress).Append("&");
-            sb.Append("driverFax=").Append(this.driverFax).Append("&");
-            sb.Append("driverCompany=").Append(this.driverCompany).Append("&");
-            sb.Append("driverEmail=").Append(this.driverEmail).Append("&");
-            sb.Append("specialRequest=").Append(this.specialRequest).Append("&");
-            sb.Append("driverRemark=").Append(this.driverRemark).Append("&");
+            sb.Append("driver=").Append(HttpUtility.UrlEncode(this.driver)).Append("&");
+            sb.Append("ownerMobile1=").Append(HttpUtility.UrlEncode(this.ownerMobile1)).Append("&");
+            sb.Append("ownerMobile2=").Append(HttpUtility.UrlEncode(this.ownerMobile2)).Append("&");
+            sb.Append("ownerMobile3=").Append(HttpUtility.UrlEncode(this.ownerMobile3)).Append("&");
+            sb.Append("ownerMobile4=").Append(HttpUtility.UrlEncode(this.ownerMobile4)).Append("&");
+            sb.Append("ownerMobile5=").Append(HttpUtility.UrlEncode(this.ownerMobile5)).Append("&");
+            sb.Append("driverAddress=").Append(HttpUtility.UrlEncode(this.driverAddress)).Append("&");
+            sb.Append("driverFax=").Append(HttpUtility.UrlEncode(this.driverFax)).Append("&");
+            sb.Append("driverCompany=").Append(HttpUtility.UrlEncode(this.driverCompany)).Append("&");
+            sb.Append("driverEmail=").Append(HttpUtility.UrlEncode(this.driverEmail)).Append("&");
+            sb.Append("specialRequest=").Append(HttpUtility.UrlEncode(this.specialRequest)).Append("&");
+            sb.Append("driverRemark=").Append(HttpUtility.UrlEncode(this.driverRemark)).Append("&");
 
-            sb.Append("model=").Append(this.model).Append("&");
-            sb.Append("frameNo=").Append(this.frameNo).Append("&");
-            sb.Append("motorNo=").Append(this.motorNo).Append("&");
+            sb.Append("model=").Append(HttpUtility.UrlEncode(this.model)).Append("&");
+            sb.Append("frameNo=").Append(HttpUtility.UrlEncode(this.frameNo)).Append("&");
+            sb.Append("motorNo=").Append(HttpUtility.UrlEncode(this.motorNo)).Append("&");
             sb.Append("insuranceFlag=").Append(this.insuranceFlag).Append("&");
-            sb.Append("iDNo=").Append(this.iDNo);
+            sb.Append("iDNo=").Append(HttpUtility.UrlEncode(this.iDNo));
 
             return sb.ToString();
         }

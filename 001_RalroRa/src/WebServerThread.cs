@@ -704,8 +704,8 @@ namespace RalroRa
             {
                 String start = Pub.localToBj(tStart).ToString(strStartTimeFormat);
                 String end = Pub.localToBj(tEnd).ToString(strEndTimeFormat);
-                String result = HttpRequest.SyncGetReqeust(Config.WebRoot + "/order!getOrderList.action?carNO=" + carNO
-                                    + "&remark=" + remark + "&opUser=" + opUser
+                String result = HttpRequest.SyncGetReqeust(Config.WebRoot + "/order!getOrderList.action?carNO=" + Uri.EscapeDataString(carNO)
+                                    + "&remark=" + Uri.EscapeDataString(remark) + "&opUser=" + Uri.EscapeDataString(opUser)
                                     + "&sTime=" + start + "&eTime=" + end);
                 if (result == null)
                     return null;
@@ -755,8 +755,8 @@ namespace RalroRa
             {
                 String start = Pub.localToBj(tStart).ToString(strStartTimeFormat);
                 String end = Pub.localToBj(tEnd).ToString(strEndTimeFormat);
-                String result = HttpRequest.SyncGetReqeust(Config.WebRoot + "/operation!getOperationList.action?&remark=" + remark
-                                    + "&opUser=" + opUser
+                String result = HttpRequest.SyncGetReqeust(Config.WebRoot + "/operation!getOperationList.action?&remark=" + Uri.EscapeDataString(remark)
+                                    + "&opUser=" + Uri.EscapeDataString(opUser)
                                     + "&sTime=" + start + "&eTime=" + end);
                 if (result == null)
                     return null;

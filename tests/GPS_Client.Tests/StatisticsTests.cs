@@ -396,6 +396,17 @@ namespace RalroRa.Tests
                 });
                 return app.Ui(() => list.Items.Cast<ListViewItem>().Any(i => i.SubItems[3].Text == "admin" && i.SubItems[5].Text == "login"));
             }), "the login");
+
+            // a remark with "&" is searched as typed
+            StandInWeb admin = new StandInWeb(server, 0, "admin", "admin");
+            admin.Call("geo!add.action", "geoName=B&inWarn=False&outWarn=False");
+            admin.Call("geo!add.action", "geoName=B%26A&inWarn=False&outWarn=False");
+            app.Ui(() =>
+            {
+                ClientApp.Find(page, "txtRemark").Text = "B&A";
+                ((ButtonX)ClientApp.Find(page, "btnQuery")).PerformClick();
+            });
+            Assert.Equal(new[] { "add geo B&A" }, app.Ui(() => list.Items.Cast<ListViewItem>().Select(i => i.SubItems[5].Text).ToArray()));
         }
 
         [Fact]

@@ -89,16 +89,17 @@ namespace RalroRa {
             this.OnlineAllCount = team.OnlineAllCount;
         }
         public override string ToString() {
-            // This assigns JoinTime itself, so each call shifts the stored value from local to
-            // Beijing time again; calling it twice converts twice.
+            // A copy is converted to Beijing time, so the team's own local JoinTime is left
+            // unchanged and each call gives the same text.
+            string joinTime = JoinTime;
             if ((!"".Equals(JoinTime)) && JoinTime != null) {
-                JoinTime = Pub.localToBj(DateTime.Parse(JoinTime)).ToString(Pub.strDateTimeFormat);
+                joinTime = Pub.localToBj(DateTime.Parse(JoinTime)).ToString(Pub.strDateTimeFormat);
             }
             // The field order differs from Parse: ParentTeamID comes last at index 11 and no
             // update time is written, so this text is not read back by Parse as it stands.
             System.Text.StringBuilder sb = new System.Text.StringBuilder(TeamID.ToString()).Append('\u000E').Append(Password).Append('\u000E').Append(TeamName).Append('\u000E');
             sb.Append(TeamLinkman).Append('\u000E').Append(TeamTel).Append('\u000E');
-            sb.Append(TeamAddress).Append('\u000E').Append(JoinTime).Append('\u000E');
+            sb.Append(TeamAddress).Append('\u000E').Append(joinTime).Append('\u000E');
             sb.Append(PolicyModCar).Append('\u000E').Append(PolicyOrder).Append('\u000E');
             sb.Append(PolicyTeamMgr).Append('\u000E').Append(PolicyOverTime).Append('\u000E');
             sb.Append(ParentTeamID);
@@ -116,7 +117,7 @@ namespace RalroRa {
                 sb.Append(TeamLinkman).Append('\u000E');
                 sb.Append(TeamTel).Append('\u000E');
                 sb.Append(TeamAddress).Append('\u000E');
-                // A copy is converted so the team's own local JoinTime is left unchanged, unlike
+                // A copy is converted so the team's own local JoinTime is left unchanged, as in
                 // ToString.
                 string joinTime = JoinTime;
                 if (!"".Equals(JoinTime) && JoinTime != null) {

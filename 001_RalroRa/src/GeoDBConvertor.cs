@@ -86,11 +86,12 @@ namespace RalroRa
         }
 
         /// <summary>
-        /// Always runs the inverse, with no polygon check, unlike Gps2Google.
+        /// Outside the polygon the map point is returned unchanged, as Gps2Google left it.
         /// </summary>
         public static DPoint Google2Gps(double lo, double la)
         {
-            geoConvertor.gcj2wgs(ref la, ref lo);
+            if (inChina(lo, la))
+                geoConvertor.gcj2wgs(ref la, ref lo);
             return new DPoint(lo, la);
         }
 

@@ -329,12 +329,15 @@ namespace RalroRa
                 double maxLo = hisPosList[0].Lng;
                 double maxLa = hisPosList[0].Lat;
 
-                doc.parentWindow.execScript(@"var car = {carIcon:" + car.CarIcon.ToString() + ",carId: 234361,carNO: '100000019',lockWindow: true,machineNO: '100000019',online: true}", "javaScript");
+                doc.parentWindow.execScript(@"var car = {carIcon:" + car.CarIcon.ToString() + ",carId: " + car.CarID.ToString() + ",carNO: '" + JsStr(car.CarNO)
+                   + "',lockWindow: true,machineNO: '" + JsStr(car.MachineNO) + "',online: true}", "javaScript");
                 doc.parentWindow.execScript(@"var uiHistorys = []", "javaScript");
 
                 foreach (Position pos in hisPosList)
                 {
                     DPoint gpt = GeoDBConvertor.Gps2Map(m_maptype, pos.Lo, pos.La);
+                    pos.Lng = gpt.lng;
+                    pos.Lat = gpt.lat;
 
                     doc.parentWindow.execScript(@"uiHistorys.push({acode:'" + JsStr(pos.Alarm) + "',carId:" + car.CarID.ToString() + ",direction:" + pos.Direction + ",gpstime:'"
                     + JsStr(pos.GpsTime) + "',la:" + pos.La + ",lo:" + pos.Lo + ",lat:" + pos.Lat + ",lng:" + pos.Lng + ",mileage:13415,pointed:" + pos.Pointed + ",scode:'"

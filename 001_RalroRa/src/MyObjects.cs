@@ -97,6 +97,7 @@ namespace RalroRa
 			: base(kp.m_name)
 		{
 			point = new DPoint(kp.point.lng, kp.point.lat);
+			m_Teams = kp.m_Teams;
 		}
 		public override string AlarmTitle()
 		{

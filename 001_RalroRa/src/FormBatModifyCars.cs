@@ -15,9 +15,9 @@ namespace RalroRa
 	{
 		private Team m_team;
 		/// <summary>
-		/// Cars whose fields were overwritten from the sheet, sent to the server on confirm. The
-		/// edits are made on the car objects the user holds, so they apply in memory at import,
-		/// before any confirm.
+		/// Copies of the user's cars with their fields overwritten from the sheet. On confirm they
+		/// are copied into the user's cars and sent to the server; until then the user's cars are
+		/// unchanged.
 		/// </summary>
 		public List<Car> tempCar = new List<Car>();
 		
@@ -98,6 +98,7 @@ namespace RalroRa
 						temp = FormMain.user.GetCarByMachineNO(mno);
 						if (temp != null)
 						{
+							temp = new Car(temp);
 							temp.MachineType = dr.ItemArray[1].ToString();
 							temp.CarNO = dr.ItemArray[2].ToString();
 							temp.JoinTime = dr.ItemArray[3].ToString();
@@ -131,6 +132,7 @@ namespace RalroRa
             {
                 foreach (Car car in tempCar)
                 {
+					FormMain.user.GetCarByID(car.CarID).Clone(car);
 					// One request per car. The dialog closes without waiting for the replies.
 					Ajax.Ajax_car_updateInfo(car, Ajax.enumCarInfoUpdate.All, OnUpdateToServer);
                 }

@@ -296,9 +296,10 @@ namespace RalroRa
                 {
                     // BeginInvoke needs a window handle, so the handle is created first if the
                     // control has not been shown yet. This runs on a thread-pool callback thread,
-                    // not the UI thread.
+                    // which has no message loop, so the handle is made on the UI thread through the
+                    // main window.
                     if (!asyncParam.control.Created)
-                    { asyncParam.control.CreateControl(); }
+                    { FormMain.m_mainform.Invoke(new MethodInvoker(asyncParam.control.CreateControl)); }
                     asyncParam.control.BeginInvoke(new OnGetResult(asyncParam.onGetResult), asyncParam.objParam, result);
                 }
             }
@@ -308,7 +309,7 @@ namespace RalroRa
                 if (asyncParam.control != null && asyncParam.onGetResult != null)
                 {
                     if (!asyncParam.control.Created)
-                    { asyncParam.control.CreateControl(); }
+                    { FormMain.m_mainform.Invoke(new MethodInvoker(asyncParam.control.CreateControl)); }
                     asyncParam.control.BeginInvoke(new OnGetResult(asyncParam.onGetResult), asyncParam.objParam, null);//null为返回结果
                 }
             }

@@ -480,8 +480,8 @@ namespace RalroRa.MapControl
         /// </summary>
         private void loadCarHis(Car car)
         {
-            // Any failure is swallowed. The caller then reads whatever the shared list holds,
-            // which may be empty or only partly filled.
+            // A failure is logged and passed on, so the report ends instead of reading a list that
+            // may be empty or only partly filled.
             try
             {
                 DateTime dtime = dateTimePickerHisTime1.Value.Date;
@@ -544,9 +544,10 @@ namespace RalroRa.MapControl
                     while (btime.CompareTo(dfinish) <= 0);
                     frmMain.pickup_HisStopPos(FormMain.hisPosList);
             }
-            catch
+            catch (Exception ex)
             {
-
+                FormMain.logger.AddErr(ex, null);
+                throw;
             }
         }
 

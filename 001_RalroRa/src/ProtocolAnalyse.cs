@@ -234,6 +234,10 @@ namespace RalroRa
         /// Keeps the first bytes of a UTF-8 character that a Receive cut off until the next one.
         /// </summary>
         private Decoder utf8Decoder = Encoding.UTF8.GetDecoder();
+        /// <summary>
+        /// Reused like byCache; sized for a full byCache plus the bytes the decoder kept.
+        /// </summary>
+        private char[] chCache = new char[Encoding.UTF8.GetMaxCharCount(1024 * 1024)];
         public void receive_thread()
         {
             //与服务器实现通讯
@@ -248,8 +252,7 @@ namespace RalroRa
                         {
                             // A multi-byte UTF-8 character split across two Receive calls is
                             // decoded whole once its last bytes arrive.
-                            char[] chars = new char[utf8Decoder.GetCharCount(byCache, 0, iCount)];
-                            string sBuff = new string(chars, 0, utf8Decoder.GetChars(byCache, 0, iCount, chars, 0));
+                            string sBuff = new string(chCache, 0, utf8Decoder.GetChars(byCache, 0, iCount, chCache, 0));
                             ProcessStream(sBuff);
                         }
                         else
